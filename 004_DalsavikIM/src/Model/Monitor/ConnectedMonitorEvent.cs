@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Model.Monitor
+{
+    /// <summary>
+    /// Defines the <see cref="ConnectedMonitorEvent" />
+    /// </summary>
+    internal class ConnectedMonitorEvent : Engine.Monitoring.IMonitorEvent
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Dalsavik.IM.Engine.Execution;
+using Dalsavik.IM.Model.Domain;
+using Dalsavik.IM.Model.Services.Responses;
+
+namespace Dalsavik.IM.Model.Requests
+{
+    /// <summary>
+    /// One-way request that sets the user's presence to NewPresence.
+    /// </summary>
+    internal class UpdatePresenceRequest : OneWayRequest
+    {
+        public PresenceType NewPresence { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using Dalsavik.IM.Engine.Execution;
+using Dalsavik.IM.Model.Domain;
+using Dalsavik.IM.Model.Services.Requests;
+
+namespace Dalsavik.IM.Model.Results
+{
+    /// <summary>
+    /// Result listing the loaded profiles.
+    /// </summary>
+    public class ProfilesLoadedResult : Response, IResult
+    {
+        public IEnumerable<IProfile> Profiles { get; set; }
+    }
+}

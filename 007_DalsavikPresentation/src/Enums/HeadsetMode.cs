@@ -1,0 +1,12 @@
+namespace Dalsavik.Presentation.Enums
+{
+    /// <summary>
+    /// Headset mode options.
+    /// </summary>
+    public enum HeadsetMode
+    {
+        Normal,
+        Closed,
+    }
+
+}

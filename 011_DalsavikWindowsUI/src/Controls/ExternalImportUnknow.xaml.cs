@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Windows.Controls;
+using Dalsavik.Presentation.ViewModel;
+
+namespace Dalsavik.Windows.UI.Controls
+{
+  public partial class ExternalImportUnknow : UserControl
+  {
+    #region Membres privés
+
+    private ExternalImportViewModel m_Import;
+    #endregion
+
+    public ExternalImportUnknow()
+    {
+      InitializeComponent();
+    }
+
+    public ExternalImportViewModel Import
+    {
+      get
+      {
+        return this.m_Import;
+      }
+      set
+      {
+        // The view model also becomes the DataContext, so the view's bindings follow this
+        // property.
+        this.m_Import = value;
+        this.DataContext = this.m_Import;
+      }
+    }
+  }
+}

@@ -1,0 +1,42 @@
+using Dalsavik.Windows.UI.Controls;
+using Dalsavik.Windows.UI.Pages.Tools;
+using Dalsavik.Presentation.ViewModel;
+using System.Windows;
+namespace Dalsavik.Windows.UI.Pages.ContactListPage
+{
+    /// <summary>
+    /// Interaction logic for InvitationsPage.xaml
+    /// </summary>
+    public partial class InvitationsPage : TabItemFooter
+    {
+        #region Init
+        public InvitationsPage()
+        {
+            InitializeComponent();
+        }
+        protected override void OnSelected(RoutedEventArgs e)
+        {
+            base.OnSelected(e);
+            // Only an EventsViewModel is loaded here; any other DataContext, or none, is skipped
+            // silently.
+            EventsViewModel viewModel = this.DataContext as EventsViewModel;
+            if (viewModel != null)
+            {
+                viewModel.LazyLoading();
+            }
+        }
+        /// <summary>
+        /// Leaving the tab commits the view only after the base handler has run.
+        /// </summary>
+        protected override void OnUnselected(RoutedEventArgs e)
+        {
+            base.OnUnselected(e);
+            EventsViewModel viewModel = this.DataContext as EventsViewModel;
+            if (viewModel != null)
+            {
+                viewModel.CommitView();
+            }
+        }
+        #endregion
+    }
+}
