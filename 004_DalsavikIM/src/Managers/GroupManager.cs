@@ -28,7 +28,6 @@ namespace Dalsavik.IM.Managers
     using Dalsavik.IM.Model.Domain;
     using Dalsavik.IM.Model.Exceptions;
     using Dalsavik.IM.Model.Extensions;
-    using Dalsavik.Protobuf.Exceptions;
     using global::AutoMapper;
     using Dalsavik.IM.Model.Events;
     using Dalsavik.IM.Model.Domain.Subscriptions;

@@ -3,7 +3,6 @@ using Dalsavik.IM.Services.IoC;
 using Dalsavik.IM.Services.Support;
 using Dalsavik.IM.Services.Transports;
 using Dalsavik.Protobuf.Core;
-using Dalsavik.Protobuf.Exceptions;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using log4net;

@@ -3,7 +3,6 @@ using Dalsavik.IM.Services.IoC;
 using Dalsavik.IM.Services.Services;
 using Dalsavik.IM.Services.Support;
 using Dalsavik.Protobuf.Core;
-using Dalsavik.Protobuf.Exceptions;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using log4net;

@@ -13,7 +13,6 @@ using Dalsavik.IM.Services.Results;
 using Dalsavik.IM.Services.Support;
 using Dalsavik.IM.Services.Services;
 using Dalsavik.Protobuf.Core;
-using Dalsavik.Protobuf.Exceptions;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using log4net;
@@ -29,7 +28,6 @@ namespace Dalsavik.IM.Managers
     using Dalsavik.IM.Services;
     using Dalsavik.IM.Services.Transports;
     using Dalsavik.Media.Settings;
-    using Dalsavik.Protobuf.Subscriptions;
     using Dalsavik.IM.Model.Domain.Subscriptions;
 
     /// <summary>

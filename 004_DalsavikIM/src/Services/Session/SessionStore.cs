@@ -7,7 +7,6 @@ using Dalsavik.IM.Engine.Monitoring;
 using Dalsavik.IM.Model.Connectivity;
 using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.IM.Model.Monitor;
-using Dalsavik.Protobuf.Exceptions;
 
 namespace Dalsavik.IM.Services.Session
 {
