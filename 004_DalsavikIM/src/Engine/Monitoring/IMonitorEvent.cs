@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Engine.Monitoring
+{
+    /// <summary>
+    /// Marks the events published through IMonitoringEngine.
+    /// </summary>
+    public interface IMonitorEvent
+    {
+    }
+}
