@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using GalaSoft.MvvmLight;
 using Dalsavik.Tools.Configuration;
-using Dalsavik.Tools.Log;
-using Dalsavik.Tools.Timers;
-using Dalsavik.Tools.Sip.Setting;
 using Dalsavik.Tools;
-using Dalsavik.Presentation.Helpers;
-using Dalsavik.Presentation.Session.ViewModel;
 namespace Dalsavik.Presentation.Configuration
 {
 	public class DalsavikSettings : ObservableObject
