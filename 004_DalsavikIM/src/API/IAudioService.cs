@@ -1,0 +1,17 @@
+using System;
+using Dalsavik.Media.Settings;
+
+namespace Dalsavik.IM.API
+{
+    /// <summary>
+    /// Audio settings shared by the conferences.
+    /// </summary>
+    public interface IAudioService
+    {
+        IAudioSettings CurrentSettings { get; set; }
+
+        Guid CaptureDeviceId { get; set; }
+
+        Guid RenderDeviceId { get; set; }
+    }
+}
