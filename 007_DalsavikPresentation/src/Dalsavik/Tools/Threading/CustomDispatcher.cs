@@ -11,6 +11,7 @@ namespace Dalsavik.Tools.Threading
     public class CustomDispatcher
     {
         private readonly Dispatcher m_Dispatcher;
+        private DispatcherFrame m_Frame;
 
         public CustomDispatcher(string name, ThreadPriority priority)
         {
@@ -19,8 +20,9 @@ namespace Dalsavik.Tools.Threading
             var thread = new Thread(() =>
             {
                 dispatcher = Dispatcher.CurrentDispatcher;
+                m_Frame = new DispatcherFrame();
                 started.Set();
-                Dispatcher.Run();
+                Dispatcher.PushFrame(m_Frame);
             });
             thread.Name = name;
             thread.Priority = priority;
@@ -32,7 +34,7 @@ namespace Dalsavik.Tools.Threading
 
         public DispatcherOperation BeginInvoke(Action action, DispatcherPriority priority = DispatcherPriority.Normal)
         {
-            return m_Dispatcher.BeginInvoke(action, priority);
+            return m_Dispatcher.BeginInvoke(priority, action);
         }
 
         /// <summary>
@@ -40,7 +42,7 @@ namespace Dalsavik.Tools.Threading
         /// </summary>
         public void Stop()
         {
-            m_Dispatcher.BeginInvokeShutdown(DispatcherPriority.SystemIdle);
+            BeginInvoke(() => m_Frame.Continue = false, DispatcherPriority.SystemIdle);
         }
     }
 }
