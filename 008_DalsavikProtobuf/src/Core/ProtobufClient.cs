@@ -13,6 +13,7 @@ namespace Dalsavik.Protobuf.Core
 	using Dalsavik.Protobuf.Model;
 	using Dalsavik.Protobuf.Model.Events;
     using Dalsavik.Protobuf.Protocol;
+    using Exception = System.Exception;
 
     using log4net;
 

@@ -8,6 +8,7 @@ using Pelmevel.DotNETKit.Network;
 using Dalsavik.IM.Engine.Statistics;
 using Dalsavik.Protobuf.Extensions;
 using Dalsavik.Protobuf.Protocol;
+using Exception = System.Exception;
 using ClientMessageDown = Dalsavik.Protobuf.Protocol.ClientMessageDown;
 using ClientMessageUp = Dalsavik.Protobuf.Protocol.ClientMessageUp;
 

@@ -7,6 +7,7 @@ using Dalsavik.Protobuf.Extensions;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Model.Filters;
 using Dalsavik.Protobuf.Protocol;
+using Exception = System.Exception;
 
 namespace Dalsavik.Protobuf.Core
 {

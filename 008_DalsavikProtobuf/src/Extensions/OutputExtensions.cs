@@ -16,6 +16,30 @@ namespace Dalsavik.Protobuf.Extensions
 
 		#region Methods
 
+		public static string ToDisplayableOutput(this ClientMessageDown message)
+		{
+			return message.HasRequest
+				? message.Request.ToDisplayableOutput()
+				: ToString("PushDown", null, message.SerializedSize);
+		}
+
+		public static string ToDisplayableOutput(this ClientMessageUp message)
+		{
+			return message.HasResponse
+				? ToString("Response", message.Response.MessageId, message.SerializedSize)
+				: message.PushUp.ToDisplayableOutput();
+		}
+
+		public static string ToDisplayableOutput(this PushUp push)
+		{
+			return ToString("PushUp", null, push.SerializedSize);
+		}
+
+		public static string ToDisplayableOutput(this Request request)
+		{
+			return ToString("Request", request.MessageId, request.SerializedSize);
+		}
+
 		/// <summary>
 		/// Example: ("Ping", null, 12) gives "Ping - Id:None - Size:12".
 		/// </summary>

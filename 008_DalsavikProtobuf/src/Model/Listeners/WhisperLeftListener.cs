@@ -1,6 +1,5 @@
 using Google.ProtocolBuffers;
 using Dalsavik.Protobuf.Core;
-using Dalsavik.Protobuf.Managers;
 using Dalsavik.Protobuf.Protocol;
 
 namespace Dalsavik.Protobuf.Model.Listeners
