@@ -538,7 +538,7 @@ namespace Dalsavik.Protobuf.Protocol {
             "LlNob3J0UHJvZmlsZSLrAQoYSW52aXRhdGlvblJlY2VpdmVkUHVzaFVwEhUK" +
             "DWNvbmZlcmVuY2VfaWQYASABKAwSFgoOc2VjdXJpdHlfdG9rZW4YAiABKAkS" +
             "HwoXY29uZmVyZW5jZV9tYW5hZ2VyX2hvc3QYAyABKAkSHwoXY29uZmVyZW5j" +
-            "ZV9tYW5hZ2VyX3BvcnQYBCABKAUSEgoKaW52aXRlcl9pZBgFIAEoDBIgCglp" +
+            "ZV9tYW5hZ2VyX3BvcnQYBCABKAUSEgoKaW52aXRlcl9pZBgFIAEoDBIgCgtp" +
             "bnZpdGF0aW9ucxgGIAMoCzILLkludml0YXRpb24SKAoPY29uZmVyZW5jZV9p" +
             "bmZvGAcgASgLMg8uQ29uZmVyZW5jZUluZm8iYAoRVXNlckludml0ZWRQdXNo" +
             "VXASFQoNY29uZmVyZW5jZV9pZBgBIAEoDBISCgppbnZpdGVyX2lkGAIgASgM" +

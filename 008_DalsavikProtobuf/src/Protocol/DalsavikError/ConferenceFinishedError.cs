@@ -1,0 +1,12 @@
+// com/dalsavik/client-error.proto
+using Google.ProtocolBuffers;
+
+namespace Dalsavik.Protobuf.Protocol {
+  internal sealed partial class ConferenceFinishedError : GeneratedMessage<ConferenceFinishedError, ConferenceFinishedError.Builder> {
+    [F(1)] public string Message => Get<string>(1);
+    public bool HasMessage => Has(1);
+    internal sealed class Builder : GeneratedBuilder<ConferenceFinishedError, Builder> {
+      public Builder SetMessage(string value) => Set(1, value);
+    }
+  }
+}

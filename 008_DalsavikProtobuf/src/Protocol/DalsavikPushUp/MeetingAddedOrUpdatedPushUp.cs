@@ -1,0 +1,14 @@
+// com/dalsavik/push_up.proto
+using System.Collections.Generic;
+using Google.ProtocolBuffers;
+
+namespace Dalsavik.Protobuf.Protocol {
+  internal sealed partial class MeetingAddedOrUpdatedPushUp : GeneratedMessage<MeetingAddedOrUpdatedPushUp, MeetingAddedOrUpdatedPushUp.Builder> {
+    [F(1)] public IList<Meeting> MeetingsList => GetList<Meeting>(1);
+    internal sealed class Builder : GeneratedBuilder<MeetingAddedOrUpdatedPushUp, Builder> {
+      public Builder AddMeetings(Meeting value) => Add(1, value);
+      public Builder AddRangeMeetings(IEnumerable<Meeting> values) => AddRange(1, values);
+      public Builder ClearMeetings() => Clear(1);
+    }
+  }
+}

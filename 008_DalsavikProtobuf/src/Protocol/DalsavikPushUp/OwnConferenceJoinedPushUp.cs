@@ -1,0 +1,12 @@
+// com/dalsavik/push_up.proto
+using Google.ProtocolBuffers;
+
+namespace Dalsavik.Protobuf.Protocol {
+  internal sealed partial class OwnConferenceJoinedPushUp : GeneratedMessage<OwnConferenceJoinedPushUp, OwnConferenceJoinedPushUp.Builder> {
+    [F(1)] public ByteString ConferenceId => Get<ByteString>(1);
+    public bool HasConferenceId => Has(1);
+    internal sealed class Builder : GeneratedBuilder<OwnConferenceJoinedPushUp, Builder> {
+      public Builder SetConferenceId(ByteString value) => Set(1, value);
+    }
+  }
+}

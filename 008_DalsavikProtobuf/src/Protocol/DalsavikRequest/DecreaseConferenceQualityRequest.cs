@@ -1,0 +1,21 @@
+// com/dalsavik/request.proto, inferred: field numbers chosen here
+using Google.ProtocolBuffers;
+
+namespace Dalsavik.Protobuf.Protocol {
+  internal sealed partial class DecreaseConferenceQualityRequest : GeneratedMessage<DecreaseConferenceQualityRequest, DecreaseConferenceQualityRequest.Builder> {
+    [F(1)] public ByteString ConferenceId => Get<ByteString>(1);
+    public bool HasConferenceId => Has(1);
+    [F(2)] public string SecurityToken => Get<string>(2);
+    public bool HasSecurityToken => Has(2);
+    [F(3)] public ByteString UserId => Get<ByteString>(3);
+    public bool HasUserId => Has(3);
+    [F(4)] public ConferenceQualityIndicator CurrentQualityIndicator => Get<ConferenceQualityIndicator>(4);
+    public bool HasCurrentQualityIndicator => Has(4);
+    internal sealed class Builder : GeneratedBuilder<DecreaseConferenceQualityRequest, Builder> {
+      public Builder SetConferenceId(ByteString value) => Set(1, value);
+      public Builder SetSecurityToken(string value) => Set(2, value);
+      public Builder SetUserId(ByteString value) => Set(3, value);
+      public Builder SetCurrentQualityIndicator(ConferenceQualityIndicator value) => Set(4, value);
+    }
+  }
+}

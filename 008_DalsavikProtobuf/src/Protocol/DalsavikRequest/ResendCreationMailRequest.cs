@@ -1,0 +1,12 @@
+// com/dalsavik/request.proto, inferred: field numbers chosen here
+using Google.ProtocolBuffers;
+
+namespace Dalsavik.Protobuf.Protocol {
+  internal sealed partial class ResendCreationMailRequest : GeneratedMessage<ResendCreationMailRequest, ResendCreationMailRequest.Builder> {
+    [F(1)] public string Login => Get<string>(1);
+    public bool HasLogin => Has(1);
+    internal sealed class Builder : GeneratedBuilder<ResendCreationMailRequest, Builder> {
+      public Builder SetLogin(string value) => Set(1, value);
+    }
+  }
+}

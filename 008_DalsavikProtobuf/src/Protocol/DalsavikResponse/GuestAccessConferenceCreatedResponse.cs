@@ -1,0 +1,29 @@
+// com/dalsavik/response.proto
+using System.Collections.Generic;
+using Google.ProtocolBuffers;
+
+namespace Dalsavik.Protobuf.Protocol {
+  internal sealed partial class GuestAccessConferenceCreatedResponse : GeneratedMessage<GuestAccessConferenceCreatedResponse, GuestAccessConferenceCreatedResponse.Builder> {
+    [F(1)] public ByteString ConferenceId => Get<ByteString>(1);
+    public bool HasConferenceId => Has(1);
+    [F(2)] public string SecurityToken => Get<string>(2);
+    public bool HasSecurityToken => Has(2);
+    [F(3)] public string ConferenceManagerHost => Get<string>(3);
+    public bool HasConferenceManagerHost => Has(3);
+    [F(4)] public int ConferenceManagerPort => Get<int>(4);
+    public bool HasConferenceManagerPort => Has(4);
+    [F(5)] public IList<Invitation> InvitationsList => GetList<Invitation>(5);
+    [F(7)] public ByteString ParticipantId => Get<ByteString>(7);
+    public bool HasParticipantId => Has(7);
+    internal sealed class Builder : GeneratedBuilder<GuestAccessConferenceCreatedResponse, Builder> {
+      public Builder SetConferenceId(ByteString value) => Set(1, value);
+      public Builder SetSecurityToken(string value) => Set(2, value);
+      public Builder SetConferenceManagerHost(string value) => Set(3, value);
+      public Builder SetConferenceManagerPort(int value) => Set(4, value);
+      public Builder AddInvitations(Invitation value) => Add(5, value);
+      public Builder AddRangeInvitations(IEnumerable<Invitation> values) => AddRange(5, values);
+      public Builder ClearInvitations() => Clear(5);
+      public Builder SetParticipantId(ByteString value) => Set(7, value);
+    }
+  }
+}
