@@ -102,6 +102,7 @@ namespace Dalsavik.Windows.Common.Audio
             String resource = null;
             switch (sound)
             {
+                case Sounds.Communication:
                 case Sounds.Call:
                     resource = @"Audio\Call.wav";
                     break;
@@ -117,6 +118,7 @@ namespace Dalsavik.Windows.Common.Audio
                     resource = @"Audio\Login.wav";
                     break;
 
+                case Sounds.Media:
                 case Sounds.Notification:
                     resource = @"Audio\Notifs.wav";
                     break;

@@ -5,8 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using Dalsavik.Presentation.ViewModelLocator;
-using Dalsavik.Presentation.Helpers;
+using Dalsavik.Presentation;
 
 namespace Dalsavik.Windows.Common.Audio
 {

@@ -1,5 +1,5 @@
 using System;
-using Dalsavik.Presentation.ViewModelLocator;
+using Dalsavik.Presentation;
 using Dalsavik.Windows.Common.Automation.data;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Enums;
@@ -20,7 +20,7 @@ namespace Dalsavik.Windows.Common.Automation
         private void CoreStateProcess(CoreStateMessage msg)
         {
             var action = msg.State;
-            if (action == CoreState.Logged)
+            if (action == CoreState.Login)
             {
                 if (Terminated != null)
                     Terminated(true);

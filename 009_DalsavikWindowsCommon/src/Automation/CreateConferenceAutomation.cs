@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dalsavik.Presentation.ViewModelLocator;
+using Dalsavik.Presentation;
 using Dalsavik.Windows.Common.Automation.data;
 
 namespace Dalsavik.Windows.Common.Automation

@@ -1,5 +1,5 @@
 using System;
-using Dalsavik.Presentation.ViewModelLocator;
+using Dalsavik.Presentation;
 using Dalsavik.Windows.Common.Automation.data;
 using System.ComponentModel;
 
@@ -19,7 +19,7 @@ namespace Dalsavik.Windows.Common.Automation
         private void CoreStateProcess(Presentation.Messages.CoreStateMessage msg)
         {           
             var action = msg.State;
-            if (action == Presentation.Enums.CoreState.Logged)
+            if (action == Presentation.Enums.CoreState.Login)
             {
                 if (Terminated != null)
                     Terminated(true);
@@ -44,7 +44,7 @@ namespace Dalsavik.Windows.Common.Automation
             // connection already in progress.
             if (e.PropertyName == "LoginConnectionState")
             {
-                if (ViewModelLocator.Instance.Login.LoginConnectionState == Presentation.ViewModel.LoginViewModel.ConnectionState.Disconnected)
+                if (ViewModelLocator.Instance.Login.LoginConnectionState == Presentation.ViewModel.LoginViewModel.ConnectionState.None)
                 {
                     // Detaches before logging in so the next Disconnected change cannot start a
                     // second login.

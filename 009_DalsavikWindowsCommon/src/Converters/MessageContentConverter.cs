@@ -4,10 +4,8 @@ using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Messages.Contents;
 using Dalsavik.Presentation.ViewModel;
 using GalaSoft.MvvmLight;
-using Dalsavik.Presentation.Managers.Models;
-using Dalsavik.Presentation.ViewModelLocator;
+using Dalsavik.Presentation;
 using Dalsavik.Windows.Common.Localization;
-using Dalsavik.Presentation.Helpers;
 
 namespace Dalsavik.Windows.Common.Converters
 {
@@ -24,7 +22,7 @@ namespace Dalsavik.Windows.Common.Converters
             if (item is UIConferenceMessageContent)
             {
                 UIConferenceMessageContent content = (item as UIConferenceMessageContent);
-                if (content.Event == UIConferenceMessageContent.ConferenceEvent.ConferenceCallReceived)
+                if (content.Event == UIConferenceMessageContent.ConferenceEvent.IncomingCall)
                 {
                     // Unlike the other branches this text is fixed and not localized.
                     return "Incoming Call";
@@ -49,35 +47,35 @@ namespace Dalsavik.Windows.Common.Converters
                 // Registration results other than Success or Failed fall through to the empty
                 // string.
                 ResgistrationMessageContent content = (item as ResgistrationMessageContent);
-                if (content.Result == ResgistrationMessageContent.RegistrationResult.Success)
+                if (content.Result == ResgistrationMessageContent.RegistrationResult.Succed)
                 {
-                    return LocalizeEngine.UILocals("RegisterSuccesContent");
+                    return LocalizeEngine.ModelsLocals("RegisterSuccesContent");
                 }
-                else if (content.Result == ResgistrationMessageContent.RegistrationResult.Failed)
+                else if (content.Result == ResgistrationMessageContent.RegistrationResult.Failled)
                 {
-                    return LocalizeEngine.UILocals("RegisterFailedContent");
+                    return LocalizeEngine.ModelsLocals("RegisterFailedContent");
                 }
             }
             else if (item is UIContactMessageContent)
             {
                 UIContactMessageContent content = (item as UIContactMessageContent);
-                if (content.Event == UIContactMessageContent.ContactEvent.ContactInvitationReceived)
+                if (content.Event == UIContactMessageContent.ContactEvent.ReciveInvitation)
                 {
                     return LocalizeEngine.UILocals("ReciveInvitationContent");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.ContactInvitationAccepted)
+                else if (content.Event == UIContactMessageContent.ContactEvent.AcceptedInvitation)
                 {
                     return LocalizeEngine.UILocals("AcceptInvitationContent");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.ContactDeleted)
+                else if (content.Event == UIContactMessageContent.ContactEvent.DeleteContact)
                 {
                     return LocalizeEngine.UILocals("DeleteContactContent");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.WhispModeStoped)
+                else if (content.Event == UIContactMessageContent.ContactEvent.WhipserEnded)
                 {
                     return LocalizeEngine.UILocals("WhipserEndedContent");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.SuggestedContactReceived)
+                else if (content.Event == UIContactMessageContent.ContactEvent.SuggestedContact)
                 {
                     return LocalizeEngine.UILocals("SuggestedContactContent");
                 }

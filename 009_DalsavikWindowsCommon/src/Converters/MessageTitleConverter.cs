@@ -4,8 +4,7 @@ using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Messages.Contents;
 using Dalsavik.Presentation.ViewModel;
 using GalaSoft.MvvmLight;
-using Dalsavik.Presentation.Managers.Models;
-using Dalsavik.Presentation.ViewModelLocator;
+using Dalsavik.Presentation;
 using Dalsavik.Windows.Common.Localization;
 
 namespace Dalsavik.Windows.Common.Converters
@@ -24,7 +23,7 @@ namespace Dalsavik.Windows.Common.Converters
             if (item is UIConferenceMessageContent)
             {
                 UIConferenceMessageContent content = (item as UIConferenceMessageContent);
-                if (content.Event == UIConferenceMessageContent.ConferenceEvent.ConferenceCallReceived)
+                if (content.Event == UIConferenceMessageContent.ConferenceEvent.IncomingCall)
                 {
                     // The incoming-call title is fixed and not localized, the same as the content
                     // text.
@@ -48,13 +47,13 @@ namespace Dalsavik.Windows.Common.Converters
             else if (item is ResgistrationMessageContent)
             {
                 ResgistrationMessageContent content = (item as ResgistrationMessageContent);
-                if (content.Result == ResgistrationMessageContent.RegistrationResult.Success)
+                if (content.Result == ResgistrationMessageContent.RegistrationResult.Succed)
                 {
-                    return LocalizeEngine.UILocals("RegisterSuccesTitle");
+                    return LocalizeEngine.ModelsLocals("RegisterSuccesTitle");
                 }
-                else if (content.Result == ResgistrationMessageContent.RegistrationResult.Failed)
+                else if (content.Result == ResgistrationMessageContent.RegistrationResult.Failled)
                 {
-                    return LocalizeEngine.UILocals("RegisterFailedTitle");
+                    return LocalizeEngine.ModelsLocals("RegisterFailedTitle");
                 }
                 else
                     return "";
@@ -62,23 +61,23 @@ namespace Dalsavik.Windows.Common.Converters
             else if (item is UIContactMessageContent)
             {
                 UIContactMessageContent content = (item as UIContactMessageContent);
-                if (content.Event == UIContactMessageContent.ContactEvent.ContactInvitationReceived)
+                if (content.Event == UIContactMessageContent.ContactEvent.ReciveInvitation)
                 {
                     return LocalizeEngine.UILocals("ReciveInvitationTitle");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.ContactInvitationAccepted)
+                else if (content.Event == UIContactMessageContent.ContactEvent.AcceptedInvitation)
                 {
                     return LocalizeEngine.UILocals("AcceptInvitationTitle");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.ContactDeleted)
+                else if (content.Event == UIContactMessageContent.ContactEvent.DeleteContact)
                 {
                     return LocalizeEngine.UILocals("DeleteContactTitle");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.WhispModeStoped)
+                else if (content.Event == UIContactMessageContent.ContactEvent.WhipserEnded)
                 {
                     return LocalizeEngine.UILocals("WhipserEndedTitle");
                 }
-                else if (content.Event == UIContactMessageContent.ContactEvent.SuggestedContactReceived)
+                else if (content.Event == UIContactMessageContent.ContactEvent.SuggestedContact)
                 {
                     return LocalizeEngine.UILocals("SuggestedContactTitle");
                 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Presentation.ViewModelLocator;
+using Dalsavik.Presentation;
 
 namespace Dalsavik.Windows.Common.Automation.data
 {
