@@ -1,0 +1,4 @@
+namespace Dalsavik.Media
+{
+	public delegate void IceCandidateGatheringCompleteEventHandler(string peer);
+}
