@@ -22,7 +22,9 @@ namespace Dalsavik.Media.Tests
         [Fact]
         public void AnswersTheServerOfferWithCandidatesInTheSdp()
         {
-            using (var media = new MediaAPI("alice", new AudioSettings()))
+            // Settings as AudioService makes them: the STUN name must not be looked up.
+            var settings = new AudioSettings { StunSettings = new StunSettings("stun.invalid", 19302) };
+            using (var media = new MediaAPI("alice", settings))
             {
                 var offer = new SdpDescription("offer", ServerOffer);
 
