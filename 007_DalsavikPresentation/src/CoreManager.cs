@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dalsavik.IMEngine;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Ioc;
-using GalaSoft.MvvmLight.Collections;
 using Castle.Windsor;
 using System.Threading.Tasks;
 using Dalsavik.Presentation.Messages;
@@ -14,17 +12,12 @@ using Dalsavik.Presentation.Enums;
 using log4net;
 using GalaSoft.MvvmLight.Threading;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Presentation.Enum;
 using Dalsavik.Presentation.Data.ConferenceHistory;
 using Dalsavik.Media;
-using Dalsavik.Media.ActiveSpeaker;
-using Dalsavik.Media.Delegates;
-using Dalsavik.Media.DeviceSettings;
 using Dalsavik.IM.Configuration;
 using Dalsavik.IM;
 using Castle.MicroKernel.Registration;
 using CommonServiceLocator.WindsorAdapter;
-using MvvmValidation;
 using Dalsavik.Presentation.Properties;
 
 namespace Dalsavik.Presentation {

@@ -4,7 +4,7 @@ using System;
 using System.Configuration;
 using GalaSoft.MvvmLight.Ioc;
 using Pelmevel.DotNETKit.Configuration;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Dalsavik.Presentation.Data;
 using Dalsavik.Presentation.ViewModel;
 
@@ -36,7 +36,7 @@ namespace Dalsavik.Presentation
         /// </summary>
         private static DalsavikSession m_DalsavikSession = null;
 
-        private static Configuration m_Configuration;
+        private static System.Configuration.Configuration m_Configuration;
 
         /// <summary>
         ///     Initializes a new instance of the ViewModelLocator class.
@@ -48,7 +48,7 @@ namespace Dalsavik.Presentation
         /// <summary>
         ///     Access to the DalsavikConfiguration, should be initialized at login
         /// </summary>
-        public static Configuration DalsavikConfiguration
+        public static System.Configuration.Configuration DalsavikConfiguration
         {
             get
             {

@@ -12,7 +12,6 @@ using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.IM.Model.Notifications;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.Presentation.Enums;
-using Dalsavik.Presentation.Localization;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.ViewModel;
 using Dalsavik.Tools.Threading;

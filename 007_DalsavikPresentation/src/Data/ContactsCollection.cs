@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
 using Dalsavik.IM.Model.Domain;
+using Dalsavik.Presentation.Tools;
 using System.Threading;
 using Castle.Windsor;
 using Castle.Core.Internal;

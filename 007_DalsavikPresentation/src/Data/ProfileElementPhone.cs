@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Dalsavik.IM.API;
-using Dalsavik.IM.Engine.Exceptions;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.ViewModel;

@@ -1,6 +1,7 @@
 #region USINGS
 using System;
 using System.ComponentModel;
+using Dalsavik.Presentation.ViewModel;
 using Dalsavik.Presentation.Tools;
 using GalaSoft.MvvmLight;
 #endregion

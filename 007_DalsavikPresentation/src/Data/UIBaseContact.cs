@@ -4,9 +4,7 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.Media.Identifier;
 using Dalsavik.Presentation.Tools;
-using Dalsavik.IM.Model.Domain.Contacts;
 
 namespace Dalsavik.Presentation.Data
 {

@@ -12,7 +12,6 @@ using Dalsavik.IM.Model.Domain.Conferences;
 using Dalsavik.IM.Model.Notifications;
 using Dalsavik.Presentation.Data.Notifs;
 using Dalsavik.Presentation.Enums;
-using Dalsavik.Presentation.IoC;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Tools;
 using Dalsavik.Presentation.ViewModel;

@@ -1,5 +1,4 @@
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Context;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.Presentation.Tools;
 using Dalsavik.Presentation.ViewModel;

@@ -2,13 +2,11 @@ namespace Dalsavik.Presentation.Data
 {
     using System;
     using log4net;
-    using Dalsavik.Presentation.Data.Contacts;
     using System.ComponentModel;
     using Dalsavik.Presentation.Enums;
     using Dalsavik.IM.Model.Domain;
     using Dalsavik.IM.Model.Notifications;
     using Dalsavik.Presentation.Tools;
-    using Dalsavik.Presentation.Data.Calls;
     using GalaSoft.MvvmLight;
     using GalaSoft.MvvmLight.Command;
     using GalaSoft.MvvmLight.Threading;

@@ -1,7 +1,6 @@
 namespace Dalsavik.Presentation.Data
 {
     using Dalsavik.IM.Model.Domain;
-    using Dalsavik.Presentation.Data.Contacts;
     using System;
     using log4net;
     using GalaSoft.MvvmLight.Threading;
@@ -9,8 +8,6 @@ namespace Dalsavik.Presentation.Data
     using GalaSoft.MvvmLight;
     using Dalsavik.Presentation.Messages;
     using Dalsavik.Presentation.Messages.Contents;
-    using Dalsavik.Presentation.Messages.Stub;
-    using Dalsavik.Presentation.Messages.ListItems;
     using Dalsavik.IM.Model.Notifications;
     using Dalsavik.IM.Model.Exceptions;
 

@@ -1,8 +1,8 @@
 namespace Dalsavik.Presentation.Tools
 {
     using System;
+    using System.Collections.Generic;
     using System.Windows;
-    using Dalsavik.Tools.Maths;
 
     public static class Extensions
     {
@@ -12,6 +12,14 @@ namespace Dalsavik.Presentation.Tools
         public static PolarPoint ToPolar(this Point point)
         {
             return new PolarPoint(Math.Sqrt(point.X * point.X + point.Y * point.Y), Math.Atan2(point.Y, point.X));
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (T item in items)
+            {
+                action(item);
+            }
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Dalsavik.Tools;
 using System.Windows;
-using Dalsavik.Tools.Domain;
 using System.Windows.Threading;
 
 namespace Dalsavik.Presentation.Tools

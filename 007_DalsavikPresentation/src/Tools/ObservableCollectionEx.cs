@@ -1,64 +1,48 @@
 using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Threading;
 
 namespace System.Collections.ObjectModel
 {
     /// <summary>
-    /// An observable collection whose change notifications can be held back while many items
-    /// change: inside DelayNotifications nothing is raised, and its end raises one Reset.
+    /// An observable collection that can take many items with one notification: items added
+    /// through DelayNotifications raise nothing until it is disposed, which raises one Reset.
     /// </summary>
     public class ObservableCollectionEx<T> : ObservableCollection<T>
     {
-        private int m_Delayed;
-
-        public IDisposable DelayNotifications()
+        public DelayedNotifications DelayNotifications()
         {
-            Interlocked.Increment(ref m_Delayed);
             return new DelayedNotifications(this);
         }
 
-        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        private void NotifyReset()
         {
-            if (m_Delayed == 0)
-            {
-                base.OnCollectionChanged(e);
-            }
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
-        protected override void OnPropertyChanged(PropertyChangedEventArgs e)
+        public sealed class DelayedNotifications : IDisposable
         {
-            if (m_Delayed == 0)
-            {
-                base.OnPropertyChanged(e);
-            }
-        }
+            private readonly ObservableCollectionEx<T> m_Owner;
+            private bool m_Changed;
 
-        private void EndDelay()
-        {
-            if (Interlocked.Decrement(ref m_Delayed) == 0)
-            {
-                OnPropertyChanged(new PropertyChangedEventArgs("Count"));
-                OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
-                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-            }
-        }
-
-        private sealed class DelayedNotifications : IDisposable
-        {
-            private ObservableCollectionEx<T> m_Owner;
-
-            public DelayedNotifications(ObservableCollectionEx<T> owner)
+            internal DelayedNotifications(ObservableCollectionEx<T> owner)
             {
                 m_Owner = owner;
             }
 
+            public void Add(T item)
+            {
+                m_Owner.Items.Add(item);
+                m_Changed = true;
+            }
+
             public void Dispose()
             {
-                var owner = Interlocked.Exchange(ref m_Owner, null);
-                if (owner != null)
+                if (m_Changed)
                 {
-                    owner.EndDelay();
+                    m_Changed = false;
+                    m_Owner.NotifyReset();
                 }
             }
         }

@@ -9,7 +9,6 @@ using Dalsavik.IM.Model;
 using Dalsavik.IM.Model.Exceptions;
 using System.Windows;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.Presentation.Helpers;
 using GalaSoft.MvvmLight.Messaging;
 using System.Linq;
 using Dalsavik.Presentation.Data;

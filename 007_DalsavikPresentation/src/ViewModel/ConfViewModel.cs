@@ -5,8 +5,6 @@ using Dalsavik.Presentation.Data.Events;
 using Dalsavik.IM.Model.Domain;
 using GalaSoft.MvvmLight.Threading;
 using GalaSoft.MvvmLight.Command;
-using Dalsavik.IM.API.Survey;
-using Dalsavik.IM.Model.Domain.Survey;
 using Dalsavik.IM.Model.Results;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Ioc;

@@ -20,7 +20,6 @@ using Dalsavik.Presentation.Data;
 using Dalsavik.Presentation.Data.ConferenceUsers;
 using Dalsavik.Presentation.Data.Meetings;
 using Dalsavik.Presentation.Data.Notifs;
-using Dalsavik.Presentation.Elements;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Messages.Contents;

@@ -13,10 +13,8 @@ using Dalsavik.Presentation.Data;
 using Dalsavik.Presentation.Data.ConferenceHistory;
 using Dalsavik.Presentation.Data.ContactsEvents;
 using Dalsavik.Presentation.Data.Favorites;
-using Dalsavik.Presentation.Data.Signin;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.Presentation.Messages;
-using Dalsavik.Presentation.MessengerCallbacks;
 using Dalsavik.Presentation.Properties;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
@@ -27,7 +25,6 @@ using GalaSoft.MvvmLight.Messaging;
 using log4net;
 using Dalsavik.Tools;
 using Dalsavik.Presentation.Tools;
-using Dalsavik.Media.Api;
 using Dalsavik.Media.Settings;
 
 namespace Dalsavik.Presentation.ViewModel

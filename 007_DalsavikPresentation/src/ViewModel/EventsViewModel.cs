@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Dalsavik.Presentation.Data;
 using Dalsavik.Presentation.Data.Events;
+using Dalsavik.Presentation.Tools;
 using Dalsavik.IM.API;
-using Dalsavik.IM.Model.ObjectFactories.Events;
 using Dalsavik.IM.Model.Notifications;
 using Castle.Core.Internal;
 using Dalsavik.IM.Model.Results;
@@ -15,7 +15,6 @@ using Dalsavik.IM.Model.Domain.Events;
 using System.Collections.ObjectModel;
 using System.Windows.Data;
 using System.ComponentModel;
-using Dalsavik.IM.Model.Parameter;
 using GalaSoft.MvvmLight;
 using Dalsavik.IM.Model;
 

@@ -10,7 +10,6 @@ using GalaSoft.MvvmLight;
 using Dalsavik.Presentation.Data.ExternalNetworks;
 using Dalsavik.IM.API;
 using Dalsavik.Presentation.Data;
-using Dalsavik.Presentation.Tools.Windsor;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Dalsavik.IM.Model.Events;

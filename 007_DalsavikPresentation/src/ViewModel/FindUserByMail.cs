@@ -5,7 +5,6 @@ using System;
 using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.Presentation.Data.ExternalNetworks;
 using Dalsavik.IM.Model.Notifications;
-using Dalsavik.Presentation.Tools.Windsor;
 using GalaSoft.MvvmLight.Threading;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Data;

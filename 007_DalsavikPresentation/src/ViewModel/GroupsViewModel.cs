@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading;
 
 using Dalsavik.IM.API;
-using Dalsavik.IM.Core;
-using Dalsavik.IM.Core.Impl;
 using Dalsavik.IM.Model;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Notifications;

@@ -3,12 +3,7 @@
 using GalaSoft.MvvmLight.Command;
 using log4net;
 using ObservableCollectionEx = System.Collections.ObjectModel.ObservableCollectionEx<Dalsavik.Presentation.Data.UIBaseContact>;
-using Dalsavik.IM.Model.Domain.ActivityLogs;
-using Dalsavik.Presentation.IoC;
-using Dalsavik.Presentation.Service;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Presentation.ViewModel.ContactProfile;
-using Dalsavik.Presentation.ViewModel.ConferenceStartup;
 
 #endregion
 

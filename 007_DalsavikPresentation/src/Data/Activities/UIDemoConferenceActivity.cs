@@ -1,11 +1,9 @@
 using GalaSoft.MvvmLight;
-using Dalsavik.IM.Model.Domain.Logs;
 using System;
+using System.Collections.ObjectModel;
 using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.IM.Model.Domain.Activities;
 using Dalsavik.IM.Model.Domain.Conferences;
-using Dalsavik.IM.Model.Domain.Users;
-using Dalsavik.Presentation.Trace;
 using Dalsavik.Presentation.ViewModel;
 using GalaSoft.MvvmLight.Command;
 using Dalsavik.Presentation.Messages;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Linq;
 using Dalsavik.IM.Model;
@@ -19,7 +20,6 @@ using System.Threading.Tasks;
 using Dalsavik.Tools.Threading;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
-using Dalsavik.Presentation.ComponentModel;
 
 namespace Dalsavik.Presentation.Data.Activities
 {

@@ -1,16 +1,13 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Dalsavik.IM.Model.Activities;
 using Dalsavik.IM.Model.Domain.Conferences;
 using System;
+using System.Collections.ObjectModel;
 using Dalsavik.IM.Model.Domain.Activities;
-using Dalsavik.IM.Model.ManagedModel;
-using Dalsavik.IM.Model.Domain.Users;
 using Dalsavik.IM.Model;
 using System.Threading.Tasks;
 using Dalsavik.Tools.Threading;
 using System.Collections.Generic;
-using Dalsavik.Presentation.Trace;
 using Dalsavik.Presentation.Tools;
 using System.Linq;
 using Dalsavik.IM.Model.Exceptions;

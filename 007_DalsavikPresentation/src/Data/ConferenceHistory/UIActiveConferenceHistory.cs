@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.utils;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.Presentation.Tools;
 using Dalsavik.Presentation.ViewModel;

@@ -1,8 +1,8 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Linq;
 using GalaSoft.MvvmLight;
-using Dalsavik.Media.ActiveSpeaker;
 using System.Windows.Threading;
 using System.Windows;
 using GalaSoft.MvvmLight.Threading;
@@ -12,8 +12,6 @@ using GalaSoft.MvvmLight.Command;
 using Dalsavik.Presentation.Properties;
 using System.ComponentModel;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Presentation.Factory;
-using Dalsavik.Presentation.Services;
 
 namespace Dalsavik.Presentation.Data.ConferenceHistory {
     public abstract class UIBaseConferenceHistory : ObservableObject, IUIConferenceActivity {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using Dalsavik.Presentation.Data.ContactsEvents;
 using GalaSoft.MvvmLight.Command;
 

@@ -1,12 +1,12 @@
 namespace Dalsavik.Presentation.Data.ConferenceHistory
 {
   using System;
+  using System.Collections.ObjectModel;
 
   using GalaSoft.MvvmLight;
   using GalaSoft.MvvmLight.Command;
 
   using Dalsavik.IM.Model.Domain;
-  using Dalsavik.IM.Model.Domain.Contacts;
   using Dalsavik.Presentation.Enums;
   using Dalsavik.Presentation.Messages;
 

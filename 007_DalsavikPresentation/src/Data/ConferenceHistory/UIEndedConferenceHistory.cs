@@ -10,13 +10,10 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
   using GalaSoft.MvvmLight.Command;
   using GalaSoft.MvvmLight.Threading;
 
-  using Dalsavik.IM.Engine.Tools;
   using Dalsavik.IM.Model;
   using Dalsavik.IM.Model.Domain;
   using Dalsavik.IM.Model.Domain.Conferences;
   using Dalsavik.IM.Model.Exceptions;
-  using Dalsavik.IM.Model.Domain.Contacts;
-  using Dalsavik.Presentation.Data.Contacts.Groups;
   using Dalsavik.Presentation.Enums;
   using Dalsavik.Presentation.Messages;
   using Dalsavik.Presentation.Tools;

@@ -1,5 +1,4 @@
 using System;
-using Dalsavik.Presentation.Factory;
 
 namespace Dalsavik.Presentation.Data.ConferenceHistory {
     /// <summary>

@@ -11,7 +11,6 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
   using GalaSoft.MvvmLight.Messaging;
   using GalaSoft.MvvmLight.Threading;
 
-  using Dalsavik.IM.Engine.Tools;
   using Dalsavik.IM.Model;
   using Dalsavik.IM.Model.Domain;
   using Dalsavik.IM.Model.Domain.Activities;

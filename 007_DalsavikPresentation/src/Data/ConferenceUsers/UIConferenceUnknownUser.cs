@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using log4net;
 using System;
-using Dalsavik.IM.Engine.Impl.Domain.Conferences;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Domain.Conferences;
 using Dalsavik.IM.Model.Notifications;
@@ -10,7 +9,6 @@ using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.ViewModel;
 using Dalsavik.Presentation.Data.Notifs;
 using Dalsavik.Presentation.Enums;
-using Dalsavik.IM.Model.Engine;
 
 namespace Dalsavik.Presentation.Data.ConferenceUsers
 {

@@ -5,10 +5,8 @@ using Dalsavik.IM.Model;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Externals;
 using Dalsavik.IM.Model.Notifications;
 using GalaSoft.MvvmLight;
-using Dalsavik.Presentation.Collections;
 
 namespace Dalsavik.Presentation.Data.ContactsEvents
 {

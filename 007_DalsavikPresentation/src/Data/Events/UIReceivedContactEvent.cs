@@ -2,7 +2,6 @@ using System;
 using Dalsavik.IM;
 using Dalsavik.IM.Model;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Context;
 using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.IM.Model.Notifications;
 using Dalsavik.IM.Model.Results;

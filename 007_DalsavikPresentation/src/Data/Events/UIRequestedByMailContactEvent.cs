@@ -2,7 +2,6 @@ using System;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Context;
 using Dalsavik.IM.Model.Notifications;
 using Dalsavik.Presentation.ViewModel;
 

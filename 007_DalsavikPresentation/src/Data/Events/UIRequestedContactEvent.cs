@@ -4,7 +4,6 @@ using GalaSoft.MvvmLight.Command;
 using Dalsavik.IM.Model;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Domain.Activities;
-using Dalsavik.IM.Model.Domain.Contacts;
 using Dalsavik.IM.Model.Notifications;
 using Dalsavik.Presentation.ViewModel;
 

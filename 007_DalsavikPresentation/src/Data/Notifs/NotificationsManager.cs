@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Dalsavik.Presentation.Data.ConferenceInfos;
 using GalaSoft.MvvmLight.Threading;
 
 namespace Dalsavik.Presentation.Data.Notifs

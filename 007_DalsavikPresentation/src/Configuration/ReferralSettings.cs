@@ -1,7 +1,8 @@
-namespace Dalsavik.Tools.Configuration
+namespace Dalsavik.Presentation.Configuration
 {
     using System;
     using System.Xml;
+    using Dalsavik.Tools.Configuration;
 
     /// <summary>
     /// The referral programme page of the manifest's common node: &lt;referral url="https://..." /&gt;.

@@ -1,4 +1,4 @@
-namespace Dalsavik.Tools.Maths
+namespace Dalsavik.Presentation.Tools
 {
     using System;
     using System.Windows;

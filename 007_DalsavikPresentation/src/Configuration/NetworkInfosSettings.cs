@@ -1,6 +1,7 @@
-namespace Dalsavik.Tools.Configuration
+namespace Dalsavik.Presentation.Configuration
 {
     using System.Xml;
+    using Dalsavik.Tools.Configuration;
 
     /// <summary>
     /// The network part of the manifest. No caller reads a value from it yet, so a load keeps

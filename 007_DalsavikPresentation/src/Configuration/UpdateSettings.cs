@@ -1,4 +1,4 @@
-namespace Dalsavik.Tools.Configuration
+namespace Dalsavik.Presentation.Configuration
 {
     using System.Configuration;
 

@@ -1,7 +1,8 @@
-namespace Dalsavik.Tools.Configuration
+namespace Dalsavik.Presentation.Configuration
 {
     using System;
     using System.Xml;
+    using Dalsavik.Tools.Configuration;
 
     /// <summary>
     /// The client versions of the manifest's platform node:
