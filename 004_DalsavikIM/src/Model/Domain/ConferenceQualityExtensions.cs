@@ -13,7 +13,7 @@ namespace Dalsavik.IM.Model.Domain
         {
             switch (indicator)
             {
-                case ConferenceQualityIndicator.PSTN:
+                case ConferenceQualityIndicator.PSTN_QUALITY:
                     return ConferenceQuality.PSTN;
                 case ConferenceQualityIndicator.ULTRA_LOW:
                     return ConferenceQuality.ULTRA_LOW;

@@ -12,19 +12,19 @@ namespace Dalsavik.IM.Model.Domain
     {
       switch (network)
       {
-        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_DALSAVIK:
+        case Dalsavik.Protobuf.Protocol.ExternalNetwork.DALSAVIK:
           return ExternalNetworkType.DALSAVIK;
-        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_ADDRESS_BOOK:
+        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ADDRESS_BOOK:
           return ExternalNetworkType.ADDRESS_BOOK;
-        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_FACEBOOK:
+        case Dalsavik.Protobuf.Protocol.ExternalNetwork.FACEBOOK:
           return ExternalNetworkType.FACEBOOK;
-        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_GOOGLE:
+        case Dalsavik.Protobuf.Protocol.ExternalNetwork.GOOGLE:
           return ExternalNetworkType.GOOGLE;
-        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_LINKEDIN:
+        case Dalsavik.Protobuf.Protocol.ExternalNetwork.LINKEDIN:
           return ExternalNetworkType.LINKEDIN;
-        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_TWITTER:
+        case Dalsavik.Protobuf.Protocol.ExternalNetwork.TWITTER:
           return ExternalNetworkType.TWITTER;
-        case Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_YAHOO:
+        case Dalsavik.Protobuf.Protocol.ExternalNetwork.YAHOO:
           return ExternalNetworkType.YAHOO;
         default:
           return ExternalNetworkType.DALSAVIK;
@@ -40,21 +40,21 @@ namespace Dalsavik.IM.Model.Domain
       switch (network)
       {
         case ExternalNetworkType.DALSAVIK:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_DALSAVIK;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.DALSAVIK;
         case ExternalNetworkType.ADDRESS_BOOK:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_ADDRESS_BOOK;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ADDRESS_BOOK;
         case ExternalNetworkType.FACEBOOK:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_FACEBOOK;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.FACEBOOK;
         case ExternalNetworkType.GOOGLE:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_GOOGLE;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.GOOGLE;
         case ExternalNetworkType.LINKEDIN:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_LINKEDIN;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.LINKEDIN;
         case ExternalNetworkType.TWITTER:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_TWITTER;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.TWITTER;
         case ExternalNetworkType.YAHOO:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_YAHOO;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.YAHOO;
         default:
-          return Dalsavik.Protobuf.Protocol.ExternalNetwork.ID_EXTERNAL_NETWORK_DALSAVIK;
+          return Dalsavik.Protobuf.Protocol.ExternalNetwork.DALSAVIK;
       }
     }
   }

@@ -5,6 +5,7 @@ using Dalsavik.IM.Model.Notifications;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Services;
 using Dalsavik.Protobuf.Protocol;
+using RemoveGroupRequest = Dalsavik.IM.Model.Requests.RemoveGroupRequest;
 
 namespace Dalsavik.IM.Model.Domain
 {
@@ -91,19 +92,19 @@ namespace Dalsavik.IM.Model.Domain
     {
       switch (source)
       {
-        case Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_DEFAULT:
+        case Dalsavik.Protobuf.Protocol.GroupType.DEFAULT:
           return GroupType.DEFAULT;
-        case Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_USER:
+        case Dalsavik.Protobuf.Protocol.GroupType.USER:
           return GroupType.USER;
-        case Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_RECEIVED:
+        case Dalsavik.Protobuf.Protocol.GroupType.RECEIVED:
           return GroupType.RECEIVED;
-        case Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_REQUESTED_BY_MAIL:
+        case Dalsavik.Protobuf.Protocol.GroupType.REQUESTED_BY_MAIL:
           return GroupType.REQUESTED_BY_MAIL;
-        case Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_REQUESTED_IN_APP:
+        case Dalsavik.Protobuf.Protocol.GroupType.REQUESTED_IN_APP:
           return GroupType.REQUESTED_IN_APP;
-        case Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_REQUESTED_IN_SN:
+        case Dalsavik.Protobuf.Protocol.GroupType.REQUESTED_BY_SOCIAL_NETWORK:
           return GroupType.REQUESTED_IN_SN;
-        case Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_DELETED:
+        case Dalsavik.Protobuf.Protocol.GroupType.DELETED:
           return GroupType.DELETED;
         default:
           return GroupType.UNKNOWN;
@@ -119,19 +120,19 @@ namespace Dalsavik.IM.Model.Domain
       switch (source)
       {
         case GroupType.DEFAULT:
-          return Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_DEFAULT;
+          return Dalsavik.Protobuf.Protocol.GroupType.DEFAULT;
         case GroupType.RECEIVED:
-          return Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_RECEIVED;
+          return Dalsavik.Protobuf.Protocol.GroupType.RECEIVED;
         case GroupType.REQUESTED_BY_MAIL:
-          return Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_REQUESTED_BY_MAIL;
+          return Dalsavik.Protobuf.Protocol.GroupType.REQUESTED_BY_MAIL;
         case GroupType.REQUESTED_IN_APP:
-          return Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_REQUESTED_IN_APP;
+          return Dalsavik.Protobuf.Protocol.GroupType.REQUESTED_IN_APP;
         case GroupType.REQUESTED_IN_SN:
-          return Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_REQUESTED_IN_SN;
+          return Dalsavik.Protobuf.Protocol.GroupType.REQUESTED_BY_SOCIAL_NETWORK;
         case GroupType.DELETED:
-          return Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_DELETED;
+          return Dalsavik.Protobuf.Protocol.GroupType.DELETED;
         default:
-          return Dalsavik.Protobuf.Protocol.GroupType.ID_GROUP_TYPE_USER;
+          return Dalsavik.Protobuf.Protocol.GroupType.USER;
       }
     }
   }

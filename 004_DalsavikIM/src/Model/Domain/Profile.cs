@@ -113,11 +113,11 @@ namespace Dalsavik.IM.Model.Domain
 		{
 			switch (profile)
 			{
-				case (Protobuf.Protocol.ShortProfileType.DALSAVIK):
+				case (Protobuf.Protocol.ShortProfileType.DALSAVIK_SHORT_PROFILE):
 					return ProfileType.Dalsavik;
-				case (Protobuf.Protocol.ShortProfileType.EXTERNAL):
+				case (Protobuf.Protocol.ShortProfileType.EXTERNAL_SHORT_PROFILE):
 					return ProfileType.External;
-                case (Protobuf.Protocol.ShortProfileType.DEMO):
+                case (Protobuf.Protocol.ShortProfileType.DEMO_SHORT_PROFILE):
 					return ProfileType.Demo;
 				default:
 					return ProfileType.Dalsavik;

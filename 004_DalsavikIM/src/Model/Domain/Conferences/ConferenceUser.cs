@@ -113,8 +113,8 @@ namespace Dalsavik.IM.Model.Domain.Conferences
         protected virtual void DoCountDown(object state)
         {
           m_countDownTimer.Dispose();
-            // Only a user still INVITED becomes missed. Any other status is left as it is.
-            if (Status == ConferenceUserStatus.INVITED)
+            // Only a user still IN_PROGRESS (invited, ringing) becomes missed. Any other status is left as it is.
+            if (Status == ConferenceUserStatus.IN_PROGRESS)
             {
                 UpdateStatus(ConferenceUserStatus.MISSED, notify: true);
             }

@@ -1,6 +1,7 @@
 using System;
 using Dalsavik.Protobuf.Protocol;
 using Dalsavik.IM.Model;
+using Exception = System.Exception;
 
 namespace Dalsavik.IM.Model.Domain.Events
 {
@@ -14,29 +15,29 @@ namespace Dalsavik.IM.Model.Domain.Events
     {
       switch (type)
       {
-        case EventType.ID_EVENT_ACCEPTED_CONTACT_INVITATION:
+        case EventType.ACCEPTED_CONTACT_INVITATION:
           return EVENT_TYPE.ACCEPTED_CONTACT_INVITATION;
-        case EventType.ID_EVENT_INCOMING_CONTACT_INVITATION:
+        case EventType.INCOMING_CONTACT_INVITATION:
           return EVENT_TYPE.INCOMING_CONTACT_INVITATION;
-        case EventType.ID_EVENT_OUTGOING_CONTACT_INVITATION:
+        case EventType.OUTGOING_CONTACT_INVITATION:
           return EVENT_TYPE.OUTGOING_CONTACT_INVITATION;
-        case EventType.ID_EVENT_OUTGOING_EXTERNAL_CONTACT_INVITATION:
+        case EventType.OUTGOING_EXTERNAL_CONTACT_INVITATION:
           return EVENT_TYPE.OUTGOING_EXTERNAL_CONTACT_INVITATION;
-        case EventType.ID_EVENT_LIVE_CONFERENCE:
+        case EventType.LIVE_CONFERENCE:
           return EVENT_TYPE.LIVE_CONFERENCE;
-        case EventType.ID_EVENT_MISSED_CONFERENCE:
+        case EventType.MISSED_CONFERENCE:
           return EVENT_TYPE.MISSED_CONFERENCE;
-        case EventType.ID_EVENT_SCHEDULED_CONFERENCE:
+        case EventType.SCHEDULED_CONFERENCE:
           return EVENT_TYPE.SCHEDULED_CONFERENCE;
-        case EventType.ID_EVENT_SUGGESTED_CONTACT:
+        case EventType.SUGGESTED_CONTACT:
           return EVENT_TYPE.SUGGESTED_CONTACT;
         // Bundle protocol names put BUNDLE before the kind, while API names end with _BUNDLE; keep
         // the pairing when adding kinds.
-        case EventType.ID_EVENT_BUNDLE_SCHEDULED_CONFERENCE:
+        case EventType.SCHEDULED_CONFERENCE_BUNDLE:
           return EVENT_TYPE.SCHEDULED_CONFERENCE_BUNDLE;
-        case EventType.ID_EVENT_BUNDLE_SUGGESTED_CONTACT:
+        case EventType.SUGGESTED_CONTACT_BUNDLE:
           return EVENT_TYPE.SUGGESTED_CONTACT_BUNDLE;
-        case EventType.ID_EVENT_BUNDLE_MISSED_CONFERENCE:
+        case EventType.MISSED_CONFERENCE_BUNDLE:
           return EVENT_TYPE.MISSED_CONFERENCE_BUNDLE;
         default:
           throw new Exception("Missing EventType type");
@@ -52,27 +53,27 @@ namespace Dalsavik.IM.Model.Domain.Events
       switch (type)
       {
         case EVENT_TYPE.ACCEPTED_CONTACT_INVITATION:
-          return EventType.ID_EVENT_ACCEPTED_CONTACT_INVITATION;
+          return EventType.ACCEPTED_CONTACT_INVITATION;
         case EVENT_TYPE.INCOMING_CONTACT_INVITATION:
-          return EventType.ID_EVENT_INCOMING_CONTACT_INVITATION;
+          return EventType.INCOMING_CONTACT_INVITATION;
         case EVENT_TYPE.OUTGOING_CONTACT_INVITATION:
-          return EventType.ID_EVENT_OUTGOING_CONTACT_INVITATION;
+          return EventType.OUTGOING_CONTACT_INVITATION;
         case EVENT_TYPE.OUTGOING_EXTERNAL_CONTACT_INVITATION:
-          return EventType.ID_EVENT_OUTGOING_EXTERNAL_CONTACT_INVITATION;
+          return EventType.OUTGOING_EXTERNAL_CONTACT_INVITATION;
         case EVENT_TYPE.LIVE_CONFERENCE:
-          return EventType.ID_EVENT_LIVE_CONFERENCE;
+          return EventType.LIVE_CONFERENCE;
         case EVENT_TYPE.MISSED_CONFERENCE:
-          return EventType.ID_EVENT_MISSED_CONFERENCE;
+          return EventType.MISSED_CONFERENCE;
         case EVENT_TYPE.SCHEDULED_CONFERENCE:
-          return EventType.ID_EVENT_SCHEDULED_CONFERENCE;
+          return EventType.SCHEDULED_CONFERENCE;
         case EVENT_TYPE.SUGGESTED_CONTACT:
-          return EventType.ID_EVENT_SUGGESTED_CONTACT;
+          return EventType.SUGGESTED_CONTACT;
         case EVENT_TYPE.SCHEDULED_CONFERENCE_BUNDLE:
-          return EventType.ID_EVENT_BUNDLE_SCHEDULED_CONFERENCE;
+          return EventType.SCHEDULED_CONFERENCE_BUNDLE;
         case EVENT_TYPE.SUGGESTED_CONTACT_BUNDLE:
-          return EventType.ID_EVENT_BUNDLE_SUGGESTED_CONTACT;
+          return EventType.SUGGESTED_CONTACT_BUNDLE;
         case EVENT_TYPE.MISSED_CONFERENCE_BUNDLE:
-          return EventType.ID_EVENT_BUNDLE_MISSED_CONFERENCE;
+          return EventType.MISSED_CONFERENCE_BUNDLE;
         default:
           throw new Exception("Missing EventType type");
       }

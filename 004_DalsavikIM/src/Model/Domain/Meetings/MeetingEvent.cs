@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dalsavik.Protobuf.Protocol;
+using Exception = System.Exception;
 
 namespace Dalsavik.IM.Model.Domain.Meetings
 {

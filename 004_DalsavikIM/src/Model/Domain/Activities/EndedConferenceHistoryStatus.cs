@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Model.Domain.Activities
+{
+    public enum EndedConferenceHistoryStatus
+    {
+        ATTENDED,
+        MISSED,
+        CANCELLED
+    }
+}

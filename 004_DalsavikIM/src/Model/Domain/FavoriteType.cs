@@ -1,0 +1,8 @@
+namespace Dalsavik.IM.Model.Domain
+{
+    public enum FavoriteType
+    {
+        Contact,
+        Group
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Model.Domain
+{
+    public interface IExternalEventItem
+    {
+        string Label { get; }
+
+        void Resend();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dalsavik.IM.Model.Domain
+{
+    public interface IShortProfile : IBaseProfile
+    {
+        ProfileType Type { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Model.Domain
+{
+    public enum ProfileType
+    {
+        Dalsavik,
+        External,
+        Demo
+    }
+}

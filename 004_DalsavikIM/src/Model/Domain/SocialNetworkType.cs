@@ -1,0 +1,7 @@
+namespace Dalsavik.IM.Model.Domain
+{
+    public enum SocialNetworkType
+    {
+        FACEBOOK
+    }
+}

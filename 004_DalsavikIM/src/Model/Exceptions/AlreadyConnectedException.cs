@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Model.Exceptions
+{
+    public class AlreadyConnectedException : IMException
+    {
+        public AlreadyConnectedException()
+        {
+        }
+    }
+}

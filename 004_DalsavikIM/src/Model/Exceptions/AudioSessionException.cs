@@ -1,0 +1,6 @@
+namespace Dalsavik.IM.Model.Exceptions
+{
+    public class AudioSessionException : IMException
+    {
+    }
+}

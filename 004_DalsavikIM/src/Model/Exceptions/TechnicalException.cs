@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Model.Exceptions
+{
+    public class TechnicalException : IMException
+    {
+        public TechnicalException(string message) : base(message)
+        {
+        }
+    }
+}

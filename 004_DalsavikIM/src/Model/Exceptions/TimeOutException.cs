@@ -1,0 +1,9 @@
+namespace Dalsavik.IM.Model.Exceptions
+{
+    public class TimeOutException : IMException
+    {
+        public TimeOutException()
+        {
+        }
+    }
+}
