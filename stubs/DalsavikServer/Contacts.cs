@@ -66,10 +66,13 @@ namespace Dalsavik.Server
             On(DalsavikRequest.RemoveContactSubscriptionRequest, (c, r) =>
             {
                 Account other = Find(ToGuid(r.ContactId));
-                if (!c.User.Contacts.ContainsKey(other.Id))
+                GroupId group;
+                if (!c.User.Contacts.TryGetValue(other.Id, out group))
                 {
                     throw NotFound("no contact " + other.Id);
                 }
+                // A request still pending no longer waits for an answer.
+                Bump(group.Type == GroupType.RECEIVED ? c.User : other, BadgeCounterType.INVITATION, group.Type == GroupType.RECEIVED || group.Type == GroupType.REQUESTED_IN_APP ? -1 : 0);
                 Unlink(c.User, other);
                 Push(SessionsOf(c.User, c), DalsavikPushUp.OwnContactRemovedPushUp, OwnContactRemovedPushUp.CreateBuilder().SetContactId(Bytes(other.Id)).Build());
                 Push(other.Sessions, DalsavikPushUp.OwnContactRemovedPushUp, OwnContactRemovedPushUp.CreateBuilder().SetContactId(Bytes(c.User.Id)).Build());
