@@ -18,15 +18,23 @@ namespace Dalsavik.Server
         private readonly Dictionary<Guid, Account> m_tokens = new Dictionary<Guid, Account>();
 
         /// <summary>
-        /// Reads the accounts file: login;password;nickname;first name;last name;activated (yes/no).
+        /// Reads the accounts file: login;password;nickname;first name;last name;activated (yes/no);
+        /// and, if any, the logins of the user's contacts, separated by commas.
         /// </summary>
         private void LoadAccounts(string file)
         {
-            foreach (string line in File.ReadAllLines(file).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")))
+            List<string[]> lines = File.ReadAllLines(file).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split(';')).ToList();
+            foreach (string[] fields in lines)
             {
-                string[] fields = line.Split(';');
-                Account account = NewAccount(fields[0], Hash(fields[1]), fields[2], fields[3], fields[4]);
-                account.Activated = fields[5].Trim() == "yes";
+                NewAccount(fields[0], Hash(fields[1]), fields[2], fields[3], fields[4]).Activated = fields[5].Trim() == "yes";
+            }
+            foreach (string[] fields in lines.Where(f => f.Length > 6))
+            {
+                foreach (string contact in fields[6].Split(',').Where(l => l.Trim().Length > 0))
+                {
+                    Link(FindByLogin(fields[0]), FindByLogin(contact.Trim()), DefaultGroup);
+                    Link(FindByLogin(contact.Trim()), FindByLogin(fields[0]), DefaultGroup);
+                }
             }
         }
 
