@@ -27,7 +27,7 @@ namespace Dalsavik.Presentation.Data
             }
             // Converts the domain conference type to the presentation enum.
             this.Type = infos.Type.ToInternal();
-            this.Name = infos.Name;
+            this.Name = infos.Title;
 
             //User must see a non empty information
             if (string.IsNullOrWhiteSpace(this.Name))

@@ -666,7 +666,7 @@ namespace Dalsavik.Presentation.ViewModel
 
             }
 
-            if (user.Status == UserStatus.Connecting || user.Status == UserStatus.OnAir)
+            if (user.Status == UserStatus.InProgress || user.Status == UserStatus.OnAir)
             {
                 // The first user who is connecting or on air after the room went quiet sends
                 // ConfReactivated once; confOnLine stops it from repeating.
@@ -684,7 +684,7 @@ namespace Dalsavik.Presentation.ViewModel
                     // Once no user is connecting or on air, a demo conference is left
                     // automatically. A normal conference only sends AllUsersLeft and stays open.
                     int numUserConnecting =
-                        ConferenceUsers.Where(u => u.Status == UserStatus.Connecting || u.Status == UserStatus.OnAir).Count();
+                        ConferenceUsers.Where(u => u.Status == UserStatus.InProgress || u.Status == UserStatus.OnAir).Count();
 
                     if (numUserConnecting == 0)
                     {

@@ -237,7 +237,7 @@ namespace Dalsavik.Presentation.ViewModel
             msg.MessageAction = actions;
 
             UIConferenceMessageContent.ConferenceEvent confEvent = invit.Notification.Invitation.Infos.Type == ConferenceType.Chat ? 
-                UIConferenceMessageContent.ConferenceEvent.Chat : UIConferenceMessageContent.ConferenceEvent.Conference;
+                UIConferenceMessageContent.ConferenceEvent.Chat : UIConferenceMessageContent.ConferenceEvent.IncomingCall;
             UIConferenceMessageContent content = 
                 new UIConferenceMessageContent(null, inviter, confEvent);
 

@@ -435,7 +435,7 @@ namespace Dalsavik.Presentation.ViewModel
         }
 
         /// <summary>
-        /// The network named in the exception decides the wording: if it is DalsavikCom, this
+        /// The network named in the exception decides the wording: if it is Dalsavik, this
         /// Dalsavik account is already tied to another external account; otherwise the external
         /// account is tied to another Dalsavik account.
         /// </summary>
@@ -443,7 +443,7 @@ namespace Dalsavik.Presentation.ViewModel
         {
             var message = new UIConferenceMessage();
             var network = e.ExternalNetwork.ToInternal();
-            if (network == Data.ExternalNetworks.ExternalNetwork.DalsavikCom)
+            if (network == Data.ExternalNetworks.ExternalNetwork.Dalsavik)
             {
                 message.Content = new Messages.Contents.UITextMessageContent("Link Error", string.Format("Your Dalsavik account is already linked to another {0} account.", Network));
             }

@@ -164,7 +164,7 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
 
         // This runs on a worker thread, so DisplayedUser is set off the UI thread.
         DisplayedUser = ConferenceInfos.Owner;
-        string myID = ViewModelLocator.Instance.Profile.UserID;
+        Guid myID = ViewModelLocator.Instance.Profile.UserID;
 
         List<UIParticipant> lst = new List<UIParticipant>();
 

@@ -31,19 +31,19 @@ namespace Dalsavik.Presentation.Data.Events
         case EVENT_TYPE.MISSED_CONFERENCE:
           return new UIMissedConferenceEvent(evt);
 
-        case EVENT_TYPE.MISSED_BUNDELED_CONFERENCE:
+        case EVENT_TYPE.MISSED_CONFERENCE_BUNDLE:
           return new UIMissedBundeledConferenceEvent(evt);
 
         case EVENT_TYPE.SCHEDULED_CONFERENCE:
           return new UIScheduledConferenceEvent(evt);
 
-        case EVENT_TYPE.SCHEDULED_BUNDELED_CONFERENCE:
+        case EVENT_TYPE.SCHEDULED_CONFERENCE_BUNDLE:
           return new UIScheduledBundeledConferenceEvent(evt);
 
         case EVENT_TYPE.SUGGESTED_CONTACT:
           return new UISuggestedContactEvent(evt);
 
-        case EVENT_TYPE.SUGGESTED_BUNDELED_CONTACT:
+        case EVENT_TYPE.SUGGESTED_CONTACT_BUNDLE:
           return new UISuggestedBundeledContactEvent(evt);
         default:
           // Unknown types throw instead of returning null, so callers never receive a null event.

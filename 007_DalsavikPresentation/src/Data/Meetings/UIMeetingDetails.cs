@@ -302,24 +302,6 @@ namespace Dalsavik.Presentation.Data.Meetings
 
 
 
-    public enum UIMeetingType
-    {
-        ConferenceStarted,
-        UserConferenceJoin,
-        UserConferenceLeft,
-        ConferenceAttended,
-        ConferenceMissed,
-        MessageSent,
-        MessageReceived,
-        MeetingCeated,
-        UserMeetingJoin,
-        NewContact,
-        ConferenceCanceled,
-        ScheduledMeetCancelled,
-        ScheduledMeetCreated,
-        ScheduledMeetUpdated
-    }
-
     /// <summary>
     /// Maps domain event types one-to-one onto UI types. An unmapped type throws, so a new domain
     /// type needs a case here.
@@ -330,33 +312,33 @@ namespace Dalsavik.Presentation.Data.Meetings
         {
             switch (type)
             {
-                case MeetingEventType.ConferenceStarted:
+                case MeetingEventType.CONFERENCE_STARTED:
                     return UIMeetingType.ConferenceStarted;
-                case MeetingEventType.UserConferenceJoin:
+                case MeetingEventType.USER_CONFERENCE_JOIN:
                     return UIMeetingType.UserConferenceJoin;
-                case MeetingEventType.UserConferenceLeft:
+                case MeetingEventType.USER_CONFERENCE_LEFT:
                     return UIMeetingType.UserConferenceLeft;
-                case MeetingEventType.ConferenceAttended:
+                case MeetingEventType.CONFERENCE_ATTENDED:
                     return UIMeetingType.ConferenceAttended;
-                case MeetingEventType.ConferenceMissed:
+                case MeetingEventType.CONFERENCE_MISSED:
                     return UIMeetingType.ConferenceMissed;
-                case MeetingEventType.ConferenceCanceled:
+                case MeetingEventType.CONFERENCE_CANCELED:
                     return UIMeetingType.ConferenceCanceled;
-                case MeetingEventType.MessageSent:
+                case MeetingEventType.MESSAGE_SENT:
                     return UIMeetingType.MessageSent;
-                case MeetingEventType.MessageReceived:
+                case MeetingEventType.MESSAGE_RECEIVED:
                     return UIMeetingType.MessageReceived;
-                case MeetingEventType.MeetingCeated:
+                case MeetingEventType.MEETING_CREATED:
                     return UIMeetingType.MeetingCeated;
-                case MeetingEventType.UserMeetingJoin:
+                case MeetingEventType.USER_MEETING_JOIN:
                     return UIMeetingType.UserMeetingJoin;
-                case MeetingEventType.ScheduledMeetCancelled:
+                case MeetingEventType.SCHEDULED_MEET_CANCELLED:
                     return UIMeetingType.ScheduledMeetCancelled;
-                case MeetingEventType.ScheduledMeetCreated:
+                case MeetingEventType.SCHEDULED_MEET_CREATED:
                     return UIMeetingType.ScheduledMeetCreated;
-                case MeetingEventType.ScheduledMeetUpdated:
+                case MeetingEventType.SCHEDULED_MEET_UPDATED:
                     return UIMeetingType.ScheduledMeetUpdated;
-                case MeetingEventType.NewContact:
+                case MeetingEventType.NEW_CONTACT:
                     return UIMeetingType.NewContact;
                 default:
                     throw new Exception("Missing MeetingEventType type");
@@ -427,10 +409,10 @@ namespace Dalsavik.Presentation.Data.Meetings
             if (LastEvent == null || m_meeting.LastEvent.ID != LastEvent.ID)
             {
                 LastEvent = new UIMeetingEvent(m_meeting.LastEvent, this);
-                if (sendUpdate && m_meeting.LastEvent.Type == MeetingEventType.MessageReceived)
+                if (sendUpdate && m_meeting.LastEvent.Type == MeetingEventType.MESSAGE_RECEIVED)
                     SendChatUpdate();
             }
-            State = m_meeting.State;
+            State = (MeetingConfState)m_meeting.State;
             m_Contacts.SetProfiles(m_meeting.Participants);
         }
 
@@ -563,7 +545,7 @@ namespace Dalsavik.Presentation.Data.Meetings
                         callInProgress = true;
                         m_CallMeetingCommand.RaiseCanExecuteChanged();
                         Presentation.Messages.ConferenceStateMessage.Send(null, Enums.ConferenceState.Creating);
-                        if (State == MeetingConfState.None)
+                        if (State == MeetingConfState.Off)
                         {
                             Presentation.Messages.ConferenceEventMessage.Send(null, Enums.ConferenceEvent.Calling);
                         }

@@ -11,7 +11,8 @@ namespace Dalsavik.Presentation.Messages.Contents
 		public enum ConferenceEvent
 		{
 			IncomingCall,
-			ScheduledCall
+			ScheduledCall,
+			Chat
 		}
 
 		#region Constructor
