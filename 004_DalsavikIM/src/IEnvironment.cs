@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Pelmevel.DotNETKit.Network.Proxy;
-using Dalsavik.IM.Model.Connectivity;
 using Dalsavik.Protobuf.Core;
 
 

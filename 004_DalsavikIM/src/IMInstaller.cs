@@ -113,7 +113,8 @@ namespace Dalsavik.IM
                 Component.For<IGroupService>().ImplementedBy<GroupService>().LifeStyle.Singleton,
                 Component.For<IPstnPhoneSearchService>().ImplementedBy<PstnPhoneSearchService>().LifeStyle.Singleton,
                 Component.For<ISocialNetworkService>().ImplementedBy<SocialNetworkService>().LifeStyle.Singleton,
-				Component.For<IBadgeService>().ImplementedBy<BadgeService>().LifeStyle.Singleton
+				Component.For<IBadgeService>().ImplementedBy<BadgeService>().LifeStyle.Singleton,
+                Component.For<ISettingsService>().ImplementedBy<SettingsService>().LifeStyle.Singleton
             );
 
             // Request handlers

@@ -8,7 +8,6 @@ using Dalsavik.IM.Engine.EventBroker;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Repositories;
 using Dalsavik.Media.Settings;
-using Dalsavik.IM.Engine.Configuration;
 
 namespace Dalsavik.IM.API
 {

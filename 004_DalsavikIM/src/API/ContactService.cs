@@ -10,7 +10,6 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Engine.EventBroker;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Repositories;
-using Dalsavik.IM.Engine.Configuration;
 
 namespace Dalsavik.IM.API
 {

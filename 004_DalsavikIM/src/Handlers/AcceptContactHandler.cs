@@ -9,6 +9,8 @@ using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using Contact = Dalsavik.IM.Model.Domain.Contact;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

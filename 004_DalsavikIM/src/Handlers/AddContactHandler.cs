@@ -11,6 +11,9 @@ using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Engine.Monitoring;
 using Dalsavik.IM.Model.Monitor;
 using Dalsavik.IM.Engine.DataStore;
+using Contact = Dalsavik.IM.Model.Domain.Contact;
+using Response = Dalsavik.IM.Engine.Execution.Response;
+using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
 
 
 namespace Dalsavik.IM.Handlers

@@ -11,6 +11,9 @@ using Dalsavik.IM.Services;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using AddGroupRequest = Dalsavik.IM.Model.Requests.AddGroupRequest;
+using Group = Dalsavik.IM.Model.Domain.Group;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -6,6 +6,8 @@ using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using AddPhoneRequest = Dalsavik.IM.Model.Requests.AddPhoneRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 #endregion
 

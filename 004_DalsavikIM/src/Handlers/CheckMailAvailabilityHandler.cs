@@ -7,6 +7,8 @@ using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using CheckMailAvailabilityRequest = Dalsavik.IM.Model.Requests.CheckMailAvailabilityRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 #endregion
 

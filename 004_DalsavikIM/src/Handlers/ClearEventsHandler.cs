@@ -13,6 +13,8 @@ using Dalsavik.IM.Services;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using ClearEventsRequest = Dalsavik.IM.Model.Requests.ClearEventsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

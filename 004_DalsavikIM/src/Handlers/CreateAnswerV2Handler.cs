@@ -10,6 +10,7 @@ using Dalsavik.Media.Peer;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -13,6 +13,10 @@ using Dalsavik.IM.Services;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using CreateConferenceRequest = Dalsavik.IM.Model.Requests.CreateConferenceRequest;
+using InviteUserRequest = Dalsavik.IM.Model.Requests.InviteUserRequest;
+using JoinConferenceRequest = Dalsavik.IM.Model.Requests.JoinConferenceRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

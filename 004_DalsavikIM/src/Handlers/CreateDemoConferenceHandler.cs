@@ -9,6 +9,8 @@ using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using Dalsavik.IM.Model.Results;
 using JoinDemoConferenceRequest = Dalsavik.IM.Model.Requests.JoinDemoConferenceRequest;
+using CreateDemoConferenceRequest = Dalsavik.IM.Model.Requests.CreateDemoConferenceRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

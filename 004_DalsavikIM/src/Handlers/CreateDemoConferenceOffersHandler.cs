@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Conferences.Media;
 using Dalsavik.IM.Model.Extensions;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Services;

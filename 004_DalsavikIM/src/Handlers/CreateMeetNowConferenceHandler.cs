@@ -14,6 +14,9 @@ using Dalsavik.IM.Services;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using CreateMeetNowConferenceRequest = Dalsavik.IM.Model.Requests.CreateMeetNowConferenceRequest;
+using JoinConferenceRequest = Dalsavik.IM.Model.Requests.JoinConferenceRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 #endregion
 
@@ -74,7 +77,7 @@ namespace Dalsavik.IM.Handlers
       // Stored before the join request is dispatched, so the join handler can find it in the
       // repository.
       m_repository.Add(conference);
-      m_requestExecutor.Dispatch(new JoinConferenceRequest {Conference = conference});
+      m_requestExecutor.Dispatch<ConferenceResult>(new JoinConferenceRequest {Conference = conference});
 
       m_monitoringEngine.Publish(new ConferenceCreatedMonitorEvent {Conference = conference});
 

@@ -11,6 +11,7 @@ using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using AutoMapper;
 using Meeting = Dalsavik.IM.Model.Domain.Meetings.Meeting;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Conferencing.Peer;
 using Dalsavik.IM.Model.Extensions;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Model.Results;
@@ -13,6 +12,7 @@ using Dalsavik.Media.Settings;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using Google.ProtocolBuffers;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

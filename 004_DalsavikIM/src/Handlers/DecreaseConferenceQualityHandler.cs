@@ -7,6 +7,7 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Model.Exceptions;
 using Dalsavik.Protobuf.Protocol;
+using DecreaseConferenceQualityRequest = Dalsavik.IM.Model.Requests.DecreaseConferenceQualityRequest;
 
 namespace Dalsavik.IM.Handlers
 {
@@ -56,7 +57,7 @@ namespace Dalsavik.IM.Handlers
         }
 
         /// <summary>
-        /// Any value without its own case, AUTO included, maps to AUTO.
+        /// Any value without its own case, AUTO included, maps to ULTRA_HIGH, the unconstrained quality.
         /// </summary>
         private static ConferenceQualityIndicator ToIndicator(ConferenceQuality quality)
         {
@@ -75,7 +76,7 @@ namespace Dalsavik.IM.Handlers
                     return ConferenceQualityIndicator.HIGH;
 
             }
-            return ConferenceQualityIndicator.AUTO;
+            return ConferenceQualityIndicator.ULTRA_HIGH;
         }
     }
 }

@@ -9,6 +9,8 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Properties;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using ExternalContactSyncRequest = Dalsavik.IM.Model.Requests.ExternalContactSyncRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {
@@ -77,9 +79,9 @@ namespace Dalsavik.IM.Handlers
         {
             switch (error)
             {
-                case NotAuthorizedError.Types.NotAuthorizedCause.FACEBOOK_ALREADY_LINKED:
+                case NotAuthorizedError.Types.NotAuthorizedCause.FACEBOOK_ACCOUNT_ALREADY_LINKED:
                     return new AlreadyLinkedNetworkException(ExternalNetworkType.FACEBOOK);
-                case NotAuthorizedError.Types.NotAuthorizedCause.DALSAVIK_ALREADY_LINKED:
+                case NotAuthorizedError.Types.NotAuthorizedCause.DALSAVIK_ACCOUNT_ALREADY_LINKED:
                     return new AlreadyLinkedNetworkException(ExternalNetworkType.DALSAVIK);
                 default:
                     return new UnexpectedException();

@@ -13,6 +13,8 @@ using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using PresenceType = Dalsavik.IM.Model.Domain.PresenceType;
+using ExternalLoginRequest = Dalsavik.IM.Model.Requests.ExternalLoginRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -6,6 +6,7 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Properties;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using ExternalNetworkShareRequest = Dalsavik.IM.Model.Requests.ExternalNetworkShareRequest;
 
 namespace Dalsavik.IM.Handlers
 {
@@ -61,9 +62,9 @@ namespace Dalsavik.IM.Handlers
         {
             switch (error)
             {
-                case NotAuthorizedError.Types.NotAuthorizedCause.FACEBOOK_ALREADY_LINKED:
+                case NotAuthorizedError.Types.NotAuthorizedCause.FACEBOOK_ACCOUNT_ALREADY_LINKED:
                     return new AlreadyLinkedNetworkException(ExternalNetworkType.FACEBOOK);
-                case NotAuthorizedError.Types.NotAuthorizedCause.DALSAVIK_ALREADY_LINKED:
+                case NotAuthorizedError.Types.NotAuthorizedCause.DALSAVIK_ACCOUNT_ALREADY_LINKED:
                     return new AlreadyLinkedNetworkException(ExternalNetworkType.DALSAVIK);
                 default:
                     return new UnexpectedException();

@@ -3,7 +3,6 @@ using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Engine.Monitoring;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Domain.Conferences;
-using Dalsavik.IM.Model.Domain.Conferences.Events;
 
 using Dalsavik.IM.Model.Events;
 using Dalsavik.IM.Model.Extensions;
@@ -12,10 +11,11 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Services;
-using Dalsavik.IM.Services.Communication;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using JoinConferenceRequest = Dalsavik.IM.Model.Requests.JoinConferenceRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

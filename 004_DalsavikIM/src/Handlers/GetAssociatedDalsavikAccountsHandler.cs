@@ -7,6 +7,8 @@ using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using Response = Dalsavik.IM.Engine.Execution.Response;
+using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -5,6 +5,8 @@ using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using GetSocialNetworkAccessTokenRequest = Dalsavik.IM.Model.Requests.GetSocialNetworkAccessTokenRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -9,6 +9,8 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using InviteUserRequest = Dalsavik.IM.Model.Requests.InviteUserRequest;
+using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -20,6 +20,8 @@ using Dalsavik.Protobuf.Protocol;
 using System.Collections.Generic;
 using Conference = Dalsavik.IM.Model.Domain.Conferences.Conference;
 using JoinConferenceRequest = Dalsavik.IM.Model.Requests.JoinConferenceRequest;
+using LeaveConferenceRequest = Dalsavik.IM.Model.Requests.LeaveConferenceRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 namespace Dalsavik.IM.Handlers
 {
     /// <summary>

@@ -3,7 +3,6 @@ using AutoMapper;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Engine.Monitoring;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.ConferenceProperties;
 using Dalsavik.IM.Model.Domain.Conferences;
 using Dalsavik.IM.Model.Extensions;
 using Dalsavik.IM.Model.Requests;
@@ -15,6 +14,9 @@ using Dalsavik.Media.Peer;
 using Dalsavik.Protobuf.Protocol;
 using Dalsavik.Protobuf.Model;
 using JoinDemoConferenceRequest = Dalsavik.IM.Model.Requests.JoinDemoConferenceRequest;
+using LeaveDemoConferenceRequest = Dalsavik.IM.Model.Requests.LeaveDemoConferenceRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
+using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -4,7 +4,6 @@ using Dalsavik.IM.Model.Domain.Conferences;
 using Dalsavik.IM.Model.Extensions;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Services;
-using Dalsavik.IM.Services.Communication;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 

@@ -11,7 +11,8 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
-using Conference = Dalsavik.Protobuf.Protocol.Conference;
+using LoadActivitiesRequest = Dalsavik.IM.Model.Requests.LoadActivitiesRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -8,6 +8,8 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using LoadAvatarRequest = Dalsavik.IM.Model.Requests.LoadAvatarRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

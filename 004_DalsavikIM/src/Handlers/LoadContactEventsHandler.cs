@@ -9,6 +9,8 @@ using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Services.Session;
 using AutoMapper;
 using Dalsavik.Protobuf.Protocol;
+using LoadContactEventsRequest = Dalsavik.IM.Model.Requests.LoadContactEventsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -12,6 +12,8 @@ using Dalsavik.Protobuf;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using Contact = Dalsavik.IM.Model.Domain.Contact;
+using LoadContactsRequest = Dalsavik.IM.Model.Requests.LoadContactsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -11,6 +11,8 @@ using Dalsavik.IM.Services;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using LoadEventsRequest = Dalsavik.IM.Model.Requests.LoadEventsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -9,6 +9,9 @@ using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using LoadFavoritesRequest = Dalsavik.IM.Model.Requests.LoadFavoritesRequest;
+using Favorite = Dalsavik.IM.Model.Domain.Favorite;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 #endregion
 

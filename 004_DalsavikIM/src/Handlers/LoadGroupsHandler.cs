@@ -10,6 +10,8 @@ using Dalsavik.IM.Services.Session;
 using AutoMapper;
 using Dalsavik.Protobuf.Protocol;
 using Group = Dalsavik.IM.Model.Domain.Group;
+using LoadGroupsRequest = Dalsavik.IM.Model.Requests.LoadGroupsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

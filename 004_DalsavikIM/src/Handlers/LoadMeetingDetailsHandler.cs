@@ -10,6 +10,9 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using AutoMapper;
+using LoadMeetingDetailsRequest = Dalsavik.IM.Model.Requests.LoadMeetingDetailsRequest;
+using Meeting = Dalsavik.IM.Model.Domain.Meetings.Meeting;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

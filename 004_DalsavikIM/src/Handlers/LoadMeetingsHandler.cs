@@ -13,6 +13,8 @@ using Dalsavik.Protobuf.Protocol;
 using AutoMapper;
 using System;
 using Dalsavik.IM.Model.Monitor;
+using LoadMeetingsRequest = Dalsavik.IM.Model.Requests.LoadMeetingsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 
 namespace Dalsavik.IM.Handlers

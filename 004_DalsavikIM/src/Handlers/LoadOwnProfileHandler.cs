@@ -6,6 +6,8 @@ using Dalsavik.IM.Services.Session;
 using AutoMapper;
 using Dalsavik.Protobuf.Protocol;
 using Dalsavik.IM.Model.Domain;
+using LoadOwnProfileRequest = Dalsavik.IM.Model.Requests.LoadOwnProfileRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

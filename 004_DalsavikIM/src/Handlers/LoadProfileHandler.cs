@@ -11,6 +11,10 @@ using Dalsavik.IM.Services.Session;
 using AutoMapper;
 using Dalsavik.Protobuf.Protocol;
 using System.Linq;
+using LoadProfileRequest = Dalsavik.IM.Model.Requests.LoadProfileRequest;
+using Contact = Dalsavik.IM.Model.Domain.Contact;
+using Profile = Dalsavik.IM.Model.Domain.Profile;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -10,6 +10,9 @@ using Dalsavik.IM.Services.Session;
 using AutoMapper;
 using Dalsavik.Protobuf.Protocol;
 using System.Linq;
+using Contact = Dalsavik.IM.Model.Domain.Contact;
+using Profile = Dalsavik.IM.Model.Domain.Profile;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

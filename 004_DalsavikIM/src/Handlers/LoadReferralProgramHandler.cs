@@ -3,6 +3,8 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Protocol;
+using LoadReferralProgramRequest = Dalsavik.IM.Model.Requests.LoadReferralProgramRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -5,6 +5,8 @@ using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Protocol;
 using System.Linq;
+using LoadSocialNetworkInvitationsRequest = Dalsavik.IM.Model.Requests.LoadSocialNetworkInvitationsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

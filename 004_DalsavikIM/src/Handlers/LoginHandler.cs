@@ -13,6 +13,9 @@ using AutoMapper;
 using Dalsavik.Protobuf.Protocol;
 using Google.ProtocolBuffers;
 using Dalsavik.IM.Model.Extensions;
+using LoginRequest = Dalsavik.IM.Model.Requests.LoginRequest;
+using Exception = System.Exception;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {
@@ -127,16 +130,16 @@ namespace Dalsavik.IM.Handlers
 			switch (error)
 			{
 				case LoginFailedError.Types.LoginFailedCause.AUTHENTICATION_FAILED: return new AuthenticationFailedException();
-				case LoginFailedError.Types.LoginFailedCause.OUTDATED_PROTOCOL: return new OutdatedProtocolException();
-				case LoginFailedError.Types.LoginFailedCause.INACTIVE_ACCOUNT: return new AccountNotActivatedException();
-				case LoginFailedError.Types.LoginFailedCause.ALREADY_CONNECTED: return new AlreadyConnectedException();
+				case LoginFailedError.Types.LoginFailedCause.BAD_PROTOCOL_VERSION: return new OutdatedProtocolException();
+				case LoginFailedError.Types.LoginFailedCause.NOT_ACTIVATED_ACCOUNT: return new AccountNotActivatedException();
+				case LoginFailedError.Types.LoginFailedCause.USER_ALREADY_LOGGED: return new AlreadyConnectedException();
 				// The three token causes share one exception type and pass the cause name on to
 				// tell them apart.
-				case LoginFailedError.Types.LoginFailedCause.INVALID_TOKEN_FORMAT:
-				case LoginFailedError.Types.LoginFailedCause.INVALID_TOKEN_ISSUER:
-				case LoginFailedError.Types.LoginFailedCause.INVALID_TOKEN_SESSION:
+				case LoginFailedError.Types.LoginFailedCause.INVALID_TOKEN:
+				case LoginFailedError.Types.LoginFailedCause.INVALID_DEVICE:
+				case LoginFailedError.Types.LoginFailedCause.EXPIRED_TOKEN:
 					return new InvalidTokenException(error.ToString());
-				case LoginFailedError.Types.LoginFailedCause.TIME_OUT: return new TimeOutException();
+				case LoginFailedError.Types.LoginFailedCause.TIMEOUT: return new TimeOutException();
 				default:
 					return new TechnicalException(error.ToString());
 			}

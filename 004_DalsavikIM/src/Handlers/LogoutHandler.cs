@@ -2,6 +2,7 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Protocol;
+using LogoutRequest = Dalsavik.IM.Model.Requests.LogoutRequest;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -5,7 +5,6 @@ using Dalsavik.IM.Model.Extensions;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services;
-using Dalsavik.IM.Services.Communication;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;

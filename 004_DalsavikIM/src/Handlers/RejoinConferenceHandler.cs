@@ -3,7 +3,6 @@ using log4net;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Domain.Conferences;
-using Dalsavik.IM.Model.Domain.Conferences.Events;
 
 using Dalsavik.IM.Model.Events;
 using Dalsavik.IM.Model.Extensions;
@@ -11,10 +10,12 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Services;
-using Dalsavik.IM.Services.Communication;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using LeaveConferenceRequest = Dalsavik.IM.Model.Requests.LeaveConferenceRequest;
+using RejoinConferenceRequest = Dalsavik.IM.Model.Requests.RejoinConferenceRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

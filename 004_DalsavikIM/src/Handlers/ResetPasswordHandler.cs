@@ -4,6 +4,7 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using ResetPasswordRequest = Dalsavik.IM.Model.Requests.ResetPasswordRequest;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -6,6 +6,7 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -7,6 +7,8 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
+using SearchContactsRequest = Dalsavik.IM.Model.Requests.SearchContactsRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -6,6 +6,8 @@ using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using SearchPstnPhoneNumberRequest = Dalsavik.IM.Model.Requests.SearchPstnPhoneNumberRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -6,6 +6,7 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using AutoMapper;
+using SendChatMessageRequest = Dalsavik.IM.Model.Requests.SendChatMessageRequest;
 
 namespace Dalsavik.IM.Handlers
 {   

@@ -7,6 +7,7 @@ using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using SendDalsavikInvitationRequest = Dalsavik.IM.Model.Requests.SendDalsavikInvitationRequest;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -4,15 +4,14 @@ using AutoMapper;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Engine.Monitoring;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Conferences.Events;
 using Dalsavik.IM.Model.Monitor;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Services;
-using Dalsavik.IM.Services.Communication;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using Contact = Dalsavik.IM.Model.Domain.Contact;
 
 namespace Dalsavik.IM.Handlers
 {

@@ -5,6 +5,8 @@ using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.Protobuf.Protocol;
+using UpdateAvatarRequest = Dalsavik.IM.Model.Requests.UpdateAvatarRequest;
+using Response = Dalsavik.IM.Engine.Execution.Response;
 
 namespace Dalsavik.IM.Handlers {
 	

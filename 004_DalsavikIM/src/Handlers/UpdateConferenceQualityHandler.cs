@@ -6,6 +6,7 @@ using Dalsavik.IM.Services;
 using Dalsavik.IM.Services.Session;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using UpdateConferenceQualityRequest = Dalsavik.IM.Model.Requests.UpdateConferenceQualityRequest;
 
 namespace Dalsavik.IM.Handlers
 {
@@ -45,7 +46,7 @@ namespace Dalsavik.IM.Handlers
         }
 
         /// <summary>
-        /// Same mapping as in the decrease handler. Any value without its own case maps to AUTO.
+        /// Same mapping as in the decrease handler. Any value without its own case maps to ULTRA_HIGH, the unconstrained quality.
         /// </summary>
         private static ConferenceQualityIndicator ToIndicator(ConferenceQuality quality)
         {
@@ -64,7 +65,7 @@ namespace Dalsavik.IM.Handlers
                     return ConferenceQualityIndicator.HIGH;
 
             }
-            return ConferenceQualityIndicator.AUTO;
+            return ConferenceQualityIndicator.ULTRA_HIGH;
         }
     }
 }

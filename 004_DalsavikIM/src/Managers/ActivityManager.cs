@@ -14,6 +14,8 @@ using Dalsavik.IM.Services.Support;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using Invitation = Dalsavik.Protobuf.Protocol.Invitation;
+using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
 
 namespace Dalsavik.IM.Managers
 {

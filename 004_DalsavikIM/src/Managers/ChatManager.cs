@@ -8,6 +8,7 @@ using Dalsavik.IM.Services.Support;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using Contact = Dalsavik.IM.Model.Domain.Contact;
 
 namespace Dalsavik.IM.Managers
 {

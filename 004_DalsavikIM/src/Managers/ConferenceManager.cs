@@ -20,7 +20,6 @@ namespace Dalsavik.IM.Managers
     using Dalsavik.IM.Engine.Monitoring;
     using Dalsavik.IM.Services.Support;
     using Dalsavik.IM.Engine.Execution;
-    using Dalsavik.IM.Model.Domain.Conferences.Media;
     using Dalsavik.IM.Engine.Execution.Factories;
     using Dalsavik.Protobuf.Protocol;
     using Dalsavik.Protobuf.Model;
@@ -29,6 +28,9 @@ namespace Dalsavik.IM.Managers
     using Dalsavik.IM.Model.Events;
     using Dalsavik.IM.Engine.EventBroker;
     using Dalsavik.IM.Model.Domain;
+    using LeaveConferenceRequest = Dalsavik.IM.Model.Requests.LeaveConferenceRequest;
+    using Exception = System.Exception;
+    using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
 
     /// <summary>
     /// Receives conference pushes from the server and keeps the local conference and invitation
@@ -337,7 +339,7 @@ namespace Dalsavik.IM.Managers
                     // lower quality leaves their settings as they were.
                     if (newSendQuality > previousSendQuality)
                     {
-                        conference.InternalUsers.ForEach(x => x.ChangeSendQuality(newSendQuality));
+                        conference.InternalUsers.ToList().ForEach(x => x.ChangeSendQuality(newSendQuality));
                     }
                 });
             }

@@ -11,12 +11,16 @@ using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Events;
 using Dalsavik.IM.Model.Extensions;
 using Dalsavik.IM.Model.Monitor;
-using Dalsavik.IM.Model.Request;
 using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Services.Support;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
+using Contact = Dalsavik.IM.Model.Domain.Contact;
+using Favorite = Dalsavik.IM.Model.Domain.Favorite;
+using Group = Dalsavik.IM.Model.Domain.Group;
+using Profile = Dalsavik.IM.Model.Domain.Profile;
+using ShortProfile = Dalsavik.IM.Model.Domain.ShortProfile;
 
 namespace Dalsavik.IM.Managers
 {

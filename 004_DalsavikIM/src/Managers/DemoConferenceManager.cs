@@ -12,6 +12,8 @@ using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using AutoMapper;
+using LeaveDemoConferenceRequest = Dalsavik.IM.Model.Requests.LeaveDemoConferenceRequest;
+using Exception = System.Exception;
 
 namespace Dalsavik.IM.Managers
 {

@@ -12,6 +12,7 @@ using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using System.IO;
+using Exception = System.Exception;
 
 namespace Dalsavik.IM.Managers
 {

@@ -2,8 +2,6 @@ using AutoMapper;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dalsavik.IM.Managers.Params;
-using Dalsavik.IM.Services.Helpers;
 using Dalsavik.IM.Engine;
 using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Engine.EventBroker;
@@ -12,7 +10,7 @@ using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 
-using domain = Dalsavik.IM.Model;
+using domain = Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Extensions;
 
 namespace Dalsavik.IM.Managers

@@ -3,16 +3,9 @@ using System.Diagnostics.Contracts;
 using Dalsavik.IM.Engine.DataStore;
 using Dalsavik.IM.Engine.EventBroker;
 using Dalsavik.IM.Model.Domain.Conferences;
-using Dalsavik.IM.Model.Domain.Listeners;
 using Dalsavik.IM.Model.Domain.Meetings;
-using Dalsavik.IM.Model.Domain.Transfers;
 using Dalsavik.IM.Model.Notifications;
-using Dalsavik.IM.Services.Enums;
-using Dalsavik.IM.Services.IoC;
-using Dalsavik.IM.Services.Responses;
-using Dalsavik.IM.Services.Results;
 using Dalsavik.IM.Services.Support;
-using Dalsavik.IM.Services.Services;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
@@ -20,9 +13,6 @@ using log4net;
 
 namespace Dalsavik.IM.Managers
 {
-    using Dalsavik.IM.Agent;
-    using Dalsavik.Media.Signaling.Announcement;
-    using Dalsavik.IM.Agent.Announcement;
     using Dalsavik.IM.Engine.Execution.Factories;
     using Dalsavik.IM.Engine.Execution;
     using Dalsavik.IM.Model.Domain;
@@ -30,7 +20,6 @@ namespace Dalsavik.IM.Managers
     using Dalsavik.IM.Model.Extensions;
     using global::AutoMapper;
     using Dalsavik.IM.Model.Events;
-    using Dalsavik.IM.Model.Domain.Subscriptions;
     using Dalsavik.IM.Model.Requests;
     using Dalsavik.IM.Repositories;
     using Dalsavik.IM.Services;

@@ -2,13 +2,7 @@ using System;
 using Dalsavik.IM.Engine.EventBroker;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Notifications;
-using Dalsavik.IM.Models;
-using Dalsavik.IM.Services.Clients;
-using Dalsavik.IM.Services.Exceptions;
 using Dalsavik.IM.Services.Support;
-using Dalsavik.IM.Services.Services;
-using Dalsavik.IM.Services.States;
-using Dalsavik.IM.Services.Transports;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using log4net;
@@ -18,17 +12,11 @@ using Dalsavik.IM.Engine.Monitoring;
 namespace Dalsavik.IM.Managers
 {
     using System.Collections.Generic;
-    using Dalsavik.IM.Model.Domain.Subscriptions;
     using Dalsavik.Protobuf.Core;
-    using Dalsavik.IM.Agent.Login.Rules;
-    using Dalsavik.IM.Services.Results;
-    using Dalsavik.IM.Agent.Login;
-    using Dalsavik.IM.Agent;
     using Dalsavik.IM.Engine.Execution.Factories;
     using Dalsavik.IM.Repositories;
     using Dalsavik.IM.Model;
     using Dalsavik.IM.Services;
-    using Dalsavik.IM.Model.Domain.Statistic;
     using Dalsavik.IM.Engine.Statistics;
 
     /// <summary>

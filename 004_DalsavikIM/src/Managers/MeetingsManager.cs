@@ -6,7 +6,6 @@ using AutoMapper;
 using Google.ProtocolBuffers;
 using log4net;
 using log4net.Repository.Hierarchy;
-using Dalsavik.IM.Services.Helpers;
 using Dalsavik.IM.Engine;
 using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Services;
@@ -19,12 +18,12 @@ using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
 using Dalsavik.IM.Engine.Monitoring;
 using Dalsavik.IM.Model.Monitor;
-using Dalsavik.IM.Managers.Params;
 
 using submodel = Dalsavik.IM.Model;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.IM.Engine.Execution;
+using Exception = System.Exception;
 
 namespace Dalsavik.IM.Managers
 {

@@ -1,7 +1,4 @@
-using Dalsavik.IM.Services.Exceptions;
-using Dalsavik.IM.Services.IoC;
 using Dalsavik.IM.Services.Support;
-using Dalsavik.IM.Services.Transports;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
@@ -13,7 +10,6 @@ using Dalsavik.IM.Model.Events;
 
 namespace Dalsavik.IM.Managers
 {
-    using Dalsavik.IM.Model.Domain.Subscriptions;
 	using Dalsavik.IM.Model.Requests;
     using Dalsavik.IM.Engine.Statistics;
 

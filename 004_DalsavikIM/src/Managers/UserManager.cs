@@ -1,6 +1,4 @@
 using System;
-using Dalsavik.IM.Services.IoC;
-using Dalsavik.IM.Services.Services;
 using Dalsavik.IM.Services.Support;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
@@ -9,15 +7,12 @@ using log4net;
 using Dalsavik.IM.Model.Domain;
 using AutoMapper;
 using Dalsavik.IM.Engine.EventBroker;
-using Dalsavik.IM.Services.States;
 using Dalsavik.IM.Model.Events;
 
 namespace Dalsavik.IM.Managers
 {
     using Dalsavik.IM.Services;
-    using Dalsavik.IM.Services.Transports;
     using Dalsavik.Media.Settings;
-    using Dalsavik.IM.Model.Domain.Subscriptions;
 	using Dalsavik.IM.Model.Requests;
 
     /// <summary>

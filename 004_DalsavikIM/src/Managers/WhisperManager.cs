@@ -4,14 +4,9 @@ using Dalsavik.IM.Engine.DataStore;
 using Dalsavik.IM.Engine.EventBroker;
 using Dalsavik.IM.Engine.Execution.Factories;
 using Dalsavik.IM.Model.Domain.Conferences;
-using Dalsavik.IM.Model.Domain.Listeners;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Repositories;
-using Dalsavik.IM.Services.IoC;
-using Dalsavik.IM.Services.Responses;
-using Dalsavik.IM.Services.Results;
 using Dalsavik.IM.Services.Support;
-using Dalsavik.IM.Services.Services;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model;
 using Dalsavik.Protobuf.Protocol;
@@ -26,9 +21,8 @@ namespace Dalsavik.IM.Managers
     using Dalsavik.IM.Model.Exceptions;
     using Dalsavik.IM.Model.Extensions;
     using Dalsavik.IM.Services;
-    using Dalsavik.IM.Services.Transports;
     using Dalsavik.Media.Settings;
-    using Dalsavik.IM.Model.Domain.Subscriptions;
+    using LeaveWhisperRequest = Dalsavik.IM.Model.Requests.LeaveWhisperRequest;
 
     /// <summary>
     /// Tracks private side conversations (whispers) inside conferences: invitations, replies,

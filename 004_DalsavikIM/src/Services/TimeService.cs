@@ -47,5 +47,15 @@ namespace Dalsavik.IM.Services
         {
             return Add((long)time.TotalMilliseconds);
         }
+
+        public long Remove(long value)
+        {
+            return Add(-value);
+        }
+
+        public long Remove(TimeSpan time)
+        {
+            return Remove((long)time.TotalMilliseconds);
+        }
     }
 }

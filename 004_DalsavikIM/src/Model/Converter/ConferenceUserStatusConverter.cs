@@ -13,16 +13,16 @@ namespace Dalsavik.IM.Model.Converter
         {
             switch (source)
             {
-                case ParticipantStatus.TALKING:
+                case ParticipantStatus.ON_AIR:
                     return ConferenceUserStatus.ONAIR;
 
-                case ParticipantStatus.INVITED:
+                case ParticipantStatus.LATER:
                     return ConferenceUserStatus.LATER;
 
                 case ParticipantStatus.LEFT:
                     return ConferenceUserStatus.LEFT;
 
-                case ParticipantStatus.DECLINED:
+                case ParticipantStatus.DECLINE:
                     return ConferenceUserStatus.DECLINE;
 
                 // Every state not listed, including any added to the protocol later, is shown as

@@ -2,6 +2,7 @@ using System;
 using AutoMapper;
 using Dalsavik.IM.Model.Domain.Activities;
 using Dalsavik.Protobuf.Protocol;
+using EndedConferenceActivityStatus = Dalsavik.Protobuf.Protocol.EndedConferenceActivityStatus;
 
 namespace Dalsavik.IM.Model.Converter
 {

@@ -1,7 +1,6 @@
 using System;
 using AutoMapper;
 using Dalsavik.IM.Model.Domain;
-using Document = Dalsavik.IM.Model.Domain.Document;
 using Dalsavik.IM.Model.Domain.Events;
 using Dalsavik.Protobuf.Protocol;
 

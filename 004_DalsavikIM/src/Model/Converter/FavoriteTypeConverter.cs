@@ -12,9 +12,9 @@ namespace Dalsavik.IM.Model.Converter
         {
             switch (source)
             {
-                case FavoriteType.FAVORITE_TYPE_CONTACT:
+                case FavoriteType.CONTACT:
                     return Model.Domain.FavoriteType.Contact;
-                case FavoriteType.FAVORITE_TYPE_GROUP:
+                case FavoriteType.GROUP:
                     return Dalsavik.IM.Model.Domain.FavoriteType.Group;
             }
 

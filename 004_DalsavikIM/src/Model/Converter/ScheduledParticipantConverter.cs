@@ -11,20 +11,20 @@ namespace Dalsavik.IM.Model.Converter
     /// Picks the concrete participant type from whether the protocol message carries a user
     /// profile.
     /// </summary>
-    class ScheduledParticipantConverter : TypeConverter<ScheduledMeetParticipant, IScheduledParticipant>
+    class ScheduledParticipantConverter : ITypeConverter<ScheduledMeetParticipant, IScheduledParticipant>
     {
-        protected override IScheduledParticipant ConvertCore(ScheduledMeetParticipant source)
+        public IScheduledParticipant Convert(ScheduledMeetParticipant source, IScheduledParticipant destination, ResolutionContext context)
         {
             IScheduledParticipant p = null;
             // A missing profile or an empty user id both mean the invitee has no account here, so
             // an external participant is built from it.
             if (source.Profile == null || source.Profile.UserId.IsEmpty)
             {
-                p = Mapper.Engine.Map<ScheduledExternalParticipant>(source);
+                p = context.Mapper.Map<ScheduledExternalParticipant>(source);
             }
             else
             {
-                p = Mapper.Engine.Map<ScheduledDalsavikParticipant>(source);
+                p = context.Mapper.Map<ScheduledDalsavikParticipant>(source);
             }
             return p;
         }

@@ -17,9 +17,9 @@ namespace Dalsavik.IM.Model.Converter
         {
             switch (source)
             {
-                case ScheduledMeetParticipantStatus.SCHEDULED_INVIT_STATUS_PENDING: return ScheduledParticipantStatus.Pending;
-                case ScheduledMeetParticipantStatus.SCHEDULED_INVIT_STATUS_ACCEPTED: return ScheduledParticipantStatus.Accepted;
-                case ScheduledMeetParticipantStatus.SCHEDULED_INVIT_STATUS_DECLINED: return ScheduledParticipantStatus.Declined;
+                case ScheduledMeetParticipantStatus.NEEDS_ACTION: return ScheduledParticipantStatus.Pending;
+                case ScheduledMeetParticipantStatus.ACCEPTED: return ScheduledParticipantStatus.Accepted;
+                case ScheduledMeetParticipantStatus.DECLINED: return ScheduledParticipantStatus.Declined;
                 // Any value not listed, including ones added to the protocol later, is treated as
                 // Pending, so it never throws.
                 default: return ScheduledParticipantStatus.Pending;

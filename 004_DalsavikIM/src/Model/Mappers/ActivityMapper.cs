@@ -4,6 +4,10 @@ using AutoMapper;
 using Dalsavik.IM.Model.Domain.Activities;
 using Dalsavik.IM.Model.Domain.Conferences;
 using Dalsavik.Protobuf.Protocol;
+using ActiveConferenceActivity = Dalsavik.Protobuf.Protocol.ActiveConferenceActivity;
+using EndedConferenceActivity = Dalsavik.Protobuf.Protocol.EndedConferenceActivity;
+using Profile = AutoMapper.Profile;
+using ScheduledConferenceActivity = Dalsavik.Protobuf.Protocol.ScheduledConferenceActivity;
 
 namespace Dalsavik.IM.Model.Mappers
 {
@@ -14,7 +18,7 @@ namespace Dalsavik.IM.Model.Mappers
     /// </summary>
     class ActivityMapper : Profile
     {
-        protected override void Configure()
+        public ActivityMapper()
         {
             #region Protobuf -> Model
 

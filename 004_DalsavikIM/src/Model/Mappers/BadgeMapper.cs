@@ -3,13 +3,14 @@ namespace Dalsavik.IM.Model.Mappers {
     using Protobuf.Protocol;
 
     using AutoMapper;
+    using Profile = AutoMapper.Profile;
 
     /// <summary>
     /// AutoMapper profile that turns a protocol badge counter into the domain badge.
     /// </summary>
     class BadgeMapper : Profile
     {
-        protected override void Configure()
+        public BadgeMapper()
         {
             CreateMap<BadgeCounter, Badge>()
                 .ConstructUsingServiceLocator()

@@ -7,6 +7,8 @@ using Dalsavik.IM.Model.Domain.Conferences;
 using Dalsavik.IM.Model.Domain.Events;
 using Dalsavik.IM.Model.Domain.Activities;
 using AutoMapper;
+using EndedConferenceActivityStatus = Dalsavik.Protobuf.Protocol.EndedConferenceActivityStatus;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
@@ -16,7 +18,7 @@ namespace Dalsavik.IM.Model.Mappers
     /// </summary>
     class CommonMapper : Profile
     {
-        protected override void Configure()
+        public CommonMapper()
         {
             CreateMap<PresenceStatus, PresenceType>()
                 .ConvertUsing(new PresenceConverter());

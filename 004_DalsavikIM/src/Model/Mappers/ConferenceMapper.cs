@@ -4,15 +4,16 @@ using Dalsavik.IM.Model.Domain.Activities;
 using Dalsavik.IM.Model.Domain.Conferences;
 using Dalsavik.Media.Peer;
 using Dalsavik.Protobuf.Protocol;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
     /// <summary>
-    /// Registered as an AutoMapper profile; all maps are declared in Configure.
+    /// Registered as an AutoMapper profile; all maps are declared in the constructor.
     /// </summary>
     internal class ConferenceMapper : Profile
     {
-        protected override void Configure()
+        public ConferenceMapper()
         {
             // Conference targets are built through the service locator rather than new, so the
             // container supplies their dependencies; the same holds for the invitation, history

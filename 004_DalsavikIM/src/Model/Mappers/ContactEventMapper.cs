@@ -1,6 +1,7 @@
 using System;
 using AutoMapper;
 using Dalsavik.IM.Model.Domain;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
@@ -13,7 +14,7 @@ namespace Dalsavik.IM.Model.Mappers
     #region Implementation of IProfile
 
     // Configure the mapper
-    protected override void Configure()
+    public ContactEventMapper()
     {
       //protobuf to IMSDK model
       CreateMap<Dalsavik.Protobuf.Protocol.ContactInvitedEvent, ReceivedContactEvent>()

@@ -5,6 +5,7 @@ namespace Dalsavik.IM.Model.Mappers
     using PB = Dalsavik.Protobuf.Protocol;
 
     using AutoMapper;
+    using Profile = AutoMapper.Profile;
 
     /// <summary>
     /// Every map builds its destination through ConstructUsingServiceLocator, so each target type
@@ -12,7 +13,7 @@ namespace Dalsavik.IM.Model.Mappers
     /// </summary>
     internal class ContactMapper : Profile
     {
-        protected override void Configure()
+        public ContactMapper()
         {
             CreateMap<PB.Contact, Contact>()
                 .ConstructUsingServiceLocator()

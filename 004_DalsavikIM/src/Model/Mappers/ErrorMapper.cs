@@ -6,7 +6,7 @@ namespace Dalsavik.IM.Model.Mappers
 
 	internal class ErrorMapper : Profile
 	{
-		protected override void Configure()
+		public ErrorMapper()
 		{
 			// ConstructUsingServiceLocator lets the configured container build each error object;
 			// the caught exception itself becomes its Error.

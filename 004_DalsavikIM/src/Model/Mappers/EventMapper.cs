@@ -2,10 +2,11 @@ namespace Dalsavik.IM.Model.Mappers
 {
 	using AutoMapper;
 	using Dalsavik.Protobuf.Protocol;
+	using Profile = AutoMapper.Profile;
 
 	internal class EventMapper : Profile
 	{
-		protected override void Configure()
+		public EventMapper()
 		{
 			// The protocol event's read flag fills Readed and its ParamsList fills Params;
 			// destinations come from the service locator.

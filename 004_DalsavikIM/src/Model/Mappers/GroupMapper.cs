@@ -2,6 +2,7 @@ using AutoMapper;
 using Dalsavik.IM.Model.Domain;
 using Group=Dalsavik.Protobuf.Protocol.Group;
 using GroupAddedResponse = Dalsavik.Protobuf.Protocol.GroupAddedResponse;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
@@ -11,7 +12,7 @@ namespace Dalsavik.IM.Model.Mappers
 	/// </summary>
 	internal class GroupMapper : Profile
 	{
-		protected override void Configure() {
+		public GroupMapper() {
 
 			// Group
 			CreateMap<Group, Domain.Group>()

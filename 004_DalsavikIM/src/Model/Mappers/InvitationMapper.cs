@@ -2,12 +2,13 @@ using AutoMapper;
 using Dalsavik.IM.Model.Domain;
 using Invitation=Dalsavik.Protobuf.Protocol.Invitation;
 using InvitationReceivedPushUp=Dalsavik.Protobuf.Protocol.InvitationReceivedPushUp;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
 	internal class InvitationMapper : Profile
 	{
-		protected override void Configure() {
+		public InvitationMapper() {
 
 			// A pushed invitation becomes a domain Invitation built by the service locator; its
 			// invited-user list is mapped item by item through the Invitation to ContactInvitation

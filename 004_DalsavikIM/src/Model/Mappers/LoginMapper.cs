@@ -1,15 +1,15 @@
 using AutoMapper;
-using Dalsavik.IM.Model.Arguments;
 using Dalsavik.IM.Model.Notifications;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.Protobuf.Protocol;
 using ExternalAuthenticationRequiredPushUp=Dalsavik.Protobuf.Protocol.ExternalAuthenticationRequiredPushUp;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
 	internal class LoginMapper : Profile
 	{
-		protected override void Configure() {
+		public LoginMapper() {
 
 			// AccountCreated takes the server's FirstLogin flag; application parameters come from
 			// the repeated ApplicationParamsList field.

@@ -3,12 +3,13 @@ using AutoMapper;
 using Dalsavik.IM.Model.Domain.Meetings;
 using Dalsavik.IM.Model.Results;
 using Dalsavik.Protobuf.Protocol;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
     class MeetingMapper : Profile
     {
-        protected override void Configure()
+        public MeetingMapper()
         {
 
             // Only a conference-info block marks a meeting as live: its presence sets State to

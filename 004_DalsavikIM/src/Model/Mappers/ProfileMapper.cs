@@ -16,7 +16,7 @@ namespace Dalsavik.IM.Model.Mappers
 	/// </summary>
 	class ProfileMapper : AutoMapper.Profile
 	{
-		protected override void Configure()
+		public ProfileMapper()
 		{
             // The E.164 form of the number goes to NormalizedPhoneNumber and the raw form as typed
             // goes to LocalPhoneNumber. The protocol field Validable feeds IsValidable.

@@ -1,9 +1,7 @@
 using AutoMapper;
-using Dalsavik.IM.Model.Domain.Profile;
-using Dalsavik.IM.Model.Domain.SearchQueries;
 using Dalsavik.IM.Model.Results;
-using Dalsavik.IM.Model.Results.Search;
 using Dalsavik.Protobuf.Protocol;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
@@ -13,7 +11,7 @@ namespace Dalsavik.IM.Model.Mappers
     /// </summary>
     internal class PstnMapper : Profile
     {
-        protected override void Configure()
+        public PstnMapper()
         {
             CreateMap<Node, PhoneNode>()
                 .ConstructUsingServiceLocator()

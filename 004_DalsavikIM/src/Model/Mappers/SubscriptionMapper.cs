@@ -1,13 +1,13 @@
 using AutoMapper;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Subscriptions;
 using Dalsavik.Protobuf.Protocol;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
     internal class SubscriptionMapper : Profile
     {
-        protected override void Configure()
+        public SubscriptionMapper()
         {
             // Only Sender is mapped explicitly, into InternalFrom; other members rely on
             // AutoMapper name matching.

@@ -1,14 +1,13 @@
 using AutoMapper;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Domain.Profile;
-using Dalsavik.IM.Model.Mappers.ValueResolvers;
 using Dalsavik.Protobuf.Protocol;
+using Profile = AutoMapper.Profile;
 
 namespace Dalsavik.IM.Model.Mappers
 {
     internal class WhisperMapper : Profile
     {
-        protected override void Configure()
+        public WhisperMapper()
         {
             // No members are configured, so every field is filled by matching property names
             // alone.

@@ -1,5 +1,4 @@
 using Dalsavik.IM.Model.Results;
-using Dalsavik.IM.Model.Services.Responses;
 using System.Collections.Generic;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;

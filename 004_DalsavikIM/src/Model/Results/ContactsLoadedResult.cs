@@ -1,6 +1,5 @@
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Results;
-using Dalsavik.IM.Model.Services.Responses;
 using System.Collections.Generic;
 using System.Linq;
 using Dalsavik.IM.Engine.Execution;

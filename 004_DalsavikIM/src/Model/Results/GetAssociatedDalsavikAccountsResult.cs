@@ -1,6 +1,5 @@
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Services.Responses;
 using System.Collections.Generic;
 
 namespace Dalsavik.IM.Model.Results

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Domain.Conferences;
-using Dalsavik.IM.Model.Services.Requests;
 
 namespace Dalsavik.IM.Model.Results
 {

@@ -1,7 +1,6 @@
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;
 using Dalsavik.IM.Model.Domain.Meetings;
-using Dalsavik.IM.Model.Services.Responses.Meetings;
 
 namespace Dalsavik.IM.Model.Results
 {

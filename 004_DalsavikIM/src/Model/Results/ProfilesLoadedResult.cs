@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Domain;
-using Dalsavik.IM.Model.Services.Requests;
 
 namespace Dalsavik.IM.Model.Results
 {

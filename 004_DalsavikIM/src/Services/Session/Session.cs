@@ -5,6 +5,7 @@ using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.Protobuf.Core;
 using Dalsavik.Protobuf.Model.Exceptions;
 using Dalsavik.Protobuf.Protocol;
+using Exception = System.Exception;
 
 namespace Dalsavik.IM.Services.Session
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using Pelmevel.DotNETKit.Network;
 using Dalsavik.IM.Engine.Monitoring;
-using Dalsavik.IM.Model.Connectivity;
 using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.IM.Model.Monitor;
 

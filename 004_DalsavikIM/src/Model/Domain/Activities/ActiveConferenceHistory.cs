@@ -1,4 +1,3 @@
-using Dalsavik.IM.ConferenceControl;
 using Dalsavik.IM.Model.Notifications;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Services;

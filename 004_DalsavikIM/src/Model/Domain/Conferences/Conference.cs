@@ -7,7 +7,6 @@ using Dalsavik.IM.Engine.DataStore;
 using Dalsavik.IM.Engine.Execution;
 using Dalsavik.IM.Model.Events;
 using Dalsavik.IM.Model.Notifications;
-using Dalsavik.IM.Model.Recording;
 using Dalsavik.IM.Model.Requests;
 using Dalsavik.IM.Repositories;
 using Dalsavik.IM.Services;
