@@ -53,7 +53,7 @@ namespace Dalsavik.Server
             });
 
             On(DalsavikRequest.GetBadgeCounterRequest, DalsavikResponse.BadgeCounterGetResponse, (c, r) =>
-                BadgeCounterGetResponse.CreateBuilder().AddRangeBadgeCounters((r.BadgeCounterTypesList.Count > 0 ? r.BadgeCounterTypesList.Distinct() : Counters.Concat(new[] { BadgeCounterType.ALL }))
+                BadgeCounterGetResponse.CreateBuilder().AddRangeBadgeCounters((r.BadgeCounterTypesList.Count > 0 ? r.BadgeCounterTypesList.Distinct() : Counters)
                     .Select(type => Counter(c.User, type))).Build());
             // One request for two jobs: with counter types it reads those badges, with a time it
             // clears the contact events up to it.
@@ -84,7 +84,7 @@ namespace Dalsavik.Server
             Push(user.Sessions, DalsavikPushUp.EventAddedPushUp, EventAddedPushUp.CreateBuilder().AddEventAdded(e).Build());
         }
 
-        /// <summary>Moves a badge counter (never below zero) and tells the user's sessions, with the total.</summary>
+        /// <summary>Moves a badge counter (never below zero) and tells the user's sessions.</summary>
         private void Bump(Account user, BadgeCounterType type, int by)
         {
             int number;
@@ -93,7 +93,7 @@ namespace Dalsavik.Server
             {
                 user.Badges[type] = number + by;
                 Push(user.Sessions, DalsavikPushUp.BadgeCounterUpdatedPushUp, BadgeCounterUpdatedPushUp.CreateBuilder()
-                    .AddBadgeCounters(Counter(user, type)).AddBadgeCounters(Counter(user, BadgeCounterType.ALL)).Build());
+                    .AddBadgeCounters(Counter(user, type)).Build());
             }
         }
 
