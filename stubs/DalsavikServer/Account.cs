@@ -29,6 +29,13 @@ namespace Dalsavik.Server
         /// <summary>Nicknames this user gave its contacts.</summary>
         public readonly Dictionary<Guid, string> Nicknames = new Dictionary<Guid, string>();
         public readonly List<Guid> Favorites = new List<Guid>();
+        /// <summary>Invitations sent by mail to people with no account yet.</summary>
+        public readonly List<ContactRequestedByMailEvent> MailInvitations = new List<ContactRequestedByMailEvent>();
+        /// <summary>Social network accounts linked to this one, and their access tokens, by network code.</summary>
+        public readonly Dictionary<string, string> SocialAccounts = new Dictionary<string, string>();
+        public readonly Dictionary<string, string> SocialTokens = new Dictionary<string, string>();
+        /// <summary>The social network accounts invited, by network code.</summary>
+        public readonly Dictionary<string, List<string>> SocialInvitations = new Dictionary<string, List<string>>();
 
         /// <summary>The events feed, oldest first.</summary>
         public readonly List<Event> Events = new List<Event>();

@@ -114,6 +114,35 @@ namespace Dalsavik.Server
                     OwnContactGroupChangedPushUp.CreateBuilder().AddRangeContactId(contacts.Select(Bytes)).SetGroupId(group).Build());
             });
 
+            On(DalsavikRequest.SendDalsavikInvitationRequest, DalsavikResponse.DalsavikInvitationSentResponse, (c, r) =>
+            {
+                ContactRequestedByMailEvent byMail;
+                Contact contact = Invite(c, r.Login, out byMail);
+                DalsavikInvitationSentResponse sent = DalsavikInvitationSentResponse.CreateBuilder().SetLogin(r.Login)
+                    .SetContactId(contact != null ? contact.UserId : byMail.ContactId).SetGroupId(contact != null ? contact.GroupId : Group(Guid.Empty, GroupType.REQUESTED_BY_MAIL)).Build();
+                Push(SessionsOf(c.User, c), DalsavikPushUp.OwnDalsavikInvitationSentPushUp, OwnDalsavikInvitationSentPushUp.CreateBuilder()
+                    .SetContactId(sent.ContactId).SetLogin(sent.Login).SetGroupId(sent.GroupId).Build());
+                return sent;
+            });
+            On(DalsavikRequest.SendMailInvitationsRequest, DalsavikResponse.InvitationsSentResponse, (c, r) =>
+            {
+                InvitationsSentResponse.Builder sent = InvitationsSentResponse.CreateBuilder();
+                foreach (InvitationEmailInfo invitation in r.InvitationsList)
+                {
+                    ContactRequestedByMailEvent byMail;
+                    Contact contact = Invite(c, invitation.Email, out byMail);
+                    if (contact != null) sent.AddContacts(contact); else sent.AddContactRequestedByMailEvent(byMail);
+                }
+                return sent.Build();
+            });
+            On(DalsavikRequest.RemoveExternalContactSubscriptionRequest, (c, r) =>
+            {
+                if (c.User.MailInvitations.RemoveAll(i => i.ContactId.Equals(r.Guid)) == 0)
+                {
+                    throw NotFound("no invitation " + ToGuid(r.Guid));
+                }
+            });
+
             On(DalsavikRequest.LoadFavoritesRequest, DalsavikResponse.FavoritesLoadedResponse, (c, r) =>
                 FavoritesLoadedResponse.CreateBuilder().AddRangeFavorites(FavoritesOf(c.User)).Build());
         }
@@ -149,6 +178,45 @@ namespace Dalsavik.Server
                 .SetTimestamp(user.PresenceTime).SetUserId(Bytes(user.Id)).SetPresenceStatus(Visible(user)).Build());
             AddEvent(other, EventType.ACCEPTED_CONTACT_INVITATION, user);
             return DefaultGroup;
+        }
+
+        /// <summary>
+        /// Invites someone by mail: a user already known is asked to be a contact (and comes back as
+        /// one), anyone else gets the invitation kept until they create an account with that mail.
+        /// </summary>
+        private Contact Invite(Connection connection, string mail, out ContactRequestedByMailEvent byMail)
+        {
+            Account user = connection.User, other = FindByLogin(mail);
+            byMail = null;
+            if (other != null)
+            {
+                if (!user.Contacts.ContainsKey(other.Id))
+                {
+                    Subscribe(connection, other);
+                }
+                return ContactOf(user, other);
+            }
+            byMail = user.MailInvitations.FirstOrDefault(i => i.ContactMail == mail);
+            if (byMail == null)
+            {
+                user.MailInvitations.Add(byMail = ContactRequestedByMailEvent.CreateBuilder().SetUtcTimestamp(Now()).SetContactId(Bytes(Guid.NewGuid())).SetContactMail(mail).Build());
+            }
+            return null;
+        }
+
+        /// <summary>A new user invited by mail before having an account gets the inviters' requests.</summary>
+        private void Registered(Account account)
+        {
+            foreach (Account inviter in m_accounts.Values.Where(a => a.MailInvitations.Any(i => i.ContactMail == account.Login)).ToList())
+            {
+                inviter.MailInvitations.RemoveAll(i => i.ContactMail == account.Login);
+                Link(inviter, account, RequestedGroup);
+                Link(account, inviter, ReceivedGroup);
+                Push(inviter.Sessions, DalsavikPushUp.UserRegisteredPushUp, UserRegisteredPushUp.CreateBuilder().SetUserId(Bytes(account.Id))
+                    .SetLogin(account.Login).SetNickname(account.Profile.Nickname).SetGroupId(RequestedGroup).Build());
+                AddEvent(account, EventType.INCOMING_CONTACT_INVITATION, inviter);
+                Bump(account, BadgeCounterType.INVITATION, 1);
+            }
         }
 
         private Account Received(Account user, Google.ProtocolBuffers.ByteString contactId)

@@ -49,6 +49,7 @@ namespace Dalsavik.Server
                         .SetUtcTimestamp(l.Value).SetContact(ShortProfileOf(m_accounts[l.Key])).Build()))
                     .AddRangeContactAcceptedEvent(user.Since.Where(l => user.IsContact(l.Key) && l.Value > user.ContactEventsClearedAt)
                         .Select(l => ContactAcceptedEvent.CreateBuilder().SetUtcTimestamp(l.Value).SetContact(ShortProfileOf(m_accounts[l.Key])).Build()))
+                    .AddRangeContactRequestedByMailEvent(user.MailInvitations)
                     .Build();
             });
 

@@ -129,6 +129,7 @@ namespace Dalsavik.Server
                 }
                 Account account = NewAccount(r.Mail, r.Password.ToByteArray(), r.Nickname, r.Firstname, r.Lastname);
                 account.Profile = Copy(account.Profile).SetCountry(r.Country).SetCity(r.City).SetCompany(r.Company).SetJobTitle(r.JobTitle).Build();
+                Registered(account);
             }, true);
             On(DalsavikRequest.CheckMailAvailabilityRequest, DalsavikResponse.CheckMailAvailabilityResponse, (c, r) =>
                 CheckMailAvailabilityResponse.CreateBuilder().SetMailAvailable(FindByLogin(r.Mail) == null).Build(), true);
