@@ -141,9 +141,9 @@ namespace Dalsavik.Server
             }, true);
 
             // Joined or declined on one device: the user's other sessions are told.
-            OnNotice(DalsavikPushDown.ConferenceJoinedPushDown, (c, p) => Push(SessionsOf(c.User, c), DalsavikPushUp.OwnConferenceJoinedPushUp,
+            OnNotice(DalsavikPushDown.ConferenceJoinedPushDown, (c, p) => Push(OthersOf(c), DalsavikPushUp.OwnConferenceJoinedPushUp,
                 OwnConferenceJoinedPushUp.CreateBuilder().SetConferenceId(p.ConferenceId).Build()));
-            OnNotice(DalsavikPushDown.ConferenceDeclinedPushDown, (c, p) => Push(SessionsOf(c.User, c), DalsavikPushUp.OwnConferenceDeclinedPushUp,
+            OnNotice(DalsavikPushDown.ConferenceDeclinedPushDown, (c, p) => Push(OthersOf(c), DalsavikPushUp.OwnConferenceDeclinedPushUp,
                 OwnConferenceDeclinedPushUp.CreateBuilder().SetConferenceId(p.ConferenceId).Build()));
         }
 
@@ -457,6 +457,12 @@ namespace Dalsavik.Server
         private static void PushToMembers<TPush>(Conf conf, Member except, GeneratedExtensionBase<TPush> kind, TPush push)
         {
             Push(conf.Members.Where(m => m != except && m.User != null).SelectMany(m => m.User.Sessions), kind, push);
+        }
+
+        /// <summary>The user's other sessions (none for a connection nobody is logged in on).</summary>
+        private static IEnumerable<Connection> OthersOf(Connection connection)
+        {
+            return connection.User == null ? Enumerable.Empty<Connection>() : SessionsOf(connection.User, connection);
         }
 
         private static void PushTo<TPush>(Connection connection, GeneratedExtensionBase<TPush> kind, TPush push)
