@@ -46,7 +46,7 @@ namespace Dalsavik.Windows.UI.Controls
     public static readonly DependencyProperty AudioProperty =
       DependencyProperty.Register(IsWhisperingPropertyName, typeof (UIConferenceBaseUser.AudioState),
                                   typeof (ConferencePanelItem),
-                                  new UIPropertyMetadata(UIConferenceBaseUser.AudioState.UnMuted,
+                                  new UIPropertyMetadata(UIConferenceBaseUser.AudioState.Normal,
                                                          AudioPropertyChanged));
 
     public const string PositionPropertyName = "Position";
@@ -225,7 +225,7 @@ namespace Dalsavik.Windows.UI.Controls
 
     /// <summary>
     /// Only a left press starts anything, and it first clears press state through the panel.
-    /// Dragging is prepared only for UnMuted or Whispered users.
+    /// Dragging is prepared only for Normal users or users waiting for a whisper.
     /// </summary>
     protected override void OnMouseDown(MouseButtonEventArgs e)
     {
@@ -240,8 +240,8 @@ namespace Dalsavik.Windows.UI.Controls
         base.OnMouseDown(e);
         return;
       }
-      if (ConferenceUser.Audio == UIConferenceBaseUser.AudioState.UnMuted ||
-          ConferenceUser.Audio == UIConferenceBaseUser.AudioState.Whispered)
+      if (ConferenceUser.Audio == UIConferenceBaseUser.AudioState.Normal ||
+          ConferenceUser.Audio == UIConferenceBaseUser.AudioState.WaitingForWhisper)
       {
         Cursor = Cursors.Hand;
         // The origin feeds the 2-pixel drag threshold. m_offset is the grab point inside the item,
@@ -373,7 +373,7 @@ namespace Dalsavik.Windows.UI.Controls
     }
 
     /// <summary>
-    /// Only an UnMuted user drops back to z-index 1 here. A whispering user keeps the 10 that
+    /// Only a Normal user drops back to z-index 1 here. A whispering user keeps the 10 that
     /// SetAudio gave it.
     /// </summary>
     protected override void OnUnselected(RoutedEventArgs e)
@@ -381,7 +381,7 @@ namespace Dalsavik.Windows.UI.Controls
       base.OnUnselected(e);
       if (IsUIConferenceUser)
       {
-        if (ConferenceUser.Audio == UIConferenceBaseUser.AudioState.UnMuted)
+        if (ConferenceUser.Audio == UIConferenceBaseUser.AudioState.Normal)
         {
           Panel.SetZIndex(this, 1);
         }
@@ -411,7 +411,7 @@ namespace Dalsavik.Windows.UI.Controls
     }
 
     /// <summary>
-    /// Whispering moves the item to the shared whisper spot at scale 1.25, on top. Muted stays at
+    /// Whispering moves the item to the shared whisper spot at scale 1.25, on top. WhisperingDown stays at
     /// the room position but passes 10 in the slot that PositionAnitmateTo fills with
     /// DistanceFactor. Any other state returns to the room position at scale 1.
     /// </summary>
@@ -423,7 +423,7 @@ namespace Dalsavik.Windows.UI.Controls
           Position.AnimateTo(Positioning.WhisperPosition, 1.25, 1);
           Panel.SetZIndex(this, 10);
           break;
-          case UIConferenceBaseUser.AudioState.Muted:
+          case UIConferenceBaseUser.AudioState.WhisperingDown:
           Position.AnimateTo(RoomPosition, 1, 10);
           Panel.SetZIndex(this, 1);
           break;
@@ -453,7 +453,7 @@ namespace Dalsavik.Windows.UI.Controls
               Position.SetPosition(Positioning.WhisperPosition, 1.25, 1);
               Panel.SetZIndex(this, 10);
               break;
-            case UIConferenceBaseUser.AudioState.Muted:
+            case UIConferenceBaseUser.AudioState.WhisperingDown:
               Position.SetPosition(RoomPosition, 1, 10);
               Panel.SetZIndex(this, 1);
               break;
@@ -474,7 +474,7 @@ namespace Dalsavik.Windows.UI.Controls
     /// </summary>
     public void VisualAnitmateTo(Point position)
     {
-      Position.AnimateTo(position);
+      Position.AnimateTo(position, Position.Scale);
     }
 
     public void PositionAnitmateTo(Point position)

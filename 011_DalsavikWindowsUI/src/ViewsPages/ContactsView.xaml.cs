@@ -37,6 +37,7 @@ namespace Dalsavik.Windows.UI.ViewsPages
                     case "scheduled":
                         Tabs.SelectedValue = ScheduledTab;
                         break;
+                    case "activities":
                     case "events":
                         Tabs.SelectedValue = EventsTab;
                         break;

@@ -17,9 +17,9 @@ namespace Dalsavik.Windows.UI.Pages.ContactListPage
         protected override void OnSelected(RoutedEventArgs e)
         {
             base.OnSelected(e);
-            // Only an EventsViewModel is loaded here; any other DataContext, or none, is skipped
+            // Only a ContactsEventsViewModel is loaded here; any other DataContext, or none, is skipped
             // silently.
-            EventsViewModel viewModel = this.DataContext as EventsViewModel;
+            ContactsEventsViewModel viewModel = this.DataContext as ContactsEventsViewModel;
             if (viewModel != null)
             {
                 viewModel.LazyLoading();
@@ -31,7 +31,7 @@ namespace Dalsavik.Windows.UI.Pages.ContactListPage
         protected override void OnUnselected(RoutedEventArgs e)
         {
             base.OnUnselected(e);
-            EventsViewModel viewModel = this.DataContext as EventsViewModel;
+            ContactsEventsViewModel viewModel = this.DataContext as ContactsEventsViewModel;
             if (viewModel != null)
             {
                 viewModel.CommitView();
