@@ -191,9 +191,9 @@ namespace Dalsavik.Windows.UI.Commands
 
         public static RelayCommand<UIConferenceInfo> ShowPstnPopup
         {
-            // Raised as the core event OnPstnClicked with the conference as payload, not as an
+            // Raised as the core event Pstn with the conference as payload, not as an
             // application state change.
-            get { return m_ShowPstnPopup ?? (m_ShowPstnPopup = new RelayCommand<UIConferenceInfo>(p => CoreEventMessage.Send(CoreEvent.OnPstnClicked, p))); }
+            get { return m_ShowPstnPopup ?? (m_ShowPstnPopup = new RelayCommand<UIConferenceInfo>(p => CoreEventMessage.Send(CoreEvent.Pstn, p))); }
         }
 
         public static RelayCommand<ContactsCollection> CreateConference

@@ -5,7 +5,6 @@ using Dalsavik.Presentation.Data.ExternalNetworks;
 using System.Windows.Input;
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using Dalsavik.Presentation.BusinessLayer;
 using System.Windows.Controls;
 
 namespace Dalsavik.Windows.UI.Controls

@@ -4,11 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using GalaSoft.MvvmLight.Command;
-using Dalsavik.Presentation.Messages.ServiceMessages;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Windows.UI.MainWindowTools;
 using GalaSoft.MvvmLight.Threading;
-using Dalsavik.Windows.UI.Theme;
 using Dalsavik.Windows.UI.Controls;
 using Dalsavik.Presentation;
 

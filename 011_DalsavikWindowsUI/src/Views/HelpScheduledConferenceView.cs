@@ -3,10 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Dalsavik.Windows;
-using Dalsavik.Windows.Controls;
 using Dalsavik.Windows.UI;
-using Dalsavik.Services.ConferenceServices;
-using Dalsavik.Windows.UI.Lobbies.PreLobby;
 using Dalsavik.Windows.UI.Controls;
 using Dalsavik.Presentation.ViewModel;
 

@@ -6,14 +6,9 @@ namespace Dalsavik.Windows.UI.ViewsControls {
     using Dalsavik.Presentation;
     using Dalsavik.Presentation.Data;
     using Dalsavik.Presentation.Data.Favorites;
-    using Dalsavik.Tools.UserSettings;
-    using Dalsavik.Tools.UserSettings.Values;
-    using Dalsavik.Tools.Windows;
-    using Dalsavik.Tools.Windows.Helpers;
     using Dalsavik.Windows.Common.ApplicationMessage;
     using Dalsavik.Windows.UI;
     using Dalsavik.Windows.UI.Commands.ContactView;
-    using Dalsavik.Windows.UI.UserSettings;
 
     /// <summary>
     /// Interaction logic for FavoritesView.xaml

@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight.Ioc;
 using Dalsavik.Presentation.Data.ConferenceUsers;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Windows.UI.Commands.ConferenceCommands;
 using Dalsavik.Windows.UI.Controls;
 
 namespace Dalsavik.Windows.UI.ViewsPages

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Dalsavik.Presentation;
 using Dalsavik.Windows.Common.ApplicationMessage;
-using Dalsavik.SDK.Core.Telephony;
 using Dalsavik.Windows.UI.Controls;
 using System.Diagnostics;
 using Dalsavik.Windows.UI.Tools;

@@ -1,5 +1,4 @@
 using Dalsavik.Windows.UI.Controls;
-using Dalsavik.Windows.UI.Pages.Tools;
 using Dalsavik.Windows.UI.Popups;
 using Dalsavik.Presentation.ViewModel;
 using System.Windows;

@@ -6,7 +6,6 @@ namespace Dalsavik.Windows.UI.Pages.ContactListPage {
     using Dalsavik.Presentation.ViewModel;
     using Dalsavik.Windows.Common;
     using Dalsavik.Windows.UI.Controls;
-    using Dalsavik.ExtendedCollections;
     using Dalsavik.Presentation;
 
     /// <summary>

@@ -8,10 +8,8 @@ namespace Dalsavik.Windows.UI.Pages.ContactListPage {
     using Dalsavik.Windows.Common;
     using Dalsavik.Windows.Common.ApplicationMessage;
     using Dalsavik.Windows.UI.Controls;
-    using Dalsavik.Windows.UI.ViewModel;
     using Dalsavik.Windows.UI.Commands;
     using Dalsavik.Presentation;
-    using Dalsavik.ExtendedCollections;
     using Dalsavik.Presentation.ViewModel;
     using System.Web;
     using Dalsavik.Presentation.Data;

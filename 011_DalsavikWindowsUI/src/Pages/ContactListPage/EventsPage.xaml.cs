@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Tools;
 using Dalsavik.Windows;
 using Dalsavik.Windows.UI.Controls;
 

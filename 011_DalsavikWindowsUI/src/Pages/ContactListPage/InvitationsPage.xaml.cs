@@ -1,5 +1,4 @@
 using Dalsavik.Windows.UI.Controls;
-using Dalsavik.Windows.UI.Pages.Tools;
 using Dalsavik.Presentation.ViewModel;
 using System.Windows;
 namespace Dalsavik.Windows.UI.Pages.ContactListPage

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
-using Tools;
-using Dalsavik.Windows.Controls;
 using Dalsavik.Windows.UI.Controls;
 using Dalsavik.Presentation.ViewModel;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Dalsavik.Presentation.ViewModel.Data;
 using Dalsavik.Presentation.ViewModel;
 using Dalsavik.Windows.UI.Controls;
 
