@@ -19,7 +19,7 @@ namespace Dalsavik.Server
 
         private void RegisterPstn()
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "pstn.txt");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pstn.txt");
             foreach (string[] fields in File.ReadAllLines(file).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split(';')))
             {
                 KeyValuePair<Node, List<Node>> country = m_dialIns.FirstOrDefault(p => p.Key.NodeCode == fields[0]);
