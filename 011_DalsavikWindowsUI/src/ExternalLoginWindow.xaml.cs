@@ -53,6 +53,12 @@ namespace Dalsavik.Windows.UI
 
         #region Events
 
+        private void ExternalLoginWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Opens the network's sign-in page.
+            wb.Navigate(m_ExternalNetwork.Url);
+        }
+
         private void ie_WindowClosing(bool IsChildWindow, ref bool cancel)
         {
             cancel = true;

@@ -9,8 +9,6 @@ using GalaSoft.MvvmLight.Threading;
 using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Messages.Contents;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Presentation.Core;
-using Dalsavik.Windows.UI.Pages.AccountPages;
 using Dalsavik.Windows.Common.ApplicationMessage;
 
 namespace Dalsavik.Windows.UI.Pages

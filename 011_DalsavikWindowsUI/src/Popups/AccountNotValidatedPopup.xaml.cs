@@ -4,15 +4,9 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using Dalsavik.Windows;
-using Dalsavik.Windows.Models;
-using Dalsavik.Windows.Controls;
-using Dalsavik.Windows.Controls.Controls;
 using Dalsavik.Presentation;
 using Dalsavik.Presentation.Messages.Contents;
 using Dalsavik.Presentation.ViewModel;
-using Microsoft.Expression.Interactivity;
-using Tools;
-using Dalsavik.Services.ConferenceServices;
 using Dalsavik.Windows.UI;
 
 namespace Dalsavik.Windows.UI.Popups

@@ -1,17 +1,11 @@
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Ioc;
-using Dalsavik.Presentation.Providers;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Tools.Serialization;
 using Dalsavik.Windows.UI.Controls;
-using Dalsavik.Windows.UI.Manager;
-using Dalsavik.Windows.UI.MarkUp;
-using Dalsavik.Windows.UI.Pages.ContactListPage;
 using Dalsavik.Windows.UI.Popups;
 using Dalsavik.Windows.UI.Properties;
-using Dalsavik.Windows.UI.Providers;
-using Dalsavik.Windows.UI.UIManager;
 
 namespace Dalsavik.Windows.UI.ViewsPages
 {
@@ -60,6 +54,21 @@ namespace Dalsavik.Windows.UI.ViewsPages
             // Sets the first keystroke to go into the e-mail box once the page is shown.
             Keyboard.Focus(EmailTb);
             
+        }
+
+        private void Password_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            // A password box can't be bound; its text is handed to the view model on each change.
+            var model = DataContext as RegistrationViewModel;
+            if (model != null)
+                model.Password = ((PasswordBox)sender).Password;
+        }
+
+        private void PasswordCheck_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            var model = DataContext as RegistrationViewModel;
+            if (model != null)
+                model.PasswordCheck = ((PasswordBox)sender).Password;
         }
 
         private void DalsavikTerms_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
