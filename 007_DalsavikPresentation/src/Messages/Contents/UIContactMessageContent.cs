@@ -29,6 +29,12 @@ namespace Dalsavik.Presentation.Messages.Contents
 			/// The suggest contact message
 			/// </summary>
 			SuggestedContact,
+			/// <summary>
+			/// Contact import results: a match was found, none was, the list is being refreshed
+			/// </summary>
+			Match,
+			NoMatch,
+			Refreshing,
 		}
 
 		#region Constructor
