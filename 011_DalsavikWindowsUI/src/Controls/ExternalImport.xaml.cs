@@ -36,8 +36,18 @@ namespace Dalsavik.Windows.UI.Controls
                 {
                     m_Import.OnAccountAllreadyLinked += new EventHandler(m_Import_OnAccountAllreadyLinked);
                     m_Import.OnCancelImport += new EventHandler(m_Import_OnCancelImport);
+                    m_Import.PropertyChanged += m_Import_PropertyChanged;
                 }
             }
+        }
+
+        /// <summary>
+        /// The import has ended once the model leaves ImportInProgress.
+        /// </summary>
+        void m_Import_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == ExternalImportViewModel.ImportInProgressPropertyName && !m_Import.ImportInProgress && OnImportTerminated != null)
+                OnImportTerminated(this, null);
         }
 
         void m_Import_OnCancelImport(object sender, EventArgs e)
@@ -65,6 +75,7 @@ namespace Dalsavik.Windows.UI.Controls
         {
             m_Import.OnAccountAllreadyLinked -= new EventHandler(m_Import_OnAccountAllreadyLinked);
             m_Import.OnCancelImport -= new EventHandler(m_Import_OnCancelImport);
+            m_Import.PropertyChanged -= m_Import_PropertyChanged;
             Presentation.ViewModelLocator.Instance.ExternalNetworks.ReleaseImportModel(m_Import);
         }
 

@@ -30,5 +30,16 @@ namespace Dalsavik.Windows.UI.Controls
         this.DataContext = this.m_Import;
       }
     }
+
+    /// <summary>
+    /// The rows picked in the list are the ones InviteSelectedUnknow sends to.
+    /// </summary>
+    private void LbResult_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+      foreach (var item in e.RemovedItems)
+        this.m_Import.UnknowSelected.Remove(item);
+      foreach (var item in e.AddedItems)
+        this.m_Import.UnknowSelected.Add(item);
+    }
   }
 }

@@ -20,15 +20,15 @@ namespace Dalsavik.Windows.UI.Converters
         {
             switch ((PresenceState)value)
             {
-                case PresenceState.Busy:
+                case PresenceState.DnD:
                     return Red;
                 case PresenceState.Away:
                     return Orange;
-                case PresenceState.Offline:
-                // Contacts that are not friends show the same gray as offline ones.
-                case PresenceState.NotFriendOrInContact:
+                case PresenceState.OffLine:
+                // Hidden users show the same gray as offline ones.
+                case PresenceState.Hidden:
                     return Gray;
-                case PresenceState.Online:
+                case PresenceState.OnLine:
                     return Green;
                 // Any unlisted presence value also falls back to gray rather than returning
                 // nothing.

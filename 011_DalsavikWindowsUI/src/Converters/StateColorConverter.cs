@@ -6,7 +6,7 @@ using Dalsavik.Presentation.Enums;
 
 namespace Dalsavik.Windows.UI.Converters {
     /// <summary>
-    /// Available is green, DoNotDisturb red and Offline gray. Any other state, or a value that is
+    /// OnLine is green, DnD red and OffLine gray. Any other state, or a value that is
     /// not a PresenceState, gives transparent. A new brush is returned on every call.
     /// </summary>
     public class StateColorConverter : IValueConverter {
@@ -16,15 +16,15 @@ namespace Dalsavik.Windows.UI.Converters {
             Color color = Colors.Transparent;
             if (value is PresenceState) {
                 switch ((PresenceState)value) {
-                    case PresenceState.Available:
+                    case PresenceState.OnLine:
                         color = Colors.Green;
                         break;
 
-                    case PresenceState.DoNotDisturb:
+                    case PresenceState.DnD:
                         color = Colors.Red;
                         break;
 
-                    case PresenceState.Offline:
+                    case PresenceState.OffLine:
                         color = Colors.Gray;
                         break;
                 }

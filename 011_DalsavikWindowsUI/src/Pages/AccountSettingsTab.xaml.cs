@@ -6,7 +6,6 @@ using Dalsavik.Presentation;
 using Dalsavik.Presentation.ViewModel;
 using Dalsavik.Windows.UI.Controls;
 using Dalsavik.Windows.UI.Popups;
-using Dalsavik.Windows.UI.UIManager;
 
 namespace Dalsavik.Windows.UI.Pages
 {

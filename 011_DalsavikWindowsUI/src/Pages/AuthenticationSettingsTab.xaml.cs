@@ -37,7 +37,7 @@ namespace Dalsavik.Windows.UI.Pages {
             // Passwords can only be changed when the session did not sign in through an external
             // network; otherwise the change button is disabled and the label names the network
             // instead.
-            canChangePassword = ViewModelLocator.DalsavikSession.Network == Dalsavik.Presentation.Data.ExternalNetworks.ExternalNetwork.NONE;
+            canChangePassword = ViewModelLocator.DalsavikSession.Network == Dalsavik.Presentation.Data.ExternalNetworks.ExternalNetwork.Dalsavik;
             changePassword.IsEnabled = canChangePassword;
             canChangePassLabel.IsEnabled = !canChangePassword;
             if(canChangePassword)

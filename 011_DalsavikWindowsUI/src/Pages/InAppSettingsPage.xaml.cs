@@ -10,7 +10,6 @@ using Dalsavik.Presentation.Tools;
 using Dalsavik.Presentation.Data;
 using Dalsavik.Windows.Common;
 using Dalsavik.Windows.Common.ApplicationMessage;
-using Dalsavik.ProductTour;
 
 namespace Dalsavik.Windows.UI.Pages
 {

@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using Dalsavik.Presentation.ViewModel.Data;
 using Dalsavik.Presentation;
 using Dalsavik.Windows.UI.Controls;
 

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using Dalsavik.Presentation;
-using Dalsavik.Presentation.SynchroControlls;
 using Action = System.Action;
 using Dalsavik.Presentation.ViewModel;
 using GalaSoft.MvvmLight.Threading;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Dalsavik.Presentation.Data.ExternalNetworks;
-using Xceed.Wpf.Toolkit;
 namespace Dalsavik.Windows.UI.ViewsPages
 {
     /// <summary>

@@ -99,7 +99,7 @@ namespace Dalsavik.Windows.UI.Wizzards
                     break;
                 case Pages.AskImport:
                     // With no network chosen for the session, go straight to the network selector.
-                    if (Presentation.ViewModelLocator.DalsavikSession.Network == ExternalNetwork.Empty)
+                    if (Presentation.ViewModelLocator.DalsavikSession.Network == ExternalNetwork.Dalsavik)
                     {
                         res = Pages.SelectImport;
                     }
@@ -114,9 +114,9 @@ namespace Dalsavik.Windows.UI.Wizzards
                     try
                     {
                         var model = Presentation.ViewModelLocator.Instance.ExternalNetworks.CurentImport;
-                        if (model.ExternalNetworkItem.ImportType == ExternalNetworkTypeImport.CSV)
+                        if (model.ExternalNetworkItem.ImportType == ExternalNetworkTypeImport.Contact)
                         {
-                            // Only CSV imports lead to the unmatched-contacts page, and only when
+                            // Only address-book imports lead to the unmatched-contacts page, and only when
                             // at least one contact went unmatched.
                             if (model.m_lstContactsUnknow.Count > 0)
                             {

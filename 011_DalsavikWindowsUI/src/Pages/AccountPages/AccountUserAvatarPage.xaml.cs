@@ -13,14 +13,10 @@ using System.Windows.Media.Imaging;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using Dalsavik.Windows.Common;
-using Dalsavik.Windows.Controls;
-using Dalsavik.Windows.Models;
-using Dalsavik.Windows.Tools;
 using Dalsavik.Presentation;
 using Dalsavik.Presentation.Tools;
 using Dalsavik.Windows.UI.Adorners;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Presentation.Controls;
 using System.Windows.Media.Imaging;
 
 

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Dalsavik.Windows.Models;
-using Dalsavik.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Dalsavik.Presentation;
 using Dalsavik.Presentation.ViewModel;
