@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Threading;
 using GalaSoft.MvvmLight.Threading;
 using Dalsavik.Presentation;
 using Dalsavik.Presentation.Data.ExternalNetworks;
@@ -95,7 +96,7 @@ namespace Dalsavik.Windows.UI
         private void SetState(ApplicationState state, object param)
         {
             ApplicationState = state;
-            DispatcherHelper.UIDispatcher.BeginInvoke(new Action(() =>
+            DispatcherHelper.UIDispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
             {
                 if (state == ApplicationState.Conference)
                 {
