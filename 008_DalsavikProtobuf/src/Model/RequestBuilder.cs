@@ -900,6 +900,19 @@ namespace Dalsavik.Protobuf.Model {
         }
 
         /// <summary>
+        /// Create a request to send a msg to one user, as SendMessageHandler does. The protocol has
+        /// no request of its own for that, so the msg goes out as a chat msg to the conversation
+        /// whose id is given; the send time is not carried.
+        /// </summary>
+        /// <param name="msg">The msg</param>
+        /// <param name="to">The conversation ID</param>
+        /// <param name="timestamp">The send time (not sent)</param>
+        /// <returns>Request</returns>
+        public static Request SendMessage(string msg, ByteString to, long timestamp) {
+            return SendChatMessage(to, msg);
+        }
+
+        /// <summary>
         /// Create a request to get all meetings
         /// </summary>
         /// <param name="nbMeetings">The number of meetings</param>
