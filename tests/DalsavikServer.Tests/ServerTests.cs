@@ -42,11 +42,12 @@ namespace DalsavikServer.Tests
         }
 
         [Fact]
-        public void LogsInAndRefusesAWrongPassword()
+        public void LogsInAndRefusesAWrongPasswordOrAnInactiveAccount()
         {
             using (Client client = new Client(m_server.Port))
             {
                 Assert.Throws<AuthenticationFailedException>(() => client.Login("alice@dalsavik.test", "wrong"));
+                Assert.Throws<AccountNotActivatedException>(() => client.Login("carol@dalsavik.test", "carol-pass"));
                 Assert.NotEqual(Guid.Empty, client.Login("alice@dalsavik.test", "alice-pass").UserID);
             }
         }
