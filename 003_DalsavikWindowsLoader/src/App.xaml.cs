@@ -73,7 +73,7 @@ namespace Dalsavik.Windows.Loader
             {
                 // On a strict parse failure, m_Options becomes null. OnStartup then treats the
                 // arguments only as legacy slash commands.
-                if (Parser.Default.ParseArgumentsStrict(args, m_Options))
+                if (Parser.Default.ParseArguments(() => m_Options, args).Tag == ParserResultType.Parsed)
                 {
                     if (m_Options.ProcessID != null)
                     {
@@ -185,11 +185,11 @@ namespace Dalsavik.Windows.Loader
 
             if (m_Options.Lougout)
             {
-                CoreCommandMessage.Send(CoreCommand.logout);
+                CoreCommandMessage.Send(CoreCommand.Logout);
                 return;
             }
 
-            ProcessCommandLine.process(this.m_Options);
+            ProcessCommandLine.process(m_Options);
 
             if (m_Options.Start)
             {
@@ -235,7 +235,7 @@ namespace Dalsavik.Windows.Loader
                     break;
 
                 case "/logout":
-                    CoreCommandMessage.Send(CoreCommand.logout);
+                    CoreCommandMessage.Send(CoreCommand.Logout);
                     break;
 
                 case "/start":
@@ -359,7 +359,7 @@ namespace Dalsavik.Windows.Loader
                 else
                 {
                     m_Options = new CommandLineOptions();
-                    if (Parser.Default.ParseArgumentsStrict(argsarray, m_Options))
+                    if (Parser.Default.ParseArguments(() => m_Options, argsarray).Tag == ParserResultType.Parsed)
                     {
                         this.ProcessCommand();
                         return true;

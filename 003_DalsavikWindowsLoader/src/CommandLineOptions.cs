@@ -11,28 +11,33 @@ namespace Dalsavik.Windows.Loader
     {
         private byte[] m_EncrypedPassword;
 
-        [Option("minimized", DefaultValue = false, HelpText = "Start Dalsavik in system tray")]
+        [Option("minimized", Default = false, HelpText = "Start Dalsavik in system tray")]
         public bool Minimized { get; set; }
 
-        [Option("close", DefaultValue = false, HelpText = "Close Dalsavik's main window")]
+        [Option("close", Default = false, HelpText = "Close Dalsavik's main window")]
         public bool Close { get; set; }
 
-        [Option("exit", DefaultValue = false, HelpText = "Quit Dalsavik")]
+        [Option("exit", Default = false, HelpText = "Quit Dalsavik")]
         public bool Exit { get; set; }
 
-        [Option("logout", DefaultValue = false, HelpText = "Log out from Dalsavik")]
+        [Option("logout", Default = false, HelpText = "Log out from Dalsavik")]
         public bool Lougout { get; set; }
 
-        [Option("start", DefaultValue = false)]
+        [Option("start", Default = false)]
         public bool Start { get; set; }
+
+        /// <summary>
+        /// Sent by the jump list's Show task; with no other switch the main window is shown.
+        /// </summary>
+        [Option("show", Default = false, HelpText = "Show Dalsavik's main window")]
+        public bool Show { get; set; }
 
         /// <summary>
         /// Identifies a live instance; can be given as -i or --pid.
         /// </summary>
-        [Option('i', "pid", DefaultValue = null, HelpText = "Set an id for a Dalsavik live instance")]
+        [Option('i', "pid", Default = null, HelpText = "Set an id for a Dalsavik live instance")]
         public string ProcessID { get; set; }
 
-        [HelpOption]
         public string GetUsage()
         {
             // Builds the text shown for the help switch, listing each option with its dashes and a
@@ -44,7 +49,7 @@ namespace Dalsavik.Windows.Loader
                 AdditionalNewLineAfterOption = true,
                 AddDashesToOption = true
             };
-            help.AddOptions(this);
+            help.AddOptions(Parser.Default.ParseArguments<CommandLineOptions>(new string[0]));
             return help;
         }
 

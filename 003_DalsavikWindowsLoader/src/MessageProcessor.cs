@@ -41,7 +41,7 @@ namespace Dalsavik.Windows.Loader
                     QueuedNotifications.Add(new ConferenceCallNotif(msg));
                 });
             }
-            else if (content.Event == UIConferenceMessageContent.ConferenceEvent.IncomingScheduledCall)
+            else if (content.Event == UIConferenceMessageContent.ConferenceEvent.ScheduledCall)
             {
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {

@@ -22,7 +22,8 @@ namespace Dalsavik.Windows.Loader
             // object.
             IDalsavikLoginAutomation loginAutomation = new AutoLoginAutomation();
 
-            // registering existing object
+            // registering existing object; a later launch's automation replaces the former one
+            SimpleIoc.Default.Unregister<IDalsavikLoginAutomation>();
             SimpleIoc.Default.Register<IDalsavikLoginAutomation>(() => loginAutomation);
         }
 

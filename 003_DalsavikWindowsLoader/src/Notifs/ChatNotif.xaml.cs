@@ -1,13 +1,11 @@
 using GalaSoft.MvvmLight.Command;
-using Hardcodet.Wpf.TaskbarNotification;
+using H.NotifyIcon;
 using Dalsavik.Presentation.Data.Meetings;
-using Dalsavik.Presentation.Helpers;
 using Dalsavik.Presentation.ViewModel;
 using Dalsavik.Windows.Common.ApplicationMessage;
 using Dalsavik.Windows.UI;
 using Dalsavik.Windows.Common.Audio;
 using System.Windows;
-using Dalsavik.Windows.UI.ViewModels;
 
 namespace Dalsavik.Windows.Loader.Notifs
 {

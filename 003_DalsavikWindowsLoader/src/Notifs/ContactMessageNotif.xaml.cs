@@ -1,5 +1,4 @@
 using Dalsavik.Presentation.Messages;
-using Dalsavik.Presentation.Data.Contacts;
 using System.Windows.Controls;
 using Dalsavik.Windows.Common.Audio;
 

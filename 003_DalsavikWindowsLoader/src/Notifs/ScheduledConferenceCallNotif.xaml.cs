@@ -3,7 +3,6 @@ using Dalsavik.Presentation.Messages;
 using Dalsavik.Presentation.Data.Meetings;
 using Dalsavik.Windows.UI;
 using Dalsavik.Presentation.ViewModel;
-using Dalsavik.Presentation.Commands;
 using Dalsavik.Windows.Common.ApplicationMessage;
 using GalaSoft.MvvmLight.Ioc;
 using Dalsavik.Windows.Common.Audio;

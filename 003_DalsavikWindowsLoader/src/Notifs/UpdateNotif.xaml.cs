@@ -1,6 +1,6 @@
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
-using Hardcodet.Wpf.TaskbarNotification;
+using H.NotifyIcon;
 using Dalsavik.Presentation;
 
 namespace Dalsavik.Windows.Loader.Notifs
