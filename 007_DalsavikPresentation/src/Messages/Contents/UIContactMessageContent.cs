@@ -35,6 +35,12 @@ namespace Dalsavik.Presentation.Messages.Contents
 			Match,
 			NoMatch,
 			Refreshing,
+			/// <summary>
+			/// A contact's presence changed, the contact came on line, went off line (tray pop-ups)
+			/// </summary>
+			PresenceUpdated,
+			Connected,
+			Disconnected,
 		}
 
 		#region Constructor
