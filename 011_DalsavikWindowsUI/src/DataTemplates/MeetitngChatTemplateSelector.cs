@@ -20,9 +20,9 @@ namespace Dalsavik.Windows.UI.DataTemplates
 
             switch (message.Type)
             {
-                case UIMeetingType.LocalTextOutgoing:
+                case UIMeetingType.MessageSent:
                     return ResourceLocator.GetResource<DataTemplate>("Dalsavik.Windows.UI", "DataTemplates/Chat/ChatItemsTemplate.xaml", "OutgoingChatTemplate");
-                case UIMeetingType.LocalTextIncoming:
+                case UIMeetingType.MessageReceived:
                     return ResourceLocator.GetResource<DataTemplate>("Dalsavik.Windows.UI", "DataTemplates/Chat/ChatItemsTemplate.xaml", "IncomingChatTemplate");
                 default:
                     return ResourceLocator.GetResource<DataTemplate>("Dalsavik.Windows.UI", "DataTemplates/Chat/ChatItemsTemplate.xaml", "Default");

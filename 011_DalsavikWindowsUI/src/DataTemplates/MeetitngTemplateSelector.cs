@@ -19,12 +19,12 @@ namespace Dalsavik.Windows.UI.DataTemplates
             var meeting = item as UIMeeting;
             switch (meeting.LastEvent.Type)
             {
-                // Message and MessageChunk share one template, and every type not listed falls
+                // Sent and received messages share one template, and every type not listed falls
                 // through to "Default".
-                case UIMeetingType.Message:
-                case UIMeetingType.MessageChunk:
+                case UIMeetingType.MessageSent:
+                case UIMeetingType.MessageReceived:
                     return ResourceLocator.GetResource<DataTemplate>("Dalsavik.Windows.UI", "DataTemplates/Meetings/MeetingsItemsTemplate.xaml", "Message");
-                case UIMeetingType.EmptyMeeting:
+                case UIMeetingType.MeetingCeated:
                     return ResourceLocator.GetResource<DataTemplate>("Dalsavik.Windows.UI", "DataTemplates/Meetings/MeetingsItemsTemplate.xaml", "Empty");
                 default:
                     return ResourceLocator.GetResource<DataTemplate>("Dalsavik.Windows.UI", "DataTemplates/Meetings/MeetingsItemsTemplate.xaml", "Default");
