@@ -251,7 +251,10 @@ namespace Dalsavik.Server
             {
                 SetStatus(conf, member, ParticipantStatus.ON_AIR);
             }
-            conf.Media.RemovePeer(member.Id.ToString());
+            if (previous != null)
+            {
+                conf.Media.RemovePeer(member.Id.ToString());
+            }
             SdpMessage offer = conf.Media.CreateOfferForPeer(member.Id.ToString(), true);
             conf.Ssrc = offer.Description.Ssrc;
             AfterReply(() =>
