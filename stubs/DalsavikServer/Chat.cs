@@ -24,22 +24,15 @@ namespace Dalsavik.Server
             });
             On(DalsavikRequest.CreateMeetingRequest, DalsavikResponse.MeetingCreatedResponse, (c, r) =>
             {
-                List<Guid> participants = Participants(c.User, r.ContactIdsList, r.ContactMailsList);
-                MeetingState meeting = FindMeeting(participants);
-                if (meeting == null)
-                {
-                    meeting = new MeetingState { Participants = participants, KeepHistory = r.KeepHistory };
-                    m_meetings.Add(meeting.Id, meeting);
-                    meeting.Events.Add(MeetingEventOf(meeting, c.User, MeetingEventType.MEETING_CREATED));
-                    meeting.ReadAt[c.User.Id] = Now();
-                    PushMeeting(meeting, c);
-                }
+                MeetingState meeting = MeetingWith(c, Participants(c.User, r.ContactIdsList, r.ContactMailsList), r.KeepHistory);
                 return MeetingCreatedResponse.CreateBuilder().SetMeeting(MeetingOf(meeting, c.User, 1, long.MaxValue)).Build();
             });
 
             On(DalsavikRequest.SendChatMessageRequest, (c, r) =>
             {
-                MeetingState meeting = MeetingOf(c.User, r.MeetingId);
+                // A message sent to a user rather than to a meeting goes to the meeting of the two.
+                MeetingState meeting = m_accounts.ContainsKey(ToGuid(r.MeetingId))
+                    ? MeetingWith(c, Participants(c.User, new[] { r.MeetingId }, new string[0]), true) : MeetingOf(c.User, r.MeetingId);
                 MeetingEvent said = MeetingEventOf(meeting, c.User, MeetingEventType.MESSAGE_SENT, r.Message);
                 meeting.Events.Add(said);
                 meeting.ReadAt[c.User.Id] = said.Timestamp;
@@ -94,6 +87,21 @@ namespace Dalsavik.Server
             return ids.Select(id => Find(ToGuid(id)).Id)
                 .Concat(mails.Select(mail => (FindByLogin(mail) ?? throw NotFound("no user " + mail)).Id))
                 .Concat(new[] { user.Id }).Distinct().OrderBy(id => id).ToList();
+        }
+
+        /// <summary>The meeting of these participants, made (and told to them) if there is none yet.</summary>
+        private MeetingState MeetingWith(Connection connection, List<Guid> participants, bool keepHistory)
+        {
+            MeetingState meeting = FindMeeting(participants);
+            if (meeting == null)
+            {
+                meeting = new MeetingState { Participants = participants, KeepHistory = keepHistory };
+                m_meetings.Add(meeting.Id, meeting);
+                meeting.Events.Add(MeetingEventOf(meeting, connection.User, MeetingEventType.MEETING_CREATED));
+                meeting.ReadAt[connection.User.Id] = Now();
+                PushMeeting(meeting, connection);
+            }
+            return meeting;
         }
 
         private MeetingState FindMeeting(List<Guid> participants)
