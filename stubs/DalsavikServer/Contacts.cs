@@ -37,6 +37,10 @@ namespace Dalsavik.Server
             On(DalsavikRequest.ContactSubscriptionRequest, DalsavikResponse.ContactSubscribedResponse, (c, r) =>
             {
                 Account user = c.User, other = Find(ToGuid(r.ContactId));
+                if (other == user)
+                {
+                    throw NotFound("no contact of one's own");
+                }
                 GroupId group;
                 if (!user.Contacts.TryGetValue(other.Id, out group))
                 {
