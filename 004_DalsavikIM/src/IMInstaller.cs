@@ -139,10 +139,8 @@ namespace Dalsavik.IM
 
             // Factories
             container.Register(
-                Component.For<IConferenceFactory>().AsFactory(),
-                Component.For<IContactFactory>().AsFactory(),
+                Component.For<IConferenceFactory, IContactFactory, IGroupFactory>().ImplementedBy<KernelReleasingFactory>(),
                 Component.For<IMeetingFactory>().AsFactory(),
-                Component.For<IGroupFactory>().AsFactory(),
                 Component.For<ISessionProviderFactory>().AsFactory()
             );
 

@@ -3,7 +3,7 @@ using Dalsavik.IM.Model.Domain.Conferences;
 namespace Dalsavik.IM.Factories
 {
     /// <summary>
-    /// Windsor typed factory; both methods hand a conference built by the container back to it.
+    /// Implemented by KernelReleasingFactory; both methods hand a conference built by the container back to it.
     /// </summary>
     internal interface IConferenceFactory
     {

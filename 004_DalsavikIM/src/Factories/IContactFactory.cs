@@ -3,7 +3,7 @@ using Dalsavik.IM.Model.Domain;
 namespace Dalsavik.IM.Factories
 {
     /// <summary>
-    /// Windsor typed factory; Destroy hands a contact built by the container back to it.
+    /// Implemented by KernelReleasingFactory; Destroy hands a contact built by the container back to it.
     /// </summary>
     internal interface IContactFactory
     {
