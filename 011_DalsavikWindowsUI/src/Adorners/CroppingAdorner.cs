@@ -58,6 +58,7 @@ namespace Dalsavik.Windows.UI.Adorners
             }
             var bitmap = new RenderTargetBitmap(Math.Max(1, (int)Math.Ceiling(size.Width)), Math.Max(1, (int)Math.Ceiling(size.Height)), 96, 96, PixelFormats.Pbgra32);
             bitmap.Render(visual);
+            bitmap.Freeze();
 
             var x = Math.Max(0, (int)m_crop.X);
             var y = Math.Max(0, (int)m_crop.Y);
