@@ -1,6 +1,7 @@
 // Stand-in for the Dalsavik server: a user's activities, as they follow from its conferences: the live
 // ones it's in (joined or missed so far), the ended ones (attended, missed), and its scheduled ones.
-// Clearing drops the ended ones up to a time, and tells the user's other sessions.
+// Clearing drops the ended ones that began up to a time (the client sends the latest end it knows, on its
+// own reckoning of the server clock), and tells the user's other sessions.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +24,7 @@ namespace Dalsavik.Server
 
             On(DalsavikRequest.ClearActivitiesRequest, (c, r) =>
             {
-                EndedOf(c.User).RemoveAll(a => a.Timestamp + a.Duration <= r.Timestamp);
+                EndedOf(c.User).RemoveAll(a => a.Timestamp <= r.Timestamp);
                 Bump(c.User, BadgeCounterType.MISSED_CONF, -Counter(c.User, BadgeCounterType.MISSED_CONF).Number);
                 Push(SessionsOf(c.User, c), DalsavikPushUp.OwnActivitiesClearedPushUp, OwnActivitiesClearedPushUp.CreateBuilder().SetTimestamp(r.Timestamp).Build());
             });
