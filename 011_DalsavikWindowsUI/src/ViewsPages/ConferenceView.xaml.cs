@@ -25,17 +25,17 @@ namespace Dalsavik.Windows.UI.ViewsPages
         
         /// <summary>
         /// The two filters are exact complements, so every participant appears in exactly one list:
-        /// confirmed users are in the conference and any other status is in the waiting room.
+        /// on-air users are in the conference and any other status is in the waiting room.
         /// </summary>
         void cvsInConference_Filter(object sender, FilterEventArgs e)
         {
             var user = (e.Item as UIConferenceBaseUser);
-            e.Accepted = (user.Status == UserStatus.Confirmed);
+            e.Accepted = (user.Status == UserStatus.OnAir);
         }
         void cvsInWaitingRoom_Filter(object sender, FilterEventArgs e)
         {
             var user = (e.Item as UIConferenceBaseUser);
-            e.Accepted = !(user.Status == UserStatus.Confirmed);
+            e.Accepted = !(user.Status == UserStatus.OnAir);
         }
 
         ConferenceViewModel m_model = null;
