@@ -24,8 +24,9 @@ namespace Dalsavik.Windows.UI.Controls
 
     static ConferencePanel()
     {
-      ItemsPanelProperty.OverrideMetadata(typeof(ConferencePanel),
-        new FrameworkPropertyMetadata(new ItemsPanelTemplate(new FrameworkElementFactory(typeof(RoomPanel)))));
+      var panel = new ItemsPanelTemplate(new FrameworkElementFactory(typeof(RoomPanel)));
+      panel.Seal();
+      ItemsPanelProperty.OverrideMetadata(typeof(ConferencePanel), new FrameworkPropertyMetadata(panel));
     }
 
     protected override DependencyObject GetContainerForItemOverride()
