@@ -17,8 +17,8 @@ namespace Dalsavik.Server
 {
     internal sealed partial class Server
     {
-        /// <summary>How long an invitation rings.</summary>
-        private const long Ringing = 60000;
+        /// <summary>How long an invitation rings (as long as the client counts down from the time it began).</summary>
+        private const long Ringing = 30000;
 
         private readonly Dictionary<Guid, Conf> m_conferences = new Dictionary<Guid, Conf>();
         private readonly Random m_random = new Random();
@@ -207,7 +207,6 @@ namespace Dalsavik.Server
                 }
                 member.Status = null;
                 member.InvitedAt = Now();
-                member.Countdown = member.InvitedAt + Ringing;
                 rung.Add(member);
             }
             List<Invitation> invitations = rung.Select(InvitationOf).ToList();
@@ -417,7 +416,7 @@ namespace Dalsavik.Server
                 .SetUserId(Bytes(m.Id)).SetStatus(m.Status.Value).SetDeviceType(m.Device).Build()).ToList();
         }
 
-        /// <summary>The others in the conference, as invitations; those still ringing with their countdown.</summary>
+        /// <summary>The others in the conference, as invitations; those still ringing with the time it began.</summary>
         private static IEnumerable<Invitation> InvitationsOf(Conf conf, Guid except)
         {
             return conf.Members.Where(m => m.Id != except && m.User != null).Select(InvitationOf).ToList();
@@ -426,7 +425,7 @@ namespace Dalsavik.Server
         private static Invitation InvitationOf(Member member)
         {
             Invitation.Builder invitation = Invitation.CreateBuilder().SetUser(ShortProfileOf(member.User));
-            return (member.Status == null && member.Countdown > Now() ? invitation.SetCountdownTimestamp(member.Countdown) : invitation).Build();
+            return (member.Status == null && Now() - member.InvitedAt < Ringing ? invitation.SetCountdownTimestamp(member.InvitedAt) : invitation).Build();
         }
 
         private ConferenceInfo InfoOf(Conf conf)
@@ -524,7 +523,8 @@ namespace Dalsavik.Server
             public Account User;
             /// <summary>Null while the invitation rings.</summary>
             public ParticipantStatus? Status;
-            public long InvitedAt, Countdown;
+            /// <summary>When it was last rung.</summary>
+            public long InvitedAt;
             public bool Attended;
             /// <summary>The media connection it's on air over.</summary>
             public Connection Media;
