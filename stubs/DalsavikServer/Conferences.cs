@@ -475,10 +475,13 @@ namespace Dalsavik.Server
             }
         }
 
-        /// <summary>Runs once the reply under way has gone out (it goes out before the lock is let go).</summary>
+        /// <summary>
+        /// Runs once the reply under way has gone out (it goes out before the lock is let go); on a thread of
+        /// its own, as a client in the same process may keep the pool's threads waiting.
+        /// </summary>
         private void AfterReply(Action action)
         {
-            ThreadPool.QueueUserWorkItem(state =>
+            new Thread(() =>
             {
                 lock (m_sync)
                 {
@@ -491,7 +494,7 @@ namespace Dalsavik.Server
                         Console.Error.WriteLine(e);
                     }
                 }
-            });
+            }) { IsBackground = true, Name = "after reply" }.Start();
         }
 
         /// <summary>This server is the conference manager too.</summary>
