@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
+using GalaSoft.MvvmLight.Threading;
 using log4net;
 using Dalsavik.IM.API;
-using Dalsavik.IM.Model;
 using Dalsavik.IM.Model.Domain.Meetings;
 using Dalsavik.IM.Model.Notifications;
-using Dalsavik.IM.Model.Results;
 using Dalsavik.Presentation.Data.Meetings;
 
 namespace Dalsavik.Presentation.ViewModel
@@ -136,12 +134,19 @@ namespace Dalsavik.Presentation.ViewModel
             }
         }
 
+        /// <summary>
+        /// Wrappers are made and refreshed on the UI thread, which their contact lists need; an error
+        /// there is logged rather than handed back to the engine's push.
+        /// </summary>
         private void m_MeetingsService_OnMeetingsAdded(object sender, NotificationEventArgs<MeetingsNotification> e)
         {
-            foreach (var meeting in e.Notification.Meetings)
+            OnUI("MeetingsAdded", () =>
             {
-                GetOrCreate(meeting);
-            }
+                foreach (var meeting in e.Notification.Meetings)
+                {
+                    GetOrCreate(meeting);
+                }
+            });
         }
 
         /// <summary>
@@ -150,21 +155,46 @@ namespace Dalsavik.Presentation.ViewModel
         /// </summary>
         private void m_MeetingsService_OnMeetingsUpdated(object sender, NotificationEventArgs<MeetingsNotification> e)
         {
-            foreach (var meeting in e.Notification.Meetings)
+            OnUI("MeetingsUpdated", () =>
             {
-                UIMeeting ui;
-                lock (m_Lock)
+                foreach (var meeting in e.Notification.Meetings)
                 {
-                    m_Meetings.TryGetValue(meeting.Id, out ui);
+                    UIMeeting ui;
+                    lock (m_Lock)
+                    {
+                        m_Meetings.TryGetValue(meeting.Id, out ui);
+                    }
+                    if (ui == null)
+                    {
+                        GetOrCreate(meeting);
+                    }
+                    else
+                    {
+                        ui.Update(true);
+                    }
                 }
-                if (ui == null)
+            });
+        }
+
+        private static void OnUI(string what, Action action)
+        {
+            try
+            {
+                DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
-                    GetOrCreate(meeting);
-                }
-                else
-                {
-                    ui.Update(true);
-                }
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception ex)
+                    {
+                        _log.Error(what + " failed", ex);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                _log.Error(what + " failed", ex);
             }
         }
     }
