@@ -335,12 +335,12 @@ namespace Dalsavik.Server
                     .SetUserId(Bytes(member.Id)).SetQualityIndicator_(quality).Build()).Build());
         }
 
-        /// <summary>An offer from one participant to another on air; false when that one isn't.</summary>
+        /// <summary>An offer from one participant to another, both on air; false when one isn't (any more).</summary>
         private bool Offer(Conf conf, ByteString from, ByteString to, ConferenceSessionDescription offer, IEnumerable<ConferenceSessionCandidate> candidates)
         {
             Member sender = MemberOf(conf, from);
             Member peer = conf.Members.FirstOrDefault(m => m.Id == ToGuid(to) && m.Status == ParticipantStatus.ON_AIR);
-            if (peer == null)
+            if (peer == null || sender.Status != ParticipantStatus.ON_AIR)
             {
                 return false;
             }
@@ -352,11 +352,15 @@ namespace Dalsavik.Server
 
         /// <summary>
         /// An answer: to the server's offer when it's addressed to the sender itself (the media stand-in
-        /// takes it), else passed on to the participant who offered; false when that one isn't on air.
+        /// takes it), else passed on to the participant who offered; false when either isn't on air (any more).
         /// </summary>
         private bool Answer(Conf conf, ByteString from, ByteString to, ConferenceSessionDescription answer, IEnumerable<ConferenceSessionCandidate> candidates)
         {
             Member sender = MemberOf(conf, from);
+            if (sender.Status != ParticipantStatus.ON_AIR)
+            {
+                return false;
+            }
             if (ToGuid(to) == sender.Id)
             {
                 SdpDescription description = new SdpDescription(answer.Type, answer.Sdp);
@@ -368,10 +372,6 @@ namespace Dalsavik.Server
             if (peer == null)
             {
                 return false;
-            }
-            if (conf.Type == ConferenceType.DEMO)
-            {
-                return true;
             }
             PushTo(peer.Media, DalsavikPushUp.ConferenceAnswerCreatedPushUp, ConferenceAnswerCreatedPushUp.CreateBuilder()
                 .SetConferenceId(Bytes(conf.Id)).SetUserId(Bytes(sender.Id)).SetAnswer(answer).AddRangeCandidates(candidates)

@@ -50,9 +50,10 @@ namespace DalsavikServer.Tests
             return conference;
         }
 
+        /// <summary>A participant as another sees it once on air and heard (their offer and answer exchanged).</summary>
         private static IConferenceUser UserOf(IConference conference, Guid id)
         {
-            Client.Await(() => conference.Users.Any(u => u.UserId == id && u.Status == ConferenceUserStatus.ONAIR));
+            Client.Await(() => conference.Users.Any(u => u.UserId == id && u.Status == ConferenceUserStatus.ONAIR && u.VuMeter > 0));
             return conference.Users.Single(u => u.UserId == id);
         }
 
@@ -65,6 +66,7 @@ namespace DalsavikServer.Tests
 
             IConference joined = Client.Call<ConferenceResult>(invitation.Accept).Conference;
             UserOf(conference, m_bobId);
+            UserOf(joined, m_aliceId);
             Client.Call(joined.Leave);
             Client.Await(() => conference.Users.Single(u => u.UserId == m_bobId).Status == ConferenceUserStatus.LEFT);
             Client.Call(conference.Leave);
