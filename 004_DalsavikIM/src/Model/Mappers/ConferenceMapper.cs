@@ -55,6 +55,9 @@ namespace Dalsavik.IM.Model.Mappers
                 .ForMember(m => m.ManagerHost, d => d.MapFrom(src => src.ConferenceManagerHost))
                 .ForMember(m => m.ManagerPort, d => d.MapFrom(src => src.ConferenceManagerPort));
 
+            // Infos already built are handed on as they are.
+            CreateMap<Domain.IConferenceInfos, Domain.ConferenceInfos>().ConvertUsing(s => (Domain.ConferenceInfos)s);
+
             // Member names differ between the protobuf message and the domain type (fallback E.164
             // and formatted numbers, selected nodes list), so each pairing is spelled out
             // explicitly; renaming either side needs the matching line here.
