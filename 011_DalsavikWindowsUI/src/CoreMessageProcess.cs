@@ -2,6 +2,7 @@ using System;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight.Threading;
 using Dalsavik.Presentation;
+using Dalsavik.Presentation.Data;
 using Dalsavik.Presentation.Data.ExternalNetworks;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.Presentation.Messages;
@@ -12,7 +13,8 @@ namespace Dalsavik.Windows.UI
 {
     /// <summary>
     /// Turns the states the core announces into the screen the main window shows, and opens what
-    /// the core asks the user for: the external sign-in window and the connection-lost notice.
+    /// the core asks the user for: the external sign-in window, the dial-in numbers of a conference and
+    /// the connection-lost notice.
     /// </summary>
     public class CoreMessageProcess
     {
@@ -86,6 +88,11 @@ namespace Dalsavik.Windows.UI
             {
                 var network = msg.Param as ExternalNetworkItem;
                 DispatcherHelper.CheckBeginInvokeOnUI(() => new ExternalLoginWindow(network).Show());
+            }
+            else if (msg.Event == CoreEvent.Pstn)
+            {
+                var infos = msg.Param as UIConferenceInfo;
+                DispatcherHelper.CheckBeginInvokeOnUI(() => new UIMessageContent(new PstnPopup(infos), location.conference).ShowMessage());
             }
         }
 

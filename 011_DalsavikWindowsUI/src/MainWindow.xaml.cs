@@ -761,7 +761,8 @@ namespace Dalsavik.Windows.UI
 					break;
 
 				case MainItems.externalImportContacts:
-					CheckOrSetContent(typeof (ExternalImportView), param);
+					// ExternalImportView is a Page built for one network; SearchView hosts it in its frame.
+					CheckOrSetContent(typeof (SearchView), param);
 					break;
 
 				case MainItems.startupWizzard:

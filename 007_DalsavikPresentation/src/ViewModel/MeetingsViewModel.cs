@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Threading;
 using GalaSoft.MvvmLight.Threading;
 using log4net;
@@ -28,6 +29,11 @@ namespace Dalsavik.Presentation.ViewModel
         private readonly object m_Lock = new object();
         private readonly Dictionary<Guid, UIMeeting> m_Meetings = new Dictionary<Guid, UIMeeting>();
         private readonly Dictionary<Guid, UIMeetingDetails> m_Details = new Dictionary<Guid, UIMeetingDetails>();
+
+        /// <summary>
+        /// The wrappers in the order they were made, as the chats tab lists them; filled on the UI thread.
+        /// </summary>
+        public ObservableCollection<UIMeeting> Meetings { get; } = new ObservableCollection<UIMeeting>();
 
         public MeetingsViewModel(IMeetingsService meetingsService)
         {
@@ -129,6 +135,7 @@ namespace Dalsavik.Presentation.ViewModel
                 {
                     ui = new UIMeeting(meeting);
                     m_Meetings.Add(meeting.Id, ui);
+                    Meetings.Add(ui);
                 }
                 return ui;
             }

@@ -1,3 +1,4 @@
+using Dalsavik.Presentation.Data.ExternalNetworks;
 using Dalsavik.Windows.UI.Controls;
 
 namespace Dalsavik.Windows.UI.ViewsPages
@@ -10,6 +11,20 @@ namespace Dalsavik.Windows.UI.ViewsPages
         public SearchView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// A network (ShowExternalContactImport, sent by the social shortcuts) opens its import in the
+        /// frame and starts it, as MainContactsPage does for the invitation control.
+        /// </summary>
+        public override void NavigateTo(object param)
+        {
+            if (param is ExternalNetwork)
+            {
+                var view = new ExternalImportView((ExternalNetwork) param);
+                SocialFrame.Navigate(view);
+                view.StartImport();
+            }
         }
     }
 }
