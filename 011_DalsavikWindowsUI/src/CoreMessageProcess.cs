@@ -67,6 +67,10 @@ namespace Dalsavik.Windows.UI
                     SetState(ApplicationState.Conference, null);
                     break;
 
+                case CoreState.Disconnecting:
+                    SetState(ApplicationState.Logout, msg.Param);
+                    break;
+
                 case CoreState.Disconnected:
                     HideConnectionLost();
                     SetState(ApplicationState.Login, msg.Param);
