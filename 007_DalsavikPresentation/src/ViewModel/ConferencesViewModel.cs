@@ -97,6 +97,11 @@ namespace Dalsavik.Presentation.ViewModel
                 case ConferenceState.Switched:
                     ResetConference();
                     break;
+
+                // Asked for by the demo's history entry and the demo help tip.
+                case ConferenceState.CreatingDemo:
+                    CreateDemoConference(string.Empty);
+                    break;
             }
         }
 
