@@ -13,8 +13,8 @@ namespace Dalsavik.Windows.UI
 {
     /// <summary>
     /// Turns the states the core announces into the screen the main window shows, and opens what
-    /// the core asks the user for: the external sign-in window, the dial-in numbers of a conference and
-    /// the connection-lost notice.
+    /// the core asks the user for: the external sign-in window, the dial-in numbers of a conference, the
+    /// screens of the help tips and the connection-lost notice.
     /// </summary>
     public class CoreMessageProcess
     {
@@ -97,6 +97,19 @@ namespace Dalsavik.Windows.UI
             {
                 var infos = msg.Param as UIConferenceInfo;
                 DispatcherHelper.CheckBeginInvokeOnUI(() => new UIMessageContent(new PstnPopup(infos), location.conference).ShowMessage());
+            }
+            // The help tips of the events list open the screen they tell of.
+            else if (msg.Event == CoreEvent.HelpNewCall)
+            {
+                ApplicationStateMessage.Send(ApplicationState.Contacts, "Contacts");
+            }
+            else if (msg.Event == CoreEvent.HelpSchedule)
+            {
+                ApplicationStateMessage.Send(ApplicationState.HowToScheduleAConf);
+            }
+            else if (msg.Event == CoreEvent.HelpUpdateProfile)
+            {
+                ApplicationStateMessage.Send(ApplicationState.InAppSettings, "AccountSettings");
             }
         }
 
