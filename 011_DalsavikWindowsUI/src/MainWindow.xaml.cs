@@ -510,7 +510,13 @@ namespace Dalsavik.Windows.UI
 					SetMain(MainItems.inAppSettings, param);
 					break;
 				case ApplicationState.SearchView:
+				case ApplicationState.CallContactDirectoryCreateFromAddContactNow:
 					SetMain(MainItems.searchContacts, param);
+					break;
+
+				case ApplicationState.DisplayNotification:
+					// The "Experience Dalsavik" favorite starts the demo conference, as its help tip does.
+					ConferenceStateMessage.Send(null, Presentation.Enums.ConferenceState.CreatingDemo);
 					break;
 
 				case ApplicationState.ExternalImportView:
