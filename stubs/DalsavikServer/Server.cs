@@ -60,6 +60,18 @@ namespace Dalsavik.Server
             }
         }
 
+        /// <summary>Closes every client connection but keeps listening, as a network failure would.</summary>
+        public void Drop()
+        {
+            lock (m_sync)
+            {
+                foreach (Connection connection in m_connections.ToList())
+                {
+                    connection.Close();
+                }
+            }
+        }
+
         private void AcceptAll()
         {
             while (true)

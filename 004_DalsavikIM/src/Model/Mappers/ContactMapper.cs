@@ -112,6 +112,7 @@ namespace Dalsavik.IM.Model.Mappers
                 .ForMember(m => m.NbNewMached, d => d.MapFrom(src => src.NbNewMatchedContacts))
                 .ForMember(m => m.NbNonDalsavikContacts, d => d.MapFrom(src => src.NbNonDalsavikContacts))
                 .ForMember(m => m.NbScanned, d => d.MapFrom(src => src.NbScannedContacts))
+                .ForMember(m => m.Network, d => d.MapFrom(src => src.ExternalNetwork))
                 .ForMember(m => m.InternalNonDalsavikContacts, d => d.MapFrom(src => src.NonDalsavikContactsList));
 
             // The ids list goes into InternalContacts rather than a public member, so the Favorite

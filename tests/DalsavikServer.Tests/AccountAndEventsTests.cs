@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using Dalsavik.IM.API;
+using Dalsavik.IM.Model.Domain;
+using Dalsavik.IM.Model.Domain.Error;
+using Dalsavik.IM.Model.Domain.Events;
+using IEvent = Dalsavik.IM.Model.Domain.Events.IEvent;
+using Dalsavik.IM.Model.Domain.Meetings;
+using Dalsavik.IM.Model.Results;
+using Xunit;
+
+namespace DalsavikServer.Tests
+{
+    /// <summary>
+    /// The jobs around the account and the feeds: account requests before sign-in, referral, contact
+    /// events, the events feed, favorites, external networks and reconnection after a lost connection.
+    /// </summary>
+    public class AccountAndEventsTests : IDisposable
+    {
+        private readonly Dalsavik.Server.Server m_server;
+
+        public AccountAndEventsTests()
+        {
+            m_server = new Dalsavik.Server.Server(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.txt"));
+            m_server.Start();
+        }
+
+        public void Dispose()
+        {
+            m_server.Stop();
+        }
+
+        private Client LoggedIn(string name)
+        {
+            Client client = new Client(m_server.Port);
+            client.Login(name + "@dalsavik.test", name + "-pass");
+            return client;
+        }
+
+        [Fact]
+        public void ChecksAMailAndAsksForMailsBeforeSignIn()
+        {
+            using (Client client = new Client(m_server.Port))
+            {
+                IAccountService account = client.Get<IAccountService>();
+                Assert.False(Client.Call<BooleanResult>(cb => account.CheckMail("alice@dalsavik.test", cb)).Value);
+                Assert.True(Client.Call<BooleanResult>(cb => account.CheckMail("nobody@dalsavik.test", cb)).Value);
+                Client.Call(cb => account.ResetPassword("alice@dalsavik.test", cb));
+                Client.Call(cb => account.ResendActivationMail("carol@dalsavik.test", cb));
+            }
+        }
+
+        [Fact]
+        public void AMailInvitationCountsForTheReferralAndShowsInContactEvents()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                Client.Call(cb => alice.Get<IContactService>().SendEmailsInvitation(new[] { "erin@mail.test" }, "join me", cb));
+
+                Assert.Equal(1, Client.Call<ReferralProgramResult>(alice.Get<IAccountService>().LoadReferralProgram).SentInvitations);
+                Assert.Equal("erin@mail.test", Client.Call<ContactEventsLoadedResult>(alice.Get<IContactEventService>().LoadContactsEvents)
+                    .Events.OfType<IRequestedByMailContactEvent>().Single().Mail);
+            }
+        }
+
+        [Fact]
+        public void ClearingContactEventsGivesTheDateOfTheNewest()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                IContactEventService events = alice.Get<IContactEventService>();
+                DateTime newest = Client.Call<ContactEventsLoadedResult>(events.LoadContactsEvents).Events.Max(e => e.Date);
+
+                Assert.Equal(newest, Client.Call<DateResult>(events.ClearReadEvents).Date);
+            }
+        }
+
+        [Fact]
+        public void AnEventOfTheFeedIsReadAndUpdated()
+        {
+            using (Client alice = LoggedIn("alice"))
+            using (Client dave = new Client(m_server.Port))
+            {
+                Client.Call<BooleanResult>(cb => dave.Get<IAccountService>().CreateAccount("dave@dalsavik.test", Client.Sha1("dave-pass"), "Dave", "Leroy", "Dave", "", "", "", "", cb));
+                Guid daveId = dave.Login("dave@dalsavik.test", "dave-pass").UserID;
+                Client.Call<ContactResult>(cb => alice.Get<IContactService>().AddContact(daveId, cb));
+                IEventService feed = dave.Get<IEventService>();
+                IEvent invitation = Client.Call<EventsLoadedResult>(cb => feed.LoadEvents(null, cb)).Events.Single();
+                Assert.Equal(EVENT_TYPE.INCOMING_CONTACT_INVITATION, invitation.Type);
+                bool updated = false;
+                feed.OnEventsUpdated += (s, e) => updated = true;
+
+                Client.Call(cb => feed.ReadEvents(new[] { invitation.Id }, cb));
+
+                Client.Await(() => updated && invitation.Readed);
+            }
+        }
+
+        [Fact]
+        public void AContactWrittenToBecomesAFavorite()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                IContactService contacts = alice.Get<IContactService>();
+                Guid bobId = Client.Call<ContactsLoadedResult>(contacts.LoadContacts).Contacts.Single(c => c.Nickname == "Bob").UserId;
+                bool updated = false;
+                contacts.OnFavoritesUpdated += (s, e) => updated = true;
+                IMeeting meeting = Client.Call<MeetingLoadedResult>(cb => alice.Get<IMeetingsService>().CreateMeeting(new[] { bobId }, new string[0], true, cb)).Meeting;
+
+                Client.Call(cb => meeting.SendMessage("hi", cb));
+
+                Client.Await(() => updated);
+                Assert.Contains(Client.Call<LoadFavoriteResult>(contacts.LoadFavorites).Favorites, f => f.Contacts.Contains(bobId));
+            }
+        }
+
+        [Fact]
+        public void SyncsAnExternalAddressBook()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                Assert.Equal(ExternalNetworkType.FACEBOOK, Client.Call<ContactsResultSync>(cb => alice.Get<IExternalNetworkService>()
+                    .ExternalContactSync(ExternalNetworkType.FACEBOOK, cb)).Network);
+            }
+        }
+
+        [Fact]
+        public void FindsTheAccountLinkedToASocialNetworkId()
+        {
+            using (Client alice = LoggedIn("alice"))
+            using (Client bob = LoggedIn("bob"))
+            {
+                Client.Call(cb => bob.Get<ISocialNetworkService>().LinkAccount(SocialNetworkType.FACEBOOK, "fb-bob", cb));
+
+                Assert.Equal("fb-bob", Client.Call<StringResult>(cb => bob.Get<ISocialNetworkService>().GetLinkedAccount(SocialNetworkType.FACEBOOK, cb)).Value);
+                Assert.Equal("Bob", Client.Call<GetAssociatedDalsavikAccountsResult>(cb => alice.Get<ISocialNetworkService>()
+                    .GetAssociatedDalsavikAccounts(SocialNetworkType.FACEBOOK, new[] { "fb-bob", "fb-other" }, cb)).AssociatedDalsavikAccounts["fb-bob"].Nickname);
+            }
+        }
+
+        [Fact]
+        public void ReconnectsAfterTheConnectionIsLost()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                IConnectionLost lost = null;
+                alice.Get<IStatusService>().OnConnectionLost += (s, e) => lost = e.Notification.Error;
+
+                m_server.Drop();
+
+                Client.Await(() => lost != null);
+                Assert.NotEqual(Guid.Empty, Client.Call<LoginResult>(lost.Reconnect).UserID);
+            }
+        }
+    }
+}
