@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Threading;
 using Castle.Facilities.TypedFactory;
@@ -33,7 +34,9 @@ namespace Dalsavik.Presentation.Tests
                 Component.For<ContactManager>().LifeStyle.Singleton,
                 Component.For<LoginViewModel>().LifeStyle.Singleton,
                 Component.For<ProfileViewModel>().LifeStyle.Singleton,
-                Component.For<ConferencesViewModel>().LifeStyle.Singleton,
+                // Made without its constructor, which reads AudioDevicesViewModel (WPF fields): the
+                // login's ConferencesViewModel.Start() (empty) then runs, as does what follows it.
+                Component.For<ConferencesViewModel>().UsingFactoryMethod(() => (ConferencesViewModel)FormatterServices.GetUninitializedObject(typeof(ConferencesViewModel))).LifeStyle.Singleton,
                 Component.For<RegistrationViewModel>().LifeStyle.Transient,
                 Component.For<ProfileElementEmail>().LifeStyle.Transient,
                 Component.For<ProfileElementPhone>().LifeStyle.Transient,
