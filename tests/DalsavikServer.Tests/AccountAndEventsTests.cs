@@ -52,6 +52,18 @@ namespace DalsavikServer.Tests
         }
 
         [Fact]
+        public void SignsInThroughASocialNetwork()
+        {
+            using (Client client = new Client(m_server.Port))
+            {
+                LoginResult login = Client.Call<LoginResult>(cb => client.Get<IAuthenticationService>().ExternalLogin(ExternalNetworkType.FACEBOOK, "test", PresenceType.AVAILABLE, cb));
+
+                Assert.Equal(ExternalNetworkType.FACEBOOK, login.Network);
+                Assert.Equal(login.UserID, Client.Call<UserProfileLoadedResult>(client.Get<IProfileService>().LoadProfile).Profile.UserId);
+            }
+        }
+
+        [Fact]
         public void AMailInvitationCountsForTheReferralAndShowsInContactEvents()
         {
             using (Client alice = LoggedIn("alice"))
@@ -112,6 +124,40 @@ namespace DalsavikServer.Tests
 
                 Client.Await(() => updated);
                 Assert.Contains(Client.Call<LoadFavoriteResult>(contacts.LoadFavorites).Favorites, f => f.Contacts.Contains(bobId));
+            }
+        }
+
+        [Fact]
+        public void FindsTheMeetingWithTheSameGuests()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                IMeetingsService meetings = alice.Get<IMeetingsService>();
+                Guid bobId = Client.Call<ContactsLoadedResult>(alice.Get<IContactService>().LoadContacts).Contacts.Single(c => c.Nickname == "Bob").UserId;
+                IMeeting meeting = Client.Call<MeetingLoadedResult>(cb => meetings.CreateMeeting(new[] { bobId }, new string[0], true, cb)).Meeting;
+
+                Assert.Equal(meeting.Id, Client.Call<GuidResult>(cb => meetings.GetLastMeeting(new[] { bobId }, new string[0], cb)).Guid);
+            }
+        }
+
+        [Fact]
+        public void ABadgeReadGoesBackToZero()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                Guid bobId = Client.Call<ContactsLoadedResult>(alice.Get<IContactService>().LoadContacts).Contacts.Single(c => c.Nickname == "Bob").UserId;
+                IMeeting meeting = Client.Call<MeetingLoadedResult>(cb => alice.Get<IMeetingsService>().CreateMeeting(new[] { bobId }, new string[0], true, cb)).Meeting;
+                Client.Call(cb => meeting.SendMessage("are you there?", cb));
+
+                using (Client bob = LoggedIn("bob"))
+                {
+                    IBadge badge = Client.Call<BadgesLoadedResult>(bob.Get<IBadgeService>().LoadBadges).Badges.Single(b => b.Type == BadgeType.NewMeetings);
+                    Assert.Equal(1, badge.Value);
+
+                    Client.Call(badge.MarkAsRead);
+
+                    Client.Await(() => badge.Value == 0);
+                }
             }
         }
 
