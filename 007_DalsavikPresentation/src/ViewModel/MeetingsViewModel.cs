@@ -12,9 +12,9 @@ using Dalsavik.Presentation.Data.Meetings;
 namespace Dalsavik.Presentation.ViewModel
 {
     /// <summary>
-    /// Meetings (persistent chats) of the signed-in user. Each meeting gets one UIMeeting wrapper and,
-    /// once asked for, one UIMeetingDetails; pushed updates refresh the wrappers, which raise the chat
-    /// notification for received messages.
+    /// Meetings (persistent chats) of the signed-in user, loaded when made. Each meeting gets one UIMeeting
+    /// wrapper and, once asked for, one UIMeetingDetails; pushed updates refresh the wrappers, which raise
+    /// the chat notification for received messages.
     /// </summary>
     public class MeetingsViewModel : DisposableViewModelBase
     {
@@ -40,6 +40,24 @@ namespace Dalsavik.Presentation.ViewModel
             m_MeetingsService = meetingsService;
             m_MeetingsService.OnMeetingsAdded += m_MeetingsService_OnMeetingsAdded;
             m_MeetingsService.OnMeetingsUpdated += m_MeetingsService_OnMeetingsUpdated;
+
+            // The meetings the user already has; later ones come with the pushes above.
+            m_MeetingsService.LoadMeetings(null, res =>
+            {
+                if (!res.Success)
+                {
+                    _log.Info("LoadMeetings failed", res.InnerException.Cause);
+                    return;
+                }
+                var meetings = res.Result.Meetings;
+                OnUI("LoadMeetings", () =>
+                {
+                    foreach (var meeting in meetings)
+                    {
+                        GetOrCreate(meeting);
+                    }
+                });
+            });
         }
 
         protected override void RemoveEvent()
