@@ -64,6 +64,45 @@ namespace DalsavikServer.Tests
         }
 
         [Fact]
+        public void AddsAMailAndValidatesAPhoneNumber()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                IProfileService profiles = alice.Get<IProfileService>();
+                Client.Call(cb => profiles.AddEmail("alice@work.test", cb));
+                string phone = Client.Call<PhoneAddedResult>(cb => profiles.AddPhoneNumber("0612345678", "FR", cb)).NormalizedPhoneNumber;
+
+                Client.Call(cb => profiles.ValidatePhoneNumber(phone, phone.Substring(phone.Length - 4), cb));
+
+                IUserProfile profile = Client.Call<UserProfileLoadedResult>(profiles.LoadProfile).Profile;
+                Assert.Contains(profile.Emails, e => e.Address == "alice@work.test" && !e.Validated);
+                Assert.Contains(profile.PhoneNumbers, p => p.NormalizedPhoneNumber == phone && p.LocalPhoneNumber == "0612345678" && p.Validated);
+            }
+        }
+
+        [Fact]
+        public void MovesRenamesAndRemovesAContact()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                IContactService contacts = alice.Get<IContactService>();
+                IGroup friends = Client.Call<GroupAddedResult>(cb => alice.Get<IGroupService>().AddGroup("Friends", cb)).Group;
+                IContact bob = Client.Call<ContactsLoadedResult>(contacts.LoadContacts).Contacts.Single(c => c.Nickname == "Bob");
+                Guid removed = Guid.Empty;
+                contacts.OnContactRemoved += (s, e) => removed = e.Notification.Guid;
+
+                Client.Call(cb => bob.ChangeGroup(friends.Id, cb));
+                Client.Call(cb => bob.UpdateContactProfile("Bobby", "", "", "", "", cb));
+                Assert.Contains(Client.Call<ContactsLoadedResult>(contacts.LoadContacts).Contacts, c => c.Nickname == "Bobby" && c.GroupId.Equals(friends.Id));
+
+                Client.Call(Client.Call<ContactsLoadedResult>(contacts.LoadContacts).Contacts.Single(c => c.Nickname == "Bobby").Remove);
+
+                Client.Await(() => removed == bob.UserId);
+                Assert.Empty(Client.Call<ContactsLoadedResult>(contacts.LoadContacts).Contacts.Where(c => c.UserId == bob.UserId));
+            }
+        }
+
+        [Fact]
         public void AMailInvitationCountsForTheReferralAndShowsInContactEvents()
         {
             using (Client alice = LoggedIn("alice"))
