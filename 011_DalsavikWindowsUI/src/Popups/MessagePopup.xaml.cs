@@ -49,7 +49,7 @@ namespace Dalsavik.Windows.UI.Popups
                                           res =>
                                           {
                                               m_messageBoxResult = res;
-                                              PopupsCommands.Close.Execute(this, null);
+                                              PopupsCommands.Close.Execute(null, this);
                                           }));
             }
         }
