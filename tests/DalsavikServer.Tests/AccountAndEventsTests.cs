@@ -103,6 +103,36 @@ namespace DalsavikServer.Tests
         }
 
         [Fact]
+        public void AContactSeesANewAvatar()
+        {
+            using (Client alice = LoggedIn("alice"))
+            using (Client bob = LoggedIn("bob"))
+            {
+                IContact aliceSeen = Client.Call<ContactsLoadedResult>(bob.Get<IContactService>().LoadContacts).Contacts.Single(c => c.Nickname == "Alice");
+                IBaseProfile updated = null;
+                aliceSeen.OnProfileUpdated += (s, e) => updated = e.Notification.Profile;
+
+                Guid photo = Client.Call<GuidResult>(cb => alice.Get<IProfileService>().ChangeAvatar(new byte[] { 1, 2, 3 }, cb)).Guid;
+
+                Client.Await(() => updated != null && updated.PhotoId == photo);
+                Assert.Equal(new byte[] { 1, 2, 3 }, Client.Call<AvatarLoadedResult>(updated.LoadAvatar).Avatar);
+            }
+        }
+
+        [Fact]
+        public void ChangesThePassword()
+        {
+            using (Client alice = LoggedIn("alice"))
+            {
+                Client.Call(cb => alice.Get<IAccountService>().UpdatePassword(Client.Sha1("alice-pass"), Client.Sha1("new-pass"), cb));
+            }
+            using (Client alice = new Client(m_server.Port))
+            {
+                Assert.NotEqual(Guid.Empty, alice.Login("alice@dalsavik.test", "new-pass").UserID);
+            }
+        }
+
+        [Fact]
         public void AMailInvitationCountsForTheReferralAndShowsInContactEvents()
         {
             using (Client alice = LoggedIn("alice"))
@@ -236,6 +266,7 @@ namespace DalsavikServer.Tests
 
                 Client.Await(() => lost != null);
                 Assert.NotEqual(Guid.Empty, Client.Call<LoginResult>(lost.Reconnect).UserID);
+                Assert.Contains(Client.Call<ContactsLoadedResult>(alice.Get<IContactService>().LoadContacts).Contacts, c => c.Nickname == "Bob");
             }
         }
     }
