@@ -58,6 +58,13 @@ namespace Dalsavik.Windows.UI
             switch (msg.State)
             {
                 case CoreState.Login:
+                    HideConnectionLost();
+                    // The get-started wizard (which reads the session) opens at sign-in while its
+                    // "show on startup" box is ticked.
+                    SetState(Properties.Settings.Default.ShowGetStarted && ViewModelLocator.DalsavikSession != null
+                        ? ApplicationState.ExternalSettings : ApplicationState.Contacts, msg.Param);
+                    break;
+
                 case CoreState.OnLine:
                     HideConnectionLost();
                     SetState(ApplicationState.Contacts, msg.Param);
