@@ -137,8 +137,12 @@ namespace DalsavikServer.Tests
         {
             using (Client alice = LoggedIn("alice"))
             {
+                IRequestedByMailContactEvent added = null;
+                alice.Get<IContactEventService>().OnContactEventsAdded += (s, e) => added = added ?? e.Notification.Events.OfType<IRequestedByMailContactEvent>().FirstOrDefault();
+
                 Client.Call(cb => alice.Get<IContactService>().SendEmailsInvitation(new[] { "erin@mail.test" }, "join me", cb));
 
+                Client.Await(() => added != null && added.Mail == "erin@mail.test");
                 Assert.Equal(1, Client.Call<ReferralProgramResult>(alice.Get<IAccountService>().LoadReferralProgram).SentInvitations);
                 Assert.Equal("erin@mail.test", Client.Call<ContactEventsLoadedResult>(alice.Get<IContactEventService>().LoadContactsEvents)
                     .Events.OfType<IRequestedByMailContactEvent>().Single().Mail);
@@ -231,10 +235,11 @@ namespace DalsavikServer.Tests
         }
 
         [Fact]
-        public void SyncsAnExternalAddressBook()
+        public void SyncsAndSharesOnAnExternalNetwork()
         {
             using (Client alice = LoggedIn("alice"))
             {
+                Client.Call(cb => alice.Get<IExternalNetworkService>().ExternalShare(ExternalNetworkType.FACEBOOK, cb));
                 Assert.Equal(ExternalNetworkType.FACEBOOK, Client.Call<ContactsResultSync>(cb => alice.Get<IExternalNetworkService>()
                     .ExternalContactSync(ExternalNetworkType.FACEBOOK, cb)).Network);
             }
