@@ -52,6 +52,18 @@ namespace DalsavikServer.Tests
         }
 
         [Fact]
+        public void ChecksTheProtocolVersionAndLearnsTheSessionHost()
+        {
+            using (Client client = new Client(m_server.Port))
+            {
+                IStatusService status = client.Get<IStatusService>();
+
+                Assert.True(Client.Call<BooleanResult>(status.CheckProtocolVersion).Value);
+                Assert.Equal("127.0.0.1", status.ServerAddress);
+            }
+        }
+
+        [Fact]
         public void SignsInThroughASocialNetwork()
         {
             using (Client client = new Client(m_server.Port))
