@@ -51,13 +51,7 @@ namespace Dalsavik.Server
         public void Stop()
         {
             m_listener.Stop();
-            lock (m_sync)
-            {
-                foreach (Connection connection in m_connections.ToList())
-                {
-                    connection.Close();
-                }
-            }
+            Drop();
         }
 
         /// <summary>Closes every client connection but keeps listening, as a network failure would.</summary>
