@@ -25,6 +25,9 @@ namespace Dalsavik.Server
         /// <summary>The session token issued at login.</summary>
         public Guid Token { get; set; }
 
+        /// <summary>The protocol version the client gave with its last message.</summary>
+        public string ProtocolVersion { get; set; }
+
         public void Send(ClientMessageUp message)
         {
             lock (m_client)

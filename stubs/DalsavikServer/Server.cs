@@ -97,6 +97,7 @@ namespace Dalsavik.Server
                     ClientMessageDown message = ClientMessageDown.ParseDelimitedFrom(connection.Stream);
                     lock (m_sync)
                     {
+                        connection.ProtocolVersion = message.ProtocolVersion;
                         if (message.HasRequest)
                         {
                             Answer(connection, message.Request);

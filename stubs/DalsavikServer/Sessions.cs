@@ -17,6 +17,9 @@ namespace Dalsavik.Server
         private readonly Dictionary<Guid, Account> m_accounts = new Dictionary<Guid, Account>();
         private readonly Dictionary<Guid, Account> m_tokens = new Dictionary<Guid, Account>();
 
+        /// <summary>The only protocol version the version check lets through; null lets any through.</summary>
+        public string ProtocolVersion { get; set; }
+
         /// <summary>
         /// Reads the accounts file: login;password;nickname;first name;last name;activated (yes/no);
         /// and, if any, the logins of the user's contacts, separated by commas.
@@ -78,7 +81,13 @@ namespace Dalsavik.Server
         private void RegisterSessions()
         {
             On(DalsavikRequest.CheckVersionRequest, DalsavikResponse.VersionCheckedResponse, (c, r) =>
-                VersionCheckedResponse.CreateBuilder().SetSessionManagerPublicAddress(((IPEndPoint)m_listener.LocalEndpoint).Address.ToString()).Build(), true);
+            {
+                if (ProtocolVersion != null && c.ProtocolVersion != ProtocolVersion)
+                {
+                    throw Refuse(DalsavikResponse.BadProtocolVersionErrorResponse, BadProtocolVersionError.CreateBuilder().Build());
+                }
+                return VersionCheckedResponse.CreateBuilder().SetSessionManagerPublicAddress(((IPEndPoint)m_listener.LocalEndpoint).Address.ToString()).Build();
+            }, true);
 
             On(DalsavikRequest.LoginRequest, DalsavikResponse.LoggedInResponse, (c, r) =>
             {

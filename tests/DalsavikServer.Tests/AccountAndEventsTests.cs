@@ -7,6 +7,7 @@ using Dalsavik.IM.Model.Domain.Error;
 using Dalsavik.IM.Model.Domain.Events;
 using IEvent = Dalsavik.IM.Model.Domain.Events.IEvent;
 using Dalsavik.IM.Model.Domain.Meetings;
+using Dalsavik.IM.Model.Exceptions;
 using Dalsavik.IM.Model.Results;
 using Xunit;
 
@@ -60,6 +61,17 @@ namespace DalsavikServer.Tests
 
                 Assert.True(Client.Call<BooleanResult>(status.CheckProtocolVersion).Value);
                 Assert.Equal("127.0.0.1", status.ServerAddress);
+            }
+        }
+
+        [Fact]
+        public void AClientOfAnotherProtocolVersionIsRefusedAtSignIn()
+        {
+            m_server.ProtocolVersion = "0.0";
+            using (Client client = new Client(m_server.Port))
+            {
+                Assert.False(Client.Call<BooleanResult>(client.Get<IStatusService>().CheckProtocolVersion).Value);
+                Assert.Throws<OutdatedProtocolException>(() => client.Login("alice@dalsavik.test", "alice-pass"));
             }
         }
 
