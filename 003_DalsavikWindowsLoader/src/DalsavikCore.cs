@@ -43,6 +43,7 @@ namespace Dalsavik.Windows.Loader
             m_MessageProcessor = new MessageProcessor();
             Messenger.Default.Register<UIMessageAction>(this, true, m_MessageProcessor.Process);
             CoreEventMessage.Register(this, CoreEventProcess);
+            ConferenceEventMessage.Register(this, ConferenceEventProcess);
             SystemEvents.PowerModeChanged += SystemEvents_PowerModeChanged;
 
             // The core connects, checks the version and signs in again from the saved session.
@@ -55,6 +56,7 @@ namespace Dalsavik.Windows.Loader
             _log.Info("Stop core");
             SystemEvents.PowerModeChanged -= SystemEvents_PowerModeChanged;
             CoreEventMessage.UnRegister(this);
+            ConferenceEventMessage.UnRegister(this);
             Messenger.Default.Unregister<UIMessageAction>(this);
             QueuedNotifications.Stop();
 
@@ -90,6 +92,55 @@ namespace Dalsavik.Windows.Loader
                     {
                         ((WasapiSoundsManager)SimpleIoc.Default.GetInstance<ISoundsManager>()).ReloadDevices();
                     }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Each conference event has its sound; the calling tone loops until the call ends.
+        /// </summary>
+        private void ConferenceEventProcess(ConferenceEventMessage msg)
+        {
+            var sounds = SimpleIoc.Default.GetInstance<ISoundsManager>();
+            switch (msg.State)
+            {
+                case ConferenceEvent.UserJoin:
+                    sounds.PlayEvent(Sounds.EnterConference);
+                    break;
+                case ConferenceEvent.UserLeft:
+                    sounds.PlayEvent(Sounds.LeaveConference);
+                    break;
+                case ConferenceEvent.UserDeny:
+                case ConferenceEvent.UserNoAnwser:
+                    sounds.PlayEvent(Sounds.CallDecline);
+                    break;
+                case ConferenceEvent.UserLater:
+                    sounds.PlayEvent(Sounds.CallAnswerLater);
+                    break;
+                case ConferenceEvent.Whisper:
+                    sounds.PlayEvent(Sounds.Whisper);
+                    break;
+                case ConferenceEvent.ExitWhisper:
+                case ConferenceEvent.ExitWhisperContact:
+                    sounds.PlayEvent(Sounds.ExitWhisper);
+                    break;
+                case ConferenceEvent.Mute:
+                    sounds.PlayEvent(Sounds.Mute);
+                    break;
+                case ConferenceEvent.UnMute:
+                    sounds.PlayEvent(Sounds.UnMute);
+                    break;
+                case ConferenceEvent.Calling:
+                    sounds.PlayLoop(Sounds.Calling);
+                    break;
+                case ConferenceEvent.EndCalling:
+                    sounds.StopLoop(Sounds.Calling);
+                    break;
+                case ConferenceEvent.AllUsersLeft:
+                    sounds.PlayEvent(Sounds.EndCall);
+                    break;
+                case ConferenceEvent.Notification:
+                    sounds.PlayEvent(Sounds.Notification);
                     break;
             }
         }
