@@ -19,6 +19,13 @@ namespace Pelmevel.DotNETKit.Tests
 
         public readonly BlockingCollection<Exception> Errors = new BlockingCollection<Exception>();
 
+        static StringConnection()
+        {
+            // Each connection blocks two pool threads on its reader and writer, and the relays
+            // need more: with the pool's minimum at the core count, Mono adds threads too slowly.
+            ThreadPool.SetMinThreads(32, 32);
+        }
+
         public StringConnection()
         {
             OnMessage += (s, e) => Received.Add(e.Message);
