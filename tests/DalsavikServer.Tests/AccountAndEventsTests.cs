@@ -17,28 +17,8 @@ namespace DalsavikServer.Tests
     /// The jobs around the account and the feeds: account requests before sign-in, referral, contact
     /// events, the events feed, favorites, external networks and reconnection after a lost connection.
     /// </summary>
-    public class AccountAndEventsTests : IDisposable
+    public class AccountAndEventsTests : StandInTests
     {
-        private readonly Dalsavik.Server.Server m_server;
-
-        public AccountAndEventsTests()
-        {
-            m_server = new Dalsavik.Server.Server(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.txt"));
-            m_server.Start();
-        }
-
-        public void Dispose()
-        {
-            m_server.Stop();
-        }
-
-        private Client LoggedIn(string name)
-        {
-            Client client = new Client(m_server.Port);
-            client.Login(name + "@dalsavik.test", name + "-pass");
-            return client;
-        }
-
         [Fact]
         public void ChecksAMailAndAsksForMailsBeforeSignIn()
         {

@@ -14,28 +14,8 @@ namespace DalsavikServer.Tests
     /// The client's jobs end to end: 004's API services against the server stand-in, started on a
     /// free loopback port with the accounts of users.txt (alice and bob are contacts).
     /// </summary>
-    public class ServerTests : IDisposable
+    public class ServerTests : StandInTests
     {
-        private readonly Dalsavik.Server.Server m_server;
-
-        public ServerTests()
-        {
-            m_server = new Dalsavik.Server.Server(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.txt"));
-            m_server.Start();
-        }
-
-        public void Dispose()
-        {
-            m_server.Stop();
-        }
-
-        private Client LoggedIn(string name)
-        {
-            Client client = new Client(m_server.Port);
-            client.Login(name + "@dalsavik.test", name + "-pass");
-            return client;
-        }
-
         private static IContact ContactOf(Client client, string nickname)
         {
             return Client.Call<ContactsLoadedResult>(client.Get<IContactService>().LoadContacts).Contacts.Single(c => c.Nickname == nickname);
