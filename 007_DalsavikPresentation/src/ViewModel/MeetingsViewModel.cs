@@ -203,24 +203,17 @@ namespace Dalsavik.Presentation.ViewModel
 
         private static void OnUI(string what, Action action)
         {
-            try
+            DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
-                DispatcherHelper.CheckBeginInvokeOnUI(() =>
+                try
                 {
-                    try
-                    {
-                        action();
-                    }
-                    catch (Exception ex)
-                    {
-                        _log.Error(what + " failed", ex);
-                    }
-                });
-            }
-            catch (Exception ex)
-            {
-                _log.Error(what + " failed", ex);
-            }
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    _log.Error(what + " failed", ex);
+                }
+            });
         }
     }
 }
