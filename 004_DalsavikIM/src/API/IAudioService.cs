@@ -1,4 +1,3 @@
-using System;
 using Dalsavik.Media.Settings;
 
 namespace Dalsavik.IM.API
@@ -9,9 +8,5 @@ namespace Dalsavik.IM.API
     public interface IAudioService
     {
         IAudioSettings CurrentSettings { get; set; }
-
-        Guid CaptureDeviceId { get; set; }
-
-        Guid RenderDeviceId { get; set; }
     }
 }

@@ -2,8 +2,6 @@ namespace Dalsavik.IM.Model.Domain
 {
     public interface IExternalEventItem
     {
-        string Label { get; }
-
         void Resend();
     }
 }

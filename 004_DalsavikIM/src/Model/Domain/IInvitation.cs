@@ -15,7 +15,6 @@ namespace Dalsavik.IM.Model.Domain
 
         Guid ConferenceId { get; }
         Guid Inviter { get; }
-        Guid OwnerID { get; }
         IConferenceInfos Infos { get; }
         IEnumerable<Guid> Guests { get; }
 
