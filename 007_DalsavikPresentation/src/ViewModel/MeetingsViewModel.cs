@@ -203,17 +203,24 @@ namespace Dalsavik.Presentation.ViewModel
 
         private static void OnUI(string what, Action action)
         {
-            DispatcherHelper.CheckBeginInvokeOnUI(() =>
+            try
             {
-                try
+                DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
-                    action();
-                }
-                catch (Exception ex)
-                {
-                    _log.Error(what + " failed", ex);
-                }
-            });
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception ex)
+                    {
+                        _log.Error(what + " failed", ex);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                _log.Error(what + " failed", ex);
+            }
         }
     }
 }
