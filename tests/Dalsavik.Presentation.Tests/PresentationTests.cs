@@ -113,5 +113,24 @@ namespace Dalsavik.Presentation.Tests
             Assert.True(string.IsNullOrEmpty(registration["Email"]));
             Assert.True(string.IsNullOrEmpty(registration["Password"]));
         }
+
+        [Fact]
+        public void E_Groups_ARenameFromAnotherSessionReachesTheCustomGroup()
+        {
+            m_client.LogIn();
+            var other = new WindsorContainer();
+            other.Install(new IMInstaller(ViewModelLocator.DalsavikConfiguration.GetSection("messagingConfiguration") as IMSettings));
+            var done = new AutoResetEvent(false);
+            other.Resolve<IAuthenticationService>().Login("alice@dalsavik.test", PasswordEncrypter.GetEncyption("alice-pass"), "alice-other", PresenceType.AVAILABLE, r => done.Set());
+            Assert.True(done.WaitOne(20000));
+            IGroup group = null;
+            other.Resolve<IGroupService>().AddGroup("Friends", r => { group = r.Result.Group; done.Set(); });
+            Assert.True(done.WaitOne(20000));
+            Client.Until(() => ViewModelLocator.Instance.Groups.GetGroup(group.Id) != null);
+
+            group.UpdateName("Pals", r => { });
+
+            Client.Until(() => ViewModelLocator.Instance.Groups.GetGroup(group.Id).Name == "Pals");
+        }
     }
 }

@@ -271,8 +271,7 @@ namespace Dalsavik.Presentation.Data
         }
         void m_GroupService_OnNameUpdated(object sender, NotificationEventArgs<StringNotification> e)
         {
-            // The new name is not copied into m_Name here, so this notification alone leaves the
-            // stored name unchanged.
+            m_Name = m_GroupService.Name;
             RaisePropertyChanged(UsersGroup.NamePropertyName);
         }
 

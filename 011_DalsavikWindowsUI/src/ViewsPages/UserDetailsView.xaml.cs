@@ -1,3 +1,4 @@
+using Dalsavik.Presentation.Data;
 using Dalsavik.Windows.UI.Controls;
 
 namespace Dalsavik.Windows.UI.ViewsPages
@@ -13,11 +14,12 @@ namespace Dalsavik.Windows.UI.ViewsPages
         }
 
         /// <summary>
-        /// param is the contact to show (ShowDetailContact sends a UIContact).
+        /// param is the contact to show (ShowDetailContact sends a UIContact); the page edits its editor.
         /// </summary>
         public override void NavigateTo(object param)
         {
-            DataContext = param;
+            (DataContext as UIContactEditor)?.Dispose();
+            DataContext = ((UIContact)param).GetEditor();
         }
     }
 }
