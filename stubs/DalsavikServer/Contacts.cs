@@ -69,6 +69,12 @@ namespace Dalsavik.Server
             });
             On(DalsavikRequest.RemoveContactSubscriptionRequest, (c, r) =>
             {
+                // The contact id of one of the user's mail invitations withdraws that invitation.
+                if (c.User.MailInvitations.RemoveAll(i => i.ContactId.Equals(r.ContactId)) > 0)
+                {
+                    Push(SessionsOf(c.User, c), DalsavikPushUp.OwnContactRemovedPushUp, OwnContactRemovedPushUp.CreateBuilder().SetContactId(r.ContactId).Build());
+                    return;
+                }
                 Account other = Find(ToGuid(r.ContactId));
                 GroupId group;
                 if (!c.User.Contacts.TryGetValue(other.Id, out group))

@@ -137,19 +137,23 @@ namespace DalsavikServer.Tests
         }
 
         [Fact]
-        public void AMailInvitationCountsForTheReferralAndShowsInContactEvents()
+        public void AMailInvitationCountsForTheReferralShowsInContactEventsAndIsCancelled()
         {
             using (Client alice = LoggedIn("alice"))
             {
+                IContactEventService events = alice.Get<IContactEventService>();
                 IRequestedByMailContactEvent added = null;
-                alice.Get<IContactEventService>().OnContactEventsAdded += (s, e) => added = added ?? e.Notification.Events.OfType<IRequestedByMailContactEvent>().FirstOrDefault();
+                events.OnContactEventsAdded += (s, e) => added = added ?? e.Notification.Events.OfType<IRequestedByMailContactEvent>().FirstOrDefault();
 
                 Client.Call(cb => alice.Get<IContactService>().SendEmailsInvitation(new[] { "erin@mail.test" }, "join me", cb));
 
                 Client.Await(() => added != null && added.Mail == "erin@mail.test");
                 Assert.Equal(1, Client.Call<ReferralProgramResult>(alice.Get<IAccountService>().LoadReferralProgram).SentInvitations);
-                Assert.Equal("erin@mail.test", Client.Call<ContactEventsLoadedResult>(alice.Get<IContactEventService>().LoadContactsEvents)
-                    .Events.OfType<IRequestedByMailContactEvent>().Single().Mail);
+                IRequestedByMailContactEvent loaded = Client.Call<ContactEventsLoadedResult>(events.LoadContactsEvents).Events.OfType<IRequestedByMailContactEvent>().Single();
+                Assert.Equal("erin@mail.test", loaded.Mail);
+
+                Client.Call(loaded.Cancel);
+                Assert.Empty(Client.Call<ContactEventsLoadedResult>(events.LoadContactsEvents).Events.OfType<IRequestedByMailContactEvent>());
             }
         }
 

@@ -1,5 +1,10 @@
 using System;
 using System.IO;
+using Xunit;
+
+// The client's state is one per process (DemoConference.Current, as the program has one client):
+// the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DalsavikServer.Tests
 {

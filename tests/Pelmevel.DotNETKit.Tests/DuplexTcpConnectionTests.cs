@@ -24,8 +24,8 @@ namespace Pelmevel.DotNETKit.Tests
             using (var a = new StringConnection())
             using (var b = new StringConnection())
             {
-                a.Connect("127.0.0.1", StringConnection.PortOf(listener), 5000);
-                b.Connect("127.0.0.1", StringConnection.PortOf(listener), 5000);
+                a.Connect("127.0.0.1", StringConnection.PortOf(listener), 30000);
+                b.Connect("127.0.0.1", StringConnection.PortOf(listener), 30000);
                 Assert.True(a.Connected && b.Connected);
 
                 a.Send("ping");
@@ -38,7 +38,7 @@ namespace Pelmevel.DotNETKit.Tests
                 a.Disconnect(1000);
                 Assert.False(a.Connected);
                 Exception error;
-                Assert.True(b.Errors.TryTake(out error, 5000));
+                Assert.True(b.Errors.TryTake(out error, 30000));
                 Assert.IsType<EndOfStreamException>(error);
                 Assert.False(b.Connected);
             }

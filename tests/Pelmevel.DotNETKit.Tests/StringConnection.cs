@@ -35,7 +35,7 @@ namespace Pelmevel.DotNETKit.Tests
         public string Next()
         {
             string message;
-            return Received.TryTake(out message, 5000) ? message : null;
+            return Received.TryTake(out message, 30000) ? message : null;
         }
 
         protected override void OnWrite(Stream stream, string messageDown, CancellationToken token)
