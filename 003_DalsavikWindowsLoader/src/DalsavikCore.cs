@@ -6,6 +6,7 @@ using GalaSoft.MvvmLight.Threading;
 using log4net;
 using Microsoft.Win32;
 using Dalsavik.Presentation;
+using Dalsavik.Presentation.Configuration;
 using Dalsavik.Presentation.Data.Meetings;
 using Dalsavik.Presentation.Enums;
 using Dalsavik.Presentation.Messages;
@@ -48,6 +49,8 @@ namespace Dalsavik.Windows.Loader
 
             // The core connects, checks the version and signs in again from the saved session.
             CoreCommandMessage.Send(CoreCommand.Start);
+            // Reads the update manifest now, then every 30 minutes.
+            DalsavikSettings.Instance.Start();
             return true;
         }
 
@@ -59,6 +62,7 @@ namespace Dalsavik.Windows.Loader
             ConferenceEventMessage.UnRegister(this);
             Messenger.Default.Unregister<UIMessageAction>(this);
             QueuedNotifications.Stop();
+            DalsavikSettings.Instance.Stop();
 
             // Saves the user's choices, closes the session and disposes the container.
             CoreCommandMessage.Send(CoreCommand.Stop);
