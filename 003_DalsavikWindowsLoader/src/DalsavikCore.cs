@@ -49,7 +49,9 @@ namespace Dalsavik.Windows.Loader
 
             // The core connects, checks the version and signs in again from the saved session.
             CoreCommandMessage.Send(CoreCommand.Start);
-            // Reads the update manifest now, then every 30 minutes.
+            // Reads the update manifest now, then every 30 minutes. The status view model reports a
+            // newer version when a load changes the versions, so it is made before the first load.
+            _ = ViewModelLocator.Instance.StatusService;
             DalsavikSettings.Instance.Start();
             return true;
         }
