@@ -354,6 +354,8 @@ namespace Pelmevel.DotNETKit.Network
                 return;
             }
 
+            DoDisconnect();
+
             if (m_tokenSource != null)
             {
                 m_tokenSource.Dispose();
