@@ -34,10 +34,10 @@ namespace Pelmevel.DotNETKit.Network
         protected internal override Stream DoConnect(IPEndPoint endPoint, int connectionTimeout)
         {            
             LocalCertificateSelectionCallback selectionHandler = OnLocalCertificateSelection;
-            m_client.Connect(endPoint);                                                   
+            m_client.ConnectWithTimeout(endPoint, connectionTimeout);
 
             var secureStream = new SslStream(m_client.GetStream(), false, m_validationCallback, selectionHandler, EncryptionPolicy.RequireEncryption);
-            secureStream.AuthenticateAsClient(endPoint.ToString(), CreateX509CertificateCollection(), SslProtocols.Tls, false);
+            secureStream.AuthenticateAsClient(endPoint.ToString(), CreateX509CertificateCollection(), SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls, false);
             return secureStream;
         }
 
