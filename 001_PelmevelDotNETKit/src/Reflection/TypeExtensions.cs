@@ -36,6 +36,9 @@ namespace Pelmevel.DotNETKit.Reflection
             if (interfaceType != null)
                 return true;
 
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == genericType)
+                return true;
+
             Type baseType = type.BaseType;
             if (baseType == null)
                 return false;
@@ -43,7 +46,7 @@ namespace Pelmevel.DotNETKit.Reflection
             if (!baseType.IsGenericType)
                 return IsAssignableToGenericType(baseType, genericType);
 
-            return baseType.GetGenericTypeDefinition() == genericType;
+            return baseType.GetGenericTypeDefinition() == genericType || IsAssignableToGenericType(baseType, genericType);
         }
     }
 }
