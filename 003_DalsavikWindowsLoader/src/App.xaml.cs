@@ -137,6 +137,12 @@ namespace Dalsavik.Windows.Loader
                     ProcessCommand();
                     return;
                 }
+
+                ProcessCommandLine.AutomateLogin();
+                if (StartCore())
+                {
+                    ShowMainWindows();
+                }
             }
             else
             {
@@ -266,12 +272,16 @@ namespace Dalsavik.Windows.Loader
             bool isRunning = false;
             try
             {
-                // The core is created and started only once. Later calls report it as running
-                // without calling Start again.
+                // The core is created and started until one start succeeds. Later calls report it
+                // as running without calling Start again.
                 if (m_core == null)
                 {
                     m_core = new DalsavikCore();
                     isRunning = m_core.Start();
+                    if (!isRunning)
+                    {
+                        m_core = null;
+                    }
                 }
                 else
                 {
@@ -280,6 +290,7 @@ namespace Dalsavik.Windows.Loader
             }
             catch (Exception)
             {
+                m_core = null;
                 isRunning = false;
             }
             return isRunning;
