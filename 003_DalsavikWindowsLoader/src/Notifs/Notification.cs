@@ -46,6 +46,7 @@ namespace Dalsavik.Windows.Loader.Notifs
             { 
                 // starting the timer
                 t = new Timer(this.Duration.TotalMilliseconds);
+                t.AutoReset = false;
                 t.Elapsed += new ElapsedEventHandler(t_Elapsed);
                 t.Start();
             }
@@ -77,6 +78,7 @@ namespace Dalsavik.Windows.Loader.Notifs
             if (t != null)
             {
                 t.Stop();
+                t.Dispose();
             }
 
             if (this.Sound != Sounds.None)
@@ -92,12 +94,15 @@ namespace Dalsavik.Windows.Loader.Notifs
         }
 
         /// <summary>
-        /// Runs on a timer thread, not the UI thread.
+        /// Runs on a timer thread, not the UI thread, so the close is marshalled to the UI thread.
         /// </summary>
         private void t_Elapsed(object sender, ElapsedEventArgs e)
         {
-            t = null;
-            this.Close();
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                this.Close();
+                t = null;
+            }));
         }
 
         public bool Flashing
