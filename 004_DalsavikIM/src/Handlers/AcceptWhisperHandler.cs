@@ -26,18 +26,13 @@ namespace Dalsavik.IM.Handlers
 
         public override void Handle(AcceptWhisperRequest request)
         {
-            try
+            using (var session = m_sessionStore.OpenMediaSession(request.Whisper.Conference.Id))
             {
-                using (var session = m_sessionStore.OpenMediaSession(request.Whisper.Conference.Id))
-                {
-                    DoAccept(session, request);
-                }
+                DoAccept(session, request);
             }
-            finally
-            {
-                request.Whisper.Inviter.IsWhispering = true;
-                m_whisperRepository.Delete(request.Whisper);
-            }
+
+            request.Whisper.Inviter.IsWhispering = true;
+            m_whisperRepository.Delete(request.Whisper);
         }
 
         protected virtual void DoAccept(ISession session, AcceptWhisperRequest request)

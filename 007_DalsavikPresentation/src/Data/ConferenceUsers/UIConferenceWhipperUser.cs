@@ -112,6 +112,8 @@ namespace Dalsavik.Presentation.Data.ConferenceUsers
             {
                 e.Notification.Invitation.Accept(delegate(ExecutionCallback f)
                 {
+                    if (!f.Success)
+                        return;
                     ConferenceEventMessage.Send(m_ConfID, ConferenceEvent.Whisper);
                     m_conference.EnterWisperingWith(this);
                 });
