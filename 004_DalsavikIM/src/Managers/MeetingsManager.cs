@@ -97,7 +97,8 @@ namespace Dalsavik.IM.Managers
             var mGuid = push.MeetingId.ToGuid();
 
             var meeting = m_MeetingsRepository.FindById(mGuid) as submodel.Domain.Meetings.Meeting;
-            meeting.updateRead(time);
+            if (meeting != null)
+                meeting.updateRead(time);
         }
 
         #endregion
@@ -106,6 +107,10 @@ namespace Dalsavik.IM.Managers
         {
             lock (m_lock)
             {
+                foreach (var meeting in evts.OfType<submodel.Domain.Meetings.Meeting>())
+                    if ((meeting.Infos != null) && (m_ActiveState.ContainsKey(meeting.Infos.Id)))
+                        meeting.State = m_ActiveState[meeting.Infos.Id];
+
                 m_MeetingsRepository.Add(evts);
 
                 if (OnMeetingEventsAdded != null)
@@ -242,7 +247,10 @@ namespace Dalsavik.IM.Managers
                                         {
                                             try
                                             {
-                                                newEvts.Add(a.Result.Meeting);
+                                                lock (newEvts)
+                                                {
+                                                    newEvts.Add(a.Result.Meeting);
+                                                }
                                             }
                                             finally
                                             {
@@ -271,9 +279,15 @@ namespace Dalsavik.IM.Managers
                     // timeout are not added by this call.
                     count.Wait(TimeSpan.FromMinutes(1));
                    
-                    if (newEvts.Any())
+                    List<submodel.Domain.Meetings.IMeeting> loaded;
+                    lock (newEvts)
                     {
-                        DoAddMeetings(newEvts);
+                        loaded = newEvts.ToList();
+                    }
+
+                    if (loaded.Any())
+                    {
+                        DoAddMeetings(loaded);
                     }
 	            }
             }
