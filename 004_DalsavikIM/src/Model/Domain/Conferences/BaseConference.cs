@@ -30,7 +30,16 @@ namespace Dalsavik.IM.Model.Domain.Conferences
 
         protected readonly AudioSession m_audioSession;
 
-        internal IEnumerable<BaseConferenceUser> InternalUsers => UsersDictionary.Values;
+        internal IEnumerable<BaseConferenceUser> InternalUsers
+        {
+            get
+            {
+                lock (UsersDictionary)
+                {
+                    return new List<BaseConferenceUser>(UsersDictionary.Values);
+                }
+            }
+        }
 
         internal ConferenceInfos InternalInfos { get; set; }
 
