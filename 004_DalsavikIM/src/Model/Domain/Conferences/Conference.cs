@@ -153,8 +153,8 @@ namespace Dalsavik.IM.Model.Domain.Conferences
             }
 
             // The profile is built outside the lock, so the lock is released between the duplicate
-            // check and the add; if the same user is added by another thread in that gap,
-            // Dictionary.Add throws ArgumentException.
+            // check and the add; the check is repeated under the lock before the add, so a user
+            // added by another thread in that gap is left as it is.
             ConferenceUser conferenceUser = BuildUser(user);
 
             // Only a positive countdown marks the invitation as still ringing; a null or zero
@@ -171,6 +171,8 @@ namespace Dalsavik.IM.Model.Domain.Conferences
 
             lock (UsersDictionary)
             {
+                if (UsersDictionary.ContainsKey(user.UserId))
+                    return;
                 UsersDictionary.Add(user.UserId, conferenceUser);
             }
 
