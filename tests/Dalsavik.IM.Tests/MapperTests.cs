@@ -58,6 +58,16 @@ namespace Dalsavik.IM.Tests
         }
 
         [Fact]
+        public void Meeting_without_events_maps_with_no_last_event()
+        {
+            PB.Meeting source = PB.Meeting.CreateBuilder().SetMeetingId(Guid.NewGuid().ToByteString()).Build();
+
+            var meeting = m_engine.Map<Dalsavik.IM.Model.Domain.Meetings.Meeting>(source);
+
+            Assert.Null(meeting.LastEvent);
+        }
+
+        [Fact]
         public void Created_conference_gets_its_infos_and_invited_participants()
         {
             Guid conferenceId = Guid.NewGuid(), bob = Guid.NewGuid(), eve = Guid.NewGuid();

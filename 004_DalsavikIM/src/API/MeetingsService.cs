@@ -30,10 +30,10 @@ namespace Dalsavik.IM.API
         public void LoadMeetings(IMeeting lastMeeting, Action<ExecutionCallback<MeetingsLoadedResult>> callback)
         {
             // A null last meeting loads from the start. Otherwise its id and last event time give
-            // the page position, so LastEvent must not be null.
+            // the page position; a meeting without events gives no time.
             if (lastMeeting != null)
             {
-                var request = new LoadMeetingsRequest { LastMeetingID = lastMeeting.Id, LastTimeStamp = lastMeeting.LastEvent.TimeStamp };
+                var request = new LoadMeetingsRequest { LastMeetingID = lastMeeting.Id, LastTimeStamp = lastMeeting.LastEvent == null ? default(DateTime) : lastMeeting.LastEvent.TimeStamp };
                 m_executor.DispatchAsync(request, callback);
             }
             else

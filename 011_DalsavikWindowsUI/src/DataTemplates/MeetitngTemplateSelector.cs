@@ -15,9 +15,9 @@ namespace Dalsavik.Windows.UI.DataTemplates
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
             // The cast result is dereferenced without a check, so every item bound here must be a
-            // UIMeeting with a LastEvent.
+            // UIMeeting; one without a LastEvent gets "Default".
             var meeting = item as UIMeeting;
-            switch (meeting.LastEvent.Type)
+            switch (meeting.LastEvent?.Type)
             {
                 // Sent and received messages share one template, and every type not listed falls
                 // through to "Default".

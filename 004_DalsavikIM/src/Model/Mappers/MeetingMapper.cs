@@ -22,7 +22,7 @@ namespace Dalsavik.IM.Model.Mappers
                 .ForMember(m => m.InternalInfos, d => d.MapFrom(src => src.HasConferenceInfo ? src.ConferenceInfo : null))
                 .ForMember(m => m.State, d => d.MapFrom(src => src.HasConferenceInfo ? MeetingConferenceState.Live : MeetingConferenceState.Off))
                 .ForMember(m => m.LastRead, d => d.MapFrom(src => src.ReadTimestamp))
-                .ForMember(m => m.InternalLastEvent, d => d.MapFrom(src => src.MeetingEventsList[0]));
+                .ForMember(m => m.InternalLastEvent, d => d.MapFrom(src => src.MeetingEventsList.Count > 0 ? src.MeetingEventsList[0] : null));
 
             CreateMap<Dalsavik.Protobuf.Protocol.MeetingEvent, Dalsavik.IM.Model.Domain.Meetings.MeetingEvent> ()
                 .ForMember(m => m.ID,  d => d.MapFrom(src => src.MeetingEventId))

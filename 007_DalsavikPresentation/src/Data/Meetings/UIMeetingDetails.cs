@@ -406,7 +406,7 @@ namespace Dalsavik.Presentation.Data.Meetings
         {
             // A new wrapper is built only when the last event id changes, so repeated updates
             // neither replace LastEvent nor repeat a notification.
-            if (LastEvent == null || m_meeting.LastEvent.ID != LastEvent.ID)
+            if (m_meeting.LastEvent != null && (LastEvent == null || m_meeting.LastEvent.ID != LastEvent.ID))
             {
                 LastEvent = new UIMeetingEvent(m_meeting.LastEvent, this);
                 if (sendUpdate && m_meeting.LastEvent.Type == MeetingEventType.MESSAGE_RECEIVED)

@@ -166,13 +166,15 @@ namespace Dalsavik.IM.Model.Domain.Meetings
 
         /// <summary>
         /// Keeps the newer of the current and given event as the last event, but always notifies
-        /// listeners of the given one, even when it is older. Requires a MeetingEvent and a
-        /// non-null InternalLastEvent.
+        /// listeners of the given one, even when it is older. A meeting without events gives no
+        /// event, and nothing changes.
         /// </summary>
         public void update(IMeetingEvent lastEvent)
         {
             var e = lastEvent as MeetingEvent;
-            if (e.TimeStamp > this.InternalLastEvent.TimeStamp)
+            if (e == null)
+                return;
+            if (this.InternalLastEvent == null || e.TimeStamp > this.InternalLastEvent.TimeStamp)
             {
                 this.InternalLastEvent = e;
             }
