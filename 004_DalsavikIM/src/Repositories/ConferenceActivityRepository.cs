@@ -80,11 +80,13 @@ namespace Dalsavik.IM.Repositories
         /// </summary>
         public void MegerUser(ShortProfile src, ShortProfile target)
         {
-            // Walks the ended list without taking its lock, so a concurrent add or delete can make
-            // the loop throw.
-            foreach (EndedConferenceHistory h in m_endedConferenceActivities)
+            // Walks the ended list under its lock, so a concurrent add or delete waits for the loop.
+            lock (m_endedConferenceActivities)
             {
-                h.MergeUser(src, target);
+                foreach (EndedConferenceHistory h in m_endedConferenceActivities)
+                {
+                    h.MergeUser(src, target);
+                }
             }
             foreach (var h in FindAll())
             {
@@ -132,24 +134,27 @@ namespace Dalsavik.IM.Repositories
 
         public void DeleteScheduledActivity(ScheduledConferenceHistory scheduledConferenceConferenceHistory)
         {
-            // Takes the ended-list lock, not the scheduled-dictionary lock, so this removal is not
-            // ordered against the other scheduled operations.
-            lock (m_endedConferenceActivities)
+            // Takes the scheduled-dictionary lock, so this removal is ordered against the other
+            // scheduled operations.
+            lock (m_scheduledConferenceActivities)
             {
                 m_scheduledConferenceActivities.Remove(scheduledConferenceConferenceHistory.Id);
             }
         }
         
         /// <summary>
-        /// Empties the active store, then the scheduled and ended collections, all under the
-        /// ended-list lock.
+        /// Empties the active store, then the scheduled and ended collections, under the
+        /// ended-list lock; the scheduled dictionary is also cleared under its own lock.
         /// </summary>
         public void Clear()
         {
             lock(m_endedConferenceActivities)
             {
                 Flush();
-                m_scheduledConferenceActivities.Clear();
+                lock (m_scheduledConferenceActivities)
+                {
+                    m_scheduledConferenceActivities.Clear();
+                }
                 m_endedConferenceActivities.Clear();
             }
         }
