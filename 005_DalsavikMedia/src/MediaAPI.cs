@@ -85,12 +85,20 @@ namespace Dalsavik.Media
             CreateConnection(peerId, master);
 
             var descriptionOperation = CreatePeerOperation(PendingPeerOperation.Type.OFFER, peerId);
-            if (!m_wrapper.CreateOffer(peerId))
+            try
             {
-                throw new MediaException(String.Format("Unable to create offer for Peer: {0}", peerId));
-            }
+                if (!m_wrapper.CreateOffer(peerId))
+                {
+                    throw new MediaException(String.Format("Unable to create offer for Peer: {0}", peerId));
+                }
 
-            return WaitForSdpMessage(peerId, descriptionOperation);
+                return WaitForSdpMessage(peerId, descriptionOperation);
+            }
+            catch
+            {
+                RemovePeerOperation(descriptionOperation);
+                throw;
+            }
         }
 
         public Boolean PstnNeeded
@@ -121,12 +129,20 @@ namespace Dalsavik.Media
 
             var descriptionOperation = CreatePeerOperation(PendingPeerOperation.Type.ANSWER, peerId);
 
-            if (!m_wrapper.CreateAnswer(peerId))
+            try
             {
-                throw new MediaException(String.Format("Unable to create answer for Peer: {0}", peerId));
-            }
+                if (!m_wrapper.CreateAnswer(peerId))
+                {
+                    throw new MediaException(String.Format("Unable to create answer for Peer: {0}", peerId));
+                }
 
-            return WaitForSdpMessage(peerId, descriptionOperation);
+                return WaitForSdpMessage(peerId, descriptionOperation);
+            }
+            catch
+            {
+                RemovePeerOperation(descriptionOperation);
+                throw;
+            }
         }
 
         /// <summary>
@@ -373,6 +389,14 @@ namespace Dalsavik.Media
 
                 m_pendingOperations.Add(pending);
                 return pending;
+            }
+        }
+
+        private void RemovePeerOperation(PendingPeerOperation operation)
+        {
+            lock (s_operationLock)
+            {
+                m_pendingOperations.RemoveAll(x => ReferenceEquals(x, operation));
             }
         }
 

@@ -38,6 +38,22 @@ namespace Dalsavik.Media.Tests
         }
 
         [Fact]
+        public void AnswersAgainAfterAFailedAnswer()
+        {
+            using (var media = new MediaAPI("alice", new AudioSettings()))
+            {
+                // After a local offer the module takes a remote answer, but answers only an offer,
+                // so the first answer fails.
+                media.CreateOfferForPeer("server", true);
+                var notAnOffer = new SdpDescription("answer", ServerOffer);
+                Assert.Throws<MediaException>(() => media.CreateAnswerForPeer("server", notAnOffer.Ssrc, notAnOffer, new SdpCandidate[0], true));
+
+                var offer = new SdpDescription("offer", ServerOffer);
+                Assert.Equal("answer", media.CreateAnswerForPeer("server", offer.Ssrc, offer, new SdpCandidate[0], true).Description.Type);
+            }
+        }
+
+        [Fact]
         public void AddsThePeerFromItsAnswer()
         {
             using (var alice = new MediaAPI("alice", new AudioSettings()))
