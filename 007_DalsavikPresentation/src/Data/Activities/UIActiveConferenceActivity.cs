@@ -98,7 +98,7 @@ namespace Dalsavik.Presentation.Data.Activities
             // ConferenceInfos is set before Contacts exists, so its setter must not touch the
             // contact list; it only copies the conference name into Name.
             ConferenceInfos = new UIConferencesInfo(m_conferenceActivity.ConferenceInfos);
-            m_Date = m_conferenceActivity.Date;
+            Date = m_conferenceActivity.Date;
             // Setting Kind here runs its setter, so a conference that arrives already Dead is
             // queued for removal from the activities list straight away.
             Kind = m_conferenceActivity.Status.ToInternal();
@@ -131,8 +131,8 @@ namespace Dalsavik.Presentation.Data.Activities
         void m_conferenceActivity_OnReloadActivity(object sender, NotificationEventArgs<ReloadNotification> e)
         {
 
-            // This goes through the Date setter, unlike the constructor, so Period is recomputed
-            // on reload but is never set at construction.
+            // This goes through the Date setter, as the constructor does, so Period is recomputed
+            // on reload.
             Date = m_conferenceActivity.Date;
             ConferenceInfos = new UIConferencesInfo(m_conferenceActivity.ConferenceInfos);
             Kind = m_conferenceActivity.Status.ToInternal();
@@ -154,10 +154,9 @@ namespace Dalsavik.Presentation.Data.Activities
             }
             if (m_loadingTask != null)
             {
-                // Wait happens after cancellation was requested; a task cancelled before it
-                // started can make Wait throw.
-                m_loadingTask.Wait();
-                m_loadingTask.TryDispose();
+                // Cancellation was requested above; the task is released once it completes,
+                // without blocking the calling thread.
+                m_loadingTask.ContinueWith(t => t.TryDispose());
             }
             m_conferenceActivity.OnStatusUpdated -= m_conferenceActivity_OnStatusUpdated;
             m_conferenceActivity.OnNewInvitedUser -= m_conferenceActivity_OnNewInvitedUser;
