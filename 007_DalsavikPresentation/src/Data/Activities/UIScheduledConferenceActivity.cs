@@ -132,7 +132,13 @@ namespace Dalsavik.Presentation.Data.Activities
             {
                 // Blocks the calling thread until the task ends; the task checks the token only
                 // between participants.
-                m_loadingTask.Wait();
+                try
+                {
+                    m_loadingTask.Wait();
+                }
+                catch (AggregateException)
+                {
+                }
                 m_loadingTask.TryDispose();
             }
             DispatcherHelper.CheckBeginInvokeOnUI(
@@ -147,15 +153,19 @@ namespace Dalsavik.Presentation.Data.Activities
         }
 
         /// <summary>
-        /// Replaces m_token and m_loadingTask without cancelling the earlier ones, so Dispose only
-        /// cancels and waits for the latest load.
+        /// Cancels the earlier load before replacing m_token and m_loadingTask, so Dispose only
+        /// needs to cancel and wait for the latest load.
         /// </summary>
         private void LoadContacts()
         {
+            if (m_token != null)
+            {
+                m_token.Cancel();
+            }
             m_token = new CancellationTokenSource();
-            // The task reads the token captured when the lambda runs, which is m_token at that
-            // moment, not necessarily the one passed to StartNew.
-            m_loadingTask = Task.Factory.StartNew(() => LoadContactsTask(m_token.Token), m_token.Token);
+            // The task reads the token captured here, the same one passed to StartNew.
+            var token = m_token.Token;
+            m_loadingTask = Task.Factory.StartNew(() => LoadContactsTask(token), token);
         }
         /// <summary>
         /// Builds the participant list off the UI thread, then swaps it into Participants in one
@@ -202,6 +212,10 @@ namespace Dalsavik.Presentation.Data.Activities
                         DispatcherHelper.CheckBeginInvokeOnUI(
                         () =>
                         {
+                            if (token.IsCancellationRequested)
+                            {
+                                return;
+                            }
                             Participants.Clear();
                             // Change notifications are held until the using block ends, so the
                             // view refreshes once, not once per invitee.
@@ -219,9 +233,18 @@ namespace Dalsavik.Presentation.Data.Activities
                     }
                     else
                     {
-                        // With no invitees the list is left as it is, not cleared, and the label
-                        // is built from its current count.
-                        GenerateOwnerLabel();
+                        // With no invitees the list is cleared on the UI thread, and the label
+                        // is built from the empty list.
+                        DispatcherHelper.CheckBeginInvokeOnUI(
+                        () =>
+                        {
+                            if (token.IsCancellationRequested)
+                            {
+                                return;
+                            }
+                            Participants.Clear();
+                            GenerateOwnerLabel();
+                        });
                     }
 
 

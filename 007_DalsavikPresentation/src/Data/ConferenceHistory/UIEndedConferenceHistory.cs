@@ -80,8 +80,7 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
       ConferenceInfos = new UIConferenceInfo(m_conferenceActivity.ConferenceInfos);
       Kind = m_conferenceActivity.Status.ToInternal();
 
-      // Each reload starts another load with a new token. The previous load is not cancelled and
-      // may still overwrite Contacts.
+      // Each reload cancels the previous load and starts another with a new token.
       LoadContacts();
     }
 
@@ -116,8 +115,12 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
 
     private void LoadContacts()
     {
+      if (null != m_token) {
+        m_token.Cancel();
+      }
       m_token = new CancellationTokenSource();
-      m_loadingTask = Task.Factory.StartNew(() => LoadContactsTask(m_token.Token), m_token.Token);
+      var token = m_token.Token;
+      m_loadingTask = Task.Factory.StartNew(() => LoadContactsTask(token), token);
     }
 
     private void LoadContactsTask(CancellationToken token)
@@ -150,6 +153,9 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
 
           DispatcherHelper.CheckBeginInvokeOnUI(() =>
           {
+            if (token.IsCancellationRequested) {
+              return;
+            }
             // The clear notifies immediately. The adds are batched through DelayNotifications so
             // bindings refresh once.
             Contacts.Clear();
@@ -165,9 +171,16 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
         }
         else
         {
-          // With no contacts, Contacts is left as it was and the label is built on the worker
-          // thread.
-          GenerateOwnerLabel();
+          // With no contacts, Contacts is cleared on the UI thread and the label is built from
+          // the empty list.
+          DispatcherHelper.CheckBeginInvokeOnUI(() =>
+          {
+            if (token.IsCancellationRequested) {
+              return;
+            }
+            Contacts.Clear();
+            GenerateOwnerLabel();
+          });
         }
       }
       catch (IMException ex)

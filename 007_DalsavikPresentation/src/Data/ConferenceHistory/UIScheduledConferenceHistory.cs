@@ -150,10 +150,14 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
 
     private void LoadContacts()
     {
+      if (null != m_token) {
+        m_token.Cancel();
+      }
       m_token = new CancellationTokenSource();
       // The same token is passed to StartNew, so a load cancelled before it starts never runs.
       // Inside the task, the token is checked once per participant.
-      m_loadingTask = Task.Factory.StartNew(() => LoadContactsTask(m_token.Token), m_token.Token);
+      var token = m_token.Token;
+      m_loadingTask = Task.Factory.StartNew(() => LoadContactsTask(token), token);
 
     }
 
@@ -198,6 +202,10 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
 
           DispatcherHelper.CheckBeginInvokeOnUI(() =>
           {
+            if (token.IsCancellationRequested)
+            {
+              return;
+            }
             // The list is rebuilt on the UI thread from a snapshot taken off-thread, so the
             // ObservableCollection is only changed where its bindings live.
             Participants.Clear();
@@ -211,9 +219,17 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
         }
         else
         {
-          // With no participants, the collection is not cleared, and the label is built on the
-          // worker thread from the current count.
-          GenerateOwnerLabel();
+          // With no participants, the collection is cleared on the UI thread, and the label is
+          // built from the empty list.
+          DispatcherHelper.CheckBeginInvokeOnUI(() =>
+          {
+            if (token.IsCancellationRequested)
+            {
+              return;
+            }
+            Participants.Clear();
+            GenerateOwnerLabel();
+          });
         }
       }
       catch (IMException ex)
