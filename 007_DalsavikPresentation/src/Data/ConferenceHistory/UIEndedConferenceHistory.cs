@@ -96,7 +96,11 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
       }
       if (null != m_loadingTask) {
         // Waits for the last background load to stop, so it cannot touch this item after disposal.
-        m_loadingTask.Wait();
+        try {
+          m_loadingTask.Wait();
+        } catch (AggregateException ex) {
+          _log.Info("LoadContacts ended without completing", ex);
+        }
         m_loadingTask.TryDispose(true);
       }
       base.Dispose();
