@@ -134,7 +134,11 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
       if (null != m_loadingTask) {
         // Blocks until the background load ends. The token makes the loop exit early, but a load
         // that is inside GetOrCreateContact still finishes that call first.
-        m_loadingTask.Wait();
+        try {
+          m_loadingTask.Wait();
+        } catch (AggregateException) {
+          // A load cancelled before it started ends as a cancelled task.
+        }
         m_loadingTask.TryDispose(true);
       }
 
