@@ -166,18 +166,26 @@ namespace Dalsavik.Presentation.Data.ConferenceUsers
                     CancelWhisper();
                 };
 
+                Audio = AudioState.WaitingForWhisper;
                 try
                 {
                     m_conferenceUser.StartWhisper(delegate(ExecutionCallback res)
                     {
-                        // Audio changes only when the start callback runs. If StartWhisper throws,
-                        // the state stays Normal but the sent alert is still shown.
-                        Audio = AudioState.WaitingForWhisper;
+                        // Audio is set to waiting before the call; the callback sets it only while
+                        // the invitation is still pending. If StartWhisper throws, no alert is shown.
+                        if (m_InvitationSentAlert != null)
+                        {
+                            Audio = AudioState.WaitingForWhisper;
+                        }
                     });
                 }
                 catch (Exception e)
                 {
                     _log.Debug("StartWhisper failed", e);
+                    m_InvitationSentAlert = null;
+                    Audio = AudioState.Normal;
+                    AddMenu(m_MCWhisper);
+                    return;
                 }
                 m_conference.SenfNotification(m_InvitationSentAlert);
             }
