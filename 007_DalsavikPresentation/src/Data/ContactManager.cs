@@ -139,7 +139,10 @@ namespace Dalsavik.Presentation.Data
 
         public bool IsInMailInvitation(string email)
         {
-            return (from c in (from c in (from c in m_Contacts.Values where c.GourpId != null select c) where c.GourpId.Type == GroupType.Mail select c) where c.Login == email select c).SingleOrDefault() != null;
+            lock (m_contactsLock)
+            {
+                return (from c in (from c in (from c in m_Contacts.Values where c.GourpId != null select c) where c.GourpId.Type == GroupType.Mail select c) where c.Login == email select c).SingleOrDefault() != null;
+            }
         }
 
         private UIBaseContact ContactFactory(IContact c)
@@ -159,12 +162,16 @@ namespace Dalsavik.Presentation.Data
         }
         protected override void LoadTask(CancellationToken token)
         {
-            // The dictionary is cleared without taking m_contactsLock, so readers that hold the
-            // lock can still see it emptied mid-read. It is also cleared before the session check,
+            // The dictionary is cleared under m_contactsLock. It is also cleared before the session check,
             // so a load without a session leaves the list empty.
-            m_Contacts.Clear();
+            lock (m_contactsLock)
+            {
+                m_Contacts.Clear();
+                m_ContactLoaded.Reset();
+            }
             if (ViewModelLocator.DalsavikSession == null)
             {
+                m_ContactLoaded.Set();
                 return;
             }
             
@@ -186,11 +193,14 @@ namespace Dalsavik.Presentation.Data
             }
             m_contactService.LoadContacts((result) =>
             {
+                bool setQueued = false;
                 try
                 {
                     _log.Info("Users loaded");
                     List<IContact> contacts = result.Result.Contacts.ToList();
                     AddContacts(contacts);
+                    loadDispatcher.BeginInvoke(() => { m_ContactLoaded.Set(); }, DispatcherPriority.Normal);
+                    setQueued = true;
                     _log.Info("Users proceed " + contacts.Count);
                 }
                 catch (IMException f)
@@ -206,8 +216,9 @@ namespace Dalsavik.Presentation.Data
                 finally
                 {
                     // Set whether loading succeeded or failed, so threads in WaitForContactLoaded
-                    // are always released once the service replies.
-                    m_ContactLoaded.Set();
+                    // are always released once the service replies and the contacts are added.
+                    if (!setQueued)
+                        m_ContactLoaded.Set();
                 }
             });
         }
