@@ -97,25 +97,32 @@ namespace Dalsavik.Presentation.Data
 
                 //Save id list
                 m_ids = newIds;
-                // Handlers are detached before clearing, so contacts that are dropped no longer
-                // trigger rebuilds of this list.
-                this.RemoveContactsEvent();
-                this.ClearItems();
+                var contacts = m_contactsManager.GetOrCreateContacts(profiles).ToList();
 
-                foreach (var contact in m_contactsManager.GetOrCreateContacts(profiles))
+                // The whole rebuild is queued to the UI thread as one step, in call order.
+                DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
-                    if (contact != null)
+                    lock (_lock)
                     {
-                        // The add is queued to the UI thread and may run after the lock is
-                        // released, while the handler is attached at once.
-                        DispatcherHelper.CheckBeginInvokeOnUI(() => this.Add(contact));
-                        contact.PropertyChanged += Contact_PropertyChanged;
+                        // Handlers are detached before clearing, so contacts that are dropped no longer
+                        // trigger rebuilds of this list.
+                        this.RemoveContactsEvent();
+                        this.ClearItems();
+
+                        foreach (var contact in contacts)
+                        {
+                            if (contact != null)
+                            {
+                                this.Add(contact);
+                                contact.PropertyChanged += Contact_PropertyChanged;
+                            }
+                        }
                     }
-                }
+
+                    //And update names
+                    RaisePropertyChanged(NamesPropertyName);
+                });
             }
-            
-            //And update names
-            RaisePropertyChanged(NamesPropertyName);
             
         }
 
