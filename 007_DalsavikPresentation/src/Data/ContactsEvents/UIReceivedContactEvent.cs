@@ -223,8 +223,8 @@ namespace Dalsavik.Presentation.Data.ContactsEvents
         /// </summary>
         internal void Accept()
         {
-            // BtnEnaled is never set back to true, so after an accept that is rolled back to
-            // Invited both buttons stay disabled.
+            // BtnEnaled is set back to true when an accept is rolled back to Invited, so both
+            // buttons are available again.
             BtnEnaled = false;
             State = ContactStatusEvent.Accepted;
             m_ContactEvent.Accept((res) =>
@@ -241,6 +241,7 @@ namespace Dalsavik.Presentation.Data.ContactsEvents
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         State = ContactStatusEvent.Invited;
+                        BtnEnaled = true;
                     });
                 }
                 catch (Exception ex)
@@ -249,6 +250,7 @@ namespace Dalsavik.Presentation.Data.ContactsEvents
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
                         State = ContactStatusEvent.Invited;
+                        BtnEnaled = true;
                     });
                 }
             });

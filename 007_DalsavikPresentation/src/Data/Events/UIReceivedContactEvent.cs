@@ -228,8 +228,8 @@ namespace Dalsavik.Presentation.Data.Events
         /// </summary>
         internal void Accept()
         {
-            // Clearing the flag blocks double clicks; it is never set back to true, so after a
-            // rollback to Invited the buttons stay disabled.
+            // Clearing the flag blocks double clicks; a rollback to Invited sets it back to true,
+            // so the buttons are available again.
             BtnEnaled = false;
             State = ContactStatusEvent.Accepted;
             m_ContactEvent.Accept((res) =>
@@ -249,6 +249,7 @@ namespace Dalsavik.Presentation.Data.Events
                         DispatcherHelper.CheckBeginInvokeOnUI(() =>
                         {
                             State = ContactStatusEvent.Invited;
+                            BtnEnaled = true;
                         });
                     }
                     catch (Exception ex)
@@ -257,6 +258,7 @@ namespace Dalsavik.Presentation.Data.Events
                         DispatcherHelper.CheckBeginInvokeOnUI(() =>
                         {
                             State = ContactStatusEvent.Invited;
+                            BtnEnaled = true;
                         });
                     }
 
