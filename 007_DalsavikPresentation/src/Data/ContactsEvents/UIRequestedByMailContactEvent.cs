@@ -184,7 +184,7 @@ namespace Dalsavik.Presentation.Data.ContactsEvents
                                                   m_owner.RemoveEvent(this);
                                               });
                                           },
-                                          () => State != EventStateRequestMail.canceled));
+                                          () => CanCancel));
             }
         }
 
@@ -205,7 +205,7 @@ namespace Dalsavik.Presentation.Data.ContactsEvents
 
                                               });
                                           },
-                                          () => CanResend));
+                                          () => CanResend && CanCancel));
             }
         }
 

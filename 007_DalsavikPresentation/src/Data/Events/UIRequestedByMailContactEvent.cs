@@ -180,7 +180,7 @@ namespace Dalsavik.Presentation.Data.Events
                                               {
                                               });
                                           },
-                                          () => CanResend));
+                                          () => CanResend && CanCancel));
             }
         }
 
