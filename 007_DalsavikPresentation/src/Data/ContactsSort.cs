@@ -27,7 +27,11 @@ namespace Dalsavik.Presentation.Data
             }
 
             //Check if there is groups
-            if (xCasted.Group == null)
+            if (xCasted.Group == null && yCasted.Group == null)
+            {
+                return 0;
+            }
+            else if (xCasted.Group == null)
             {
                 return 1;
             }
