@@ -156,7 +156,7 @@ namespace Dalsavik.Presentation.Data.Events
                                               State = EventStateRequestMail.canceled;
                                               m_EmailEvent.Cancel(res => m_owner.RemoveEvent(this));
                                           },
-                                            () => State != EventStateRequestMail.canceled));
+                                            () => CanCancel));
             }
         }
 
