@@ -83,8 +83,7 @@ namespace Dalsavik.Presentation.Data.ExternalNetworks
 		}
 
 		/// <summary>
-		/// The copy leaves out Title, Loading and CanShare, so CanShare goes back to true from the
-		/// constructor even for Google.
+		/// The copy leaves out Title and Loading.
 		/// </summary>
 		public ExternalNetworkItem Clone(string parmeters)
 		{
@@ -96,7 +95,8 @@ namespace Dalsavik.Presentation.Data.ExternalNetworks
 				UrlPatern = this.UrlPatern,
 				ImportType = this.ImportType,
 				Enabled = this.Enabled,
-				CanImport = this.CanImport
+				CanImport = this.CanImport,
+				CanShare = this.CanShare
 			};
 
 		}
