@@ -116,7 +116,7 @@ namespace Dalsavik.Presentation.Data
         {
             try
             {
-                using (FileStream fs = File.OpenWrite(path))
+                using (FileStream fs = File.Create(path))
                 {
                     fs.Write(image, 0, image.Length);
                     fs.Close();
@@ -129,14 +129,14 @@ namespace Dalsavik.Presentation.Data
         }
 
         /// <summary>
-        /// Writes over any file with the same id; OpenWrite does not truncate, so a shorter image
-        /// leaves the tail of the old file behind.
+        /// Writes over any file with the same id; the old file is truncated first, so no tail of it
+        /// remains.
         /// </summary>
         public static Uri SerializeAvatar(Guid id, byte[] image)
         {
             string sid = id.ToString();
             string path = CacheDirectory + "\\" + sid;
-            using (FileStream fs = File.OpenWrite(path))
+            using (FileStream fs = File.Create(path))
             {
                 fs.Write(image, 0, image.Length);
                 fs.Close();

@@ -177,14 +177,14 @@ namespace Dalsavik.Presentation.Data
         }
 
         /// <summary>
-        /// OpenWrite does not truncate. If an existing longer file is overwritten, its trailing
-        /// bytes remain. Any write failure is silently ignored.
+        /// An existing file is truncated first, so no tail of it remains. Any write failure is
+        /// silently ignored.
         /// </summary>
         private void serializeAvatar(string path, byte[] image)
         {
             try
             {
-                using (FileStream fs = System.IO.File.OpenWrite(path))
+                using (FileStream fs = System.IO.File.Create(path))
                 {
                     fs.Write(image, 0, image.Length);
                     fs.Close();
