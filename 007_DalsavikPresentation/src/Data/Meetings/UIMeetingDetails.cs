@@ -80,10 +80,9 @@ namespace Dalsavik.Presentation.Data.Meetings
 
         void Infos_OnMeetingEventsAdded(object sender, Dalsavik.IM.Model.Notifications.NotificationEventArgs<Dalsavik.IM.Model.Notifications.MeetingEventsNotification> e)
         {
-            // The Select is deferred, so l is enumerated twice: once by AddRange and again by any
-            // handler. Each enumeration builds new UIMeetingEvent instances, so handlers receive
-            // objects that are not the ones stored in m_Events.
-            var l = e.Notification.Events.Select(ev => new UIMeetingEvent(ev, Meeting));
+            // The projection is materialized once, so handlers receive the same UIMeetingEvent
+            // instances that are stored in m_Events.
+            var l = e.Notification.Events.Select(ev => new UIMeetingEvent(ev, Meeting)).ToList();
             m_Events.AddRange(l);
 
             if (m_lcv != null)
