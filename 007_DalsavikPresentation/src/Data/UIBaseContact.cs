@@ -123,7 +123,7 @@ namespace Dalsavik.Presentation.Data
 		/// <summary>
 		/// Return true if the nickname differ from the first and last name
 		/// </summary>
-		public bool IsNickDiffer { get { return ((NickName.ToLower()) != (FirstName + " " + LastName).ToLower()); } }
+		public bool IsNickDiffer { get { return NickName != null && ((NickName.ToLower()) != (FirstName + " " + LastName).ToLower()); } }
 
 		/// <summary>
 		/// Local member

@@ -864,7 +864,7 @@ namespace Dalsavik.Presentation.ViewModel
 
             // The filter is stored in lower case, so this is a case-insensitive substring match.
             // For example, "ann" matches "Joanne".
-            return obj.NickName.ToLower().Contains(ContactStringFilter);
+            return obj.NickName != null && obj.NickName.ToLower().Contains(ContactStringFilter);
         }
 
         /// <summary>

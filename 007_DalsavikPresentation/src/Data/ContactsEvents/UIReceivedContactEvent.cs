@@ -349,8 +349,8 @@ namespace Dalsavik.Presentation.Data.ContactsEvents
         public bool IsFilterAccepted(string filter)
         {
             // The nickname is lowercased but the filter is not, so an upper-case filter never
-            // matches; a null nickname throws.
-            if (Contact != null && Contact.NickName.ToLower().Contains(filter))
+            // matches; a null nickname never matches.
+            if (Contact != null && Contact.NickName != null && Contact.NickName.ToLower().Contains(filter))
             {
                 return true;
             }

@@ -233,11 +233,11 @@ namespace Dalsavik.Presentation.Data.ContactsEvents
     #endregion
 
     /// <summary>
-    /// The filter must already be in lower case; a Contact with a null NickName throws here.
+    /// The filter must already be in lower case; a Contact with a null NickName never matches.
     /// </summary>
     public bool IsFilterAccepted(string filter)
     {
-      if (Contact != null && Contact.NickName.ToLower().Contains(filter)) return true;
+      if (Contact != null && Contact.NickName != null && Contact.NickName.ToLower().Contains(filter)) return true;
 
       return false;
     }

@@ -144,7 +144,7 @@ namespace Dalsavik.Windows.UI.Controls.Picker
 
                 if (!added.Any(i => i.Contact == contact))
                 {
-                    if (contact.NickName.ToLower().Contains(filter))
+                    if (contact.NickName != null && contact.NickName.ToLower().Contains(filter))
                     {
                         total++;
                         DispatcherHelper.CheckBeginInvokeOnUI(() =>
