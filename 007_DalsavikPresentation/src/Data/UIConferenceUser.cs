@@ -827,8 +827,11 @@ namespace Dalsavik.Presentation.Data
                 catch(Exception e)
                 {
                     _log.Debug("StartWhisper failed", e);
+                    m_InvitationSentAlert = null;
+                    AddMenu(m_MCWhisper);
+                    return;
                 }
-                // The "invitation sent" alert is shown even when StartWhisper threw.
+                // The "invitation sent" alert is shown only when StartWhisper did not throw.
                 m_conference.SenfNotification(m_InvitationSentAlert);
             }
         }
