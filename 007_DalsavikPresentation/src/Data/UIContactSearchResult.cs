@@ -40,6 +40,7 @@ namespace Dalsavik.Presentation.Data
                 }
 
                 m_State = value;
+                InviteCommand.RaiseCanExecuteChanged();
                 RaisePropertyChanged(UIContactSearchResult.StatePropertyName);
             }
         }
