@@ -40,6 +40,11 @@ namespace Dalsavik.Presentation.Tools
         {
             lock (_syncRoot)
             {
+                if (_timer == null)
+                {
+                    return;
+                }
+
                 // Change the timer to infinite to prevent multiple runs
                 _timer.Change(Timeout.Infinite, Timeout.Infinite);
 
@@ -49,7 +54,13 @@ namespace Dalsavik.Presentation.Tools
 
         private void ExecuteCallback(object state)
         {
-            _action.Invoke();
+            var action = _action;
+            if (action == null)
+            {
+                return;
+            }
+
+            action.Invoke();
 
             if (_autoDispose)
             {
