@@ -36,5 +36,14 @@ namespace Dalsavik.Presentation.Tools
             }
             base.OnCollectionChanged(e);
         }
+
+        protected override void ClearItems()
+        {
+            foreach (INotifyPropertyChanged item in this)
+            {
+                item.PropertyChanged -= Item_PropertyChanged;
+            }
+            base.ClearItems();
+        }
     }
 }
