@@ -185,7 +185,7 @@ namespace Dalsavik.Presentation.ViewModel
             }
             set
             {
-                if (filtering == value)
+                if (filtering == value || m_ActivitiesView == null)
                     return;
 
                 filtering = value;
@@ -421,11 +421,13 @@ namespace Dalsavik.Presentation.ViewModel
                     _log.Info("LoadActivities failed", ex);
                     // It is also signalled on failure, so threads waiting on ActivitiesLoaded are
                     // not blocked forever.
+                    LoadInProgress = false;
                     m_ActivitiesLoaded.Set();
                 }
                 catch (Exception ex)
                 {
                     _log.Error("LoadActivities failed", ex);
+                    LoadInProgress = false;
                     m_ActivitiesLoaded.Set();
                 }
             });

@@ -362,10 +362,12 @@ namespace Dalsavik.Presentation.ViewModel
                 catch (IMException imEx)
                 {
                     _log.Info("LoadEvents failed", imEx);
+                    LoadInProgress = false;
                 }
                 catch (Exception ex)
                 {
                     _log.Error("LoadEvents failed", ex);
+                    LoadInProgress = false;
                 }
             });
 
