@@ -221,8 +221,10 @@ namespace Dalsavik.Presentation.ViewModel
 
         void MarkAsRead(BadgeType type)
         {
-            // This throws if it is called before the badges load, since m_badges is then null, and
-            // also if two badges share a type.
+            // m_badges is null before the badges load or after loading failed, so nothing is marked
+            // then. This throws if two badges share a type.
+            if (m_badges == null)
+                return;
             IBadge badge = m_badges.Where(b => b.Type == type).SingleOrDefault(); ;
             if (badge == null)
                 return;
