@@ -590,6 +590,13 @@ namespace Dalsavik.Presentation.ViewModel
                         if (m_CreatedWithAllOffLine && userConf.Status == UserStatus.OnAir)
                         {
                             m_CreatedWithAllOffLine = false;
+
+                            // m_RefreshInfos is set by LoadTask just before it sends the first state,
+                            // so an on-air join after that sends OnAir here.
+                            if (m_RefreshInfos != null)
+                            {
+                                ConferenceStateMessage.Send(m_id, ConferenceState.OnAir);
+                            }
                         }
 
                         // The add itself is deferred to the UI thread because ConferenceUsers is
