@@ -298,6 +298,7 @@ namespace Dalsavik.Presentation.ViewModel
                                 }
                                 catch (Exception ex)
                                 {
+                                    ConferenceStateMessage.Send(null, ConferenceState.Error);
                                     _log.Error("OnInvitation failed", ex);
                                 }
                             });
@@ -417,7 +418,20 @@ namespace Dalsavik.Presentation.ViewModel
             IEnumerable<Guid> guests = con.Select(c=>c.UserID);
             
             // The meeting is created first because its Id is required by the conference service.
-            Guid MeetingId = m_meetingsModel.CreateMeetingInternal(guests, emails, true).Id;
+            Guid MeetingId;
+            try
+            {
+                MeetingId = m_meetingsModel.CreateMeetingInternal(guests, emails, true).Id;
+            }
+            catch (Exception ex)
+            {
+                _log.Error("CreateConference error", ex);
+                ConferenceStateMessage.Send(null, ConferenceState.Error);
+                CreateConferenceInProgress = false;
+                if (done != null)
+                    done(false);
+                return;
+            }
             internalCreateConference(MeetingId, guests, emails, done);
         }
 
