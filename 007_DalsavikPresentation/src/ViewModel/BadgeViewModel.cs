@@ -10,6 +10,7 @@ using Dalsavik.IM.Model.Exceptions;
 using System.Windows;
 using Dalsavik.IM.Model.Domain;
 using GalaSoft.MvvmLight.Messaging;
+using GalaSoft.MvvmLight.Threading;
 using System.Linq;
 using Dalsavik.Presentation.Data;
 namespace Dalsavik.Presentation.ViewModel
@@ -214,7 +215,8 @@ namespace Dalsavik.Presentation.ViewModel
                 // Setting this also updates the shared Recived category count and its unread
                 // state, so the contacts view reflects the same number.
                 Data.ContactsEvents.EventCategory.Recived.Count = m_InvitationsRecived;
-                ViewModelLocator.Instance.ContactsEvents.SetUnread(Data.ContactsEvents.EventCategory.Recived);
+                // The unread state is read on the UI thread, where the events list changes.
+                DispatcherHelper.CheckBeginInvokeOnUI(() => ViewModelLocator.Instance.ContactsEvents.SetUnread(Data.ContactsEvents.EventCategory.Recived));
                 RaisePropertyChanged(InvitationsRecivedPropertyName);
             }
         }

@@ -440,13 +440,12 @@ namespace Dalsavik.Presentation.ViewModel
 
                 // Ids are taken from every incoming event, including those the factory rejected,
                 // so a rejected update still removes the older event with that key.
-                var newsIds = evts.Select(e => e.Key);
-                // Matched now, off the UI thread, while the removal itself is queued for the UI
-                // thread.
-                var toRemove = m_Events.Where(e => newsIds.Contains(e.Id)).ToList();
+                var newsIds = evts.Select(e => e.Key).ToList();
+                // Matched on the UI thread, together with the removal itself.
 
                 DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
+                    var toRemove = m_Events.Where(e => newsIds.Contains(e.Id)).ToList();
                     foreach (var old in toRemove)
                     {
                         m_Events.Remove(old);
@@ -541,15 +540,12 @@ namespace Dalsavik.Presentation.ViewModel
         }
 
         /// <summary>
-        /// Runs SetUnread on a worker thread. It enumerates m_Events, which the UI thread may
-        /// change concurrently.
+        /// Runs SetUnread on the calling thread, which is the UI thread, so m_Events is not
+        /// changed while it is enumerated.
         /// </summary>
         private void upadateReaded()
         {
-            Task.Factory.StartNew(()=>
-                {
             SetUnread(EventCategory.Recived);
-                });
         }
 
         private static readonly ILog _log = LogManager.GetLogger(typeof(ContactsEventsViewModel));
