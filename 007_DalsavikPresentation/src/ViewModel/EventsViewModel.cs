@@ -210,13 +210,13 @@ namespace Dalsavik.Presentation.ViewModel
             LoadInProgress = true;
                         
             IEvent lastEvent = null;
-            // The anchor is taken from insertion order, not the sorted view, so it is the last
-            // server event added, which may not be the oldest.
+            // The anchor is the server event with the oldest TimeStamp, whatever order the
+            // events were added in.
             var serverEvents = m_Events.OfType<UIServerEvent>().ToList();
             if (serverEvents.Any())
             {                
                 // A null anchor asks the service for the first page.
-                lastEvent = serverEvents.Last().Event;
+                lastEvent = serverEvents.OrderByDescending(e => e.TimeStamp).Last().Event;
             }
 
             m_eventService.LoadEvents(lastEvent, res => {
