@@ -271,7 +271,7 @@ namespace Dalsavik.Presentation.ViewModel
             {
                 return m_ShareCommand
                     ?? (m_ShareCommand = new RelayCommand(Share,
-                                        () => !ShareDone));
+                                        () => CanShare && !ShareDone));
             }
         }
 
