@@ -123,6 +123,7 @@ namespace Dalsavik.Presentation.ViewModel
         /// </summary>
         void Search()
         {
+            if (m_SearchedString == null) return;
             CanInvite = false;
             SerachInProgress = true;
             // Lower-cased so the IsInMailInvitation check ignores case. The invitation itself is
