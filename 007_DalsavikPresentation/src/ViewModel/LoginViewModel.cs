@@ -1001,9 +1001,10 @@ namespace Dalsavik.Presentation.ViewModel
             {
                 ModelSettings.Default.AutoLoginNetwork = network;
                 ModelSettings.Default.Login = UserLogin;
-                // Requires ViewModelLocator.DalsavikSession to be set; the login paths call this
-                // only after StartSession has assigned it.
-                ModelSettings.Default.SessionToken = ViewModelLocator.DalsavikSession.SessionTokken;
+                // The token is taken from ViewModelLocator.DalsavikSession when one exists; the
+                // login paths call this after StartSession has assigned it.
+                if (ViewModelLocator.DalsavikSession != null)
+                    ModelSettings.Default.SessionToken = ViewModelLocator.DalsavikSession.SessionTokken;
                 ModelSettings.Default.Save();
             }
             else
