@@ -698,6 +698,10 @@ namespace Dalsavik.Presentation.ViewModel
         {
             // Only the photo id is replaced. The rest of m_Profile is left as it is before the
             // avatar is reloaded.
+            if (m_Profile == null)
+            {
+                return;
+            }
             m_Profile.PhotoId = e.Notification.Guid;
             LoadAvatar();
         }
