@@ -112,6 +112,11 @@ namespace Dalsavik.Presentation.Tests
             registration.Password = "strong-pass";
             Assert.True(string.IsNullOrEmpty(registration["Email"]));
             Assert.True(string.IsNullOrEmpty(registration["Password"]));
+
+            // The confirmation is checked again when the password changes after it.
+            registration.PasswordCheck = "strong-pass";
+            registration.Password = "other-pass";
+            Assert.False(string.IsNullOrEmpty(registration["PasswordCheck"]));
         }
 
         [Fact]

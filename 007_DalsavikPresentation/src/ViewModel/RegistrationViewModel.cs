@@ -188,6 +188,10 @@ namespace Dalsavik.Presentation.ViewModel
 
                 m_Password = value;
                 ValidatePassword();
+                if (m_PasswordCheck != null)
+                {
+                    ValidatePasswordCheck();
+                }
             }
         }
 
@@ -252,8 +256,8 @@ namespace Dalsavik.Presentation.ViewModel
         }
 
         /// <summary>
-        /// Compares against the current Password, but only runs when PasswordCheck changes, so
-        /// editing Password afterwards leaves this result as it was.
+        /// Compares against the current Password; it runs when PasswordCheck changes, and again
+        /// when Password changes once a confirmation was entered.
         /// </summary>
         private bool ValidatePasswordCheck()
         {
@@ -763,8 +767,8 @@ namespace Dalsavik.Presentation.ViewModel
         }
 
         /// <summary>
-        /// EulaAccepted counts only through HasErrors, since its rule is recorded like the others;
-        /// Country, City, Company and JobTitle are never required.
+        /// The password confirmation is required directly, not only through HasErrors; EulaAccepted counts
+        /// only through HasErrors, since its rule is recorded like the others; Country, City, Company and JobTitle are never required.
         /// </summary>
         void UpdateValidation()
         {
@@ -774,6 +778,7 @@ namespace Dalsavik.Presentation.ViewModel
                 !string.IsNullOrWhiteSpace(m_lastName) && 
                 !string.IsNullOrWhiteSpace(m_NickName) && 
                 !string.IsNullOrWhiteSpace(m_Password) &&
+                !string.IsNullOrWhiteSpace(m_PasswordCheck) &&
                 m_emailAvibilityChecked && !m_EmailNotAvailable; 
         }
 
