@@ -421,11 +421,12 @@ namespace Dalsavik.Presentation.ViewModel
             {
                 if (m_TimeZone == value)
                     return;
+                var previousZone = m_TimeZone;
                 m_TimeZone = value;
                 // Converts the current start time into the new zone and stores it through StartAt,
                 // so the view and CanCreate update. The field is assigned first because
                 // CreateScheduling later reads TimeZone as the source zone of m_StartAt.
-                StartAt = TimeZoneInfo.ConvertTime(m_StartAt, m_TimeZone);
+                StartAt = TimeZoneInfo.ConvertTime(DateTime.SpecifyKind(m_StartAt, DateTimeKind.Unspecified), previousZone, m_TimeZone);
                 RaisePropertyChanged(TimeZonePropertyName);
             }
         }
@@ -495,7 +496,7 @@ namespace Dalsavik.Presentation.ViewModel
             // created first from the same users and emails.
             if (!MeetingId.HasValue)
             {
-                MeetingId = m_meetingsViewModel.CreateMeetingInternal(users, emails, false).Id;
+                MeetingId = m_meetingsViewModel.CreateMeetingInternal(users, emails, false)?.Id;
             }
 
             // Checked again because CreateMeetingInternal runs first. The schedule is sent only
@@ -514,6 +515,8 @@ namespace Dalsavik.Presentation.ViewModel
                             Emails.Clear();
                             Title = null;
                             Description = null;
+                            MeetId = null;
+                            MeetingId = null;
                         }
                     }
                     catch (Exception e)
@@ -527,6 +530,10 @@ namespace Dalsavik.Presentation.ViewModel
                         CreatingInProgress = false;
                     }
                 });
+            }
+            else
+            {
+                CreatingInProgress = false;
             }
         }
 
