@@ -144,10 +144,14 @@ namespace Dalsavik.Presentation.ViewModel
             catch (Dalsavik.IM.Model.Exceptions.IMException exc)
             {
                 _log.Info("Search failed", exc);
+                SerachInProgress = false;
+                SearchDone = true;
             }
             catch (Exception e)
             {
                 _log.Error("Search failed", e);
+                SerachInProgress = false;
+                SearchDone = true;
             }
         }
 
