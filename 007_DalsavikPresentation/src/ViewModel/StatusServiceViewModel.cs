@@ -228,11 +228,17 @@ namespace Dalsavik.Presentation.ViewModel
                         CoreStateMessage.Send(CoreState.Disconnected);
 
                         // CheckInProgress brackets the reload so that CheckIsPertinant refuses a
-                        // manual check meanwhile. If LoadConfiguration throws, the flag is never
-                        // reset, since the catch blocks below do not clear it.
+                        // manual check meanwhile. The flag is reset even if LoadConfiguration
+                        // throws.
                         CheckInProgress = true;
-                        DalsavikSettings.Instance.LoadConfiguration();
-                        CheckInProgress = false;
+                        try
+                        {
+                            DalsavikSettings.Instance.LoadConfiguration();
+                        }
+                        finally
+                        {
+                            CheckInProgress = false;
+                        }
 
                     }
                 }
@@ -593,8 +599,18 @@ namespace Dalsavik.Presentation.ViewModel
                 {
 
                     CheckInProgress = true;
-                    DalsavikSettings.Instance.LoadConfiguration();
-                    CheckInProgress = false;
+                    try
+                    {
+                        DalsavikSettings.Instance.LoadConfiguration();
+                    }
+                    catch (Exception ex)
+                    {
+                        _log.Error("CheckUpdate failed", ex);
+                    }
+                    finally
+                    {
+                        CheckInProgress = false;
+                    }
                 });
             }
 
