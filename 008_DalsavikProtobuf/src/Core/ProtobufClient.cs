@@ -28,10 +28,10 @@ namespace Dalsavik.Protobuf.Core
         private readonly IClientMessageBuilder m_messageBuilder;
 
         /// <summary>
-        /// Created once and never replaced, so after the first disconnect or error it stays
-        /// cancelled and CreateCollector keeps throwing, even after a later Connect.
+        /// Cancelled by a disconnect or error and replaced by a fresh source on the next Connect,
+        /// so CreateCollector works again after reconnecting.
         /// </summary>
-        private readonly CancellationTokenSource m_tokenSource;
+        private CancellationTokenSource m_tokenSource;
 
         private readonly List<MessageCollector> m_collectors;
         private readonly Dictionary<IMessageListener, MessageListenerWrapper> m_listeners;
@@ -81,6 +81,11 @@ namespace Dalsavik.Protobuf.Core
             if (configuration == null)
             {
                 throw new ArgumentNullException("configuration");
+            }
+
+            if (m_tokenSource.IsCancellationRequested)
+            {
+                m_tokenSource = new CancellationTokenSource();
             }
 
             m_connection = m_connectionFactory.Create();
@@ -150,7 +155,7 @@ namespace Dalsavik.Protobuf.Core
         }
 
         /// <summary>
-        /// Throws once any Disconnect or connection error has cancelled the token.
+        /// Throws once a Disconnect or connection error has cancelled the token, until the next Connect.
         /// </summary>
         public MessageCollector CreateCollector(IMessageFilter filter)
         {
