@@ -18,6 +18,7 @@ namespace Dalsavik.Windows.Common.Audio
 
         Device m_device;
         SecondaryBuffer m_buffer;
+        Task m_task;
         static BufferDescription d = new BufferDescription();
         
         static SoundPlayer()
@@ -39,8 +40,15 @@ namespace Dalsavik.Windows.Common.Audio
         {
             Clear();
 
-            Task.Factory.StartNew(() =>
+            Task previous = m_task;
+            m_task = Task.Factory.StartNew(() =>
             {
+                if (previous != null)
+                {
+                    previous.Wait();
+                }
+                Clear();
+
                 try
                 {
                     m_device = new Device(id);
