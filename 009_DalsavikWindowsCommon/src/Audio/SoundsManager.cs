@@ -82,8 +82,11 @@ namespace Dalsavik.Windows.Common.Audio
             {
                 try 
 	            {	        
-                    dev = new Device(id);
-                    dev.SetCooperativeLevel(GetDesktopWindow(), CooperativeLevel.Priority);
+                    if (!m_BothDevices.TryGetValue(id, out dev))
+                    {
+                        dev = new Device(id);
+                        dev.SetCooperativeLevel(GetDesktopWindow(), CooperativeLevel.Priority);
+                    }
                     addDevice(id, dev, t);
 	            }
 	            catch (Exception fail)
