@@ -240,8 +240,8 @@ namespace Dalsavik.Windows.Common.Audio
         }
 
         /// <summary>
-        /// Removed at once rather than left for the timer; the buffers are stopped on the audio
-        /// thread but disposed only when garbage collected.
+        /// Removed at once rather than left for the timer; the buffers are stopped and disposed
+        /// at once.
         /// </summary>
         public void StopLoop(Sounds sound)
         {
@@ -252,6 +252,7 @@ namespace Dalsavik.Windows.Common.Audio
                 {
                     item.Stop();
                     m_LoopSounds.Remove(sound);
+                    item.Dispose();
                 }
             }
         }

@@ -216,10 +216,11 @@ namespace Dalsavik.Windows.Common.Audio
             {
                 if (this.m_LoopSounds.TryGetValue(sound, out w))
                 {
-                    // Stop only ends playback here; the removed item is never disposed, so its
-                    // players keep their file and output open.
+                    // The loop is stopped, removed and disposed so its players release their
+                    // file and output.
                     w.Stop();
                     this.m_LoopSounds.Remove(sound);
+                    w.Dispose();
                 }
             }
 
