@@ -18,13 +18,17 @@ namespace Dalsavik.Windows.Common.Automation
         public void Execute()
         {                   
             // The conference is created only when at least one e-mail resolved. With none
-            // resolved, Terminated is never called.
+            // resolved, Terminated is called with false.
             new UserToCall(m_calls, (List<Guid> res) => {
                 if (res.Count > 0)
                 {
                     // Terminated is handed on to CreateConference, which is responsible for
                     // reporting the outcome.
                     ViewModelLocator.Instance.Conferences.CreateConference("Automated Conf", res, Terminated);   
+                }
+                else if (Terminated != null)
+                {
+                    Terminated(false);
                 }
             });
         }
