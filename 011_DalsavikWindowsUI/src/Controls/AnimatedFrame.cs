@@ -35,6 +35,8 @@ namespace Dalsavik.Windows.UI.Controls
         void AnimatedFrame_Navigating(object sender, NavigatingCancelEventArgs e)
         {
             // A clone is started, so each navigation runs its own copy of the storyboard.
+            if (ContentTransition == null || _contents == null)
+                return;
             var sb = ContentTransition.Clone();
             _contents.BeginStoryboard(sb);
         }
