@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Timers;
+using System.Windows.Threading;
 
 namespace Dalsavik.Windows.UI.Controls
 {
@@ -84,7 +85,7 @@ namespace Dalsavik.Windows.UI.Controls
         }
         void m_Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            RadomAnimate();
+            Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(RadomAnimate));
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Dalsavik.Windows.UI.Controls
         /// </summary>
         internal void Tick()
         {
-            // Marshalled to the UI thread because the list box calls this from a timer thread.
+            // The list box calls this on the UI thread, where CheckBeginInvokeOnUI runs it at once.
             // Setting true and then false gives a trigger on Animate a fresh rising edge on every
             // call. If the value were left true, the next call would cause no change.
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
