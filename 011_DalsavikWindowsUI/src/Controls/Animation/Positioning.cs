@@ -176,6 +176,7 @@ namespace Dalsavik.Windows.UI.Controls.Animation
       ApplyAnimationClock(RoomPositionProperty, null);
       ApplyAnimationClock(ScaleProperty, null);
       ApplyAnimationClock(DistanceFactorProperty, null);
+      updatePosition = false;
       RoomPosition = pos;
       Scale = scale;
       DistanceFactor = distanceFactor;
