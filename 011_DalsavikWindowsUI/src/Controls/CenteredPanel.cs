@@ -5,6 +5,19 @@ namespace Dalsavik.Windows.UI.Controls
 {
     public class CenteredPanel : Panel
     {
+        protected override Size MeasureOverride(Size availableSize)
+        {
+            Size desired = new Size();
+            foreach (UIElement child in InternalChildren)
+            {
+                child.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+                desired.Width = System.Math.Max(desired.Width, child.DesiredSize.Width);
+                desired.Height = System.Math.Max(desired.Height, child.DesiredSize.Height);
+            }
+
+            return desired;
+        }
+
         protected override Size ArrangeOverride(Size finalSize)
         {
             foreach (UIElement child in InternalChildren)
