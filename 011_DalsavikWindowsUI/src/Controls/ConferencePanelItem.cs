@@ -327,6 +327,13 @@ namespace Dalsavik.Windows.UI.Controls
       base.OnMouseMove(e);
     }
 
+    protected override void OnLostMouseCapture(MouseEventArgs e)
+    {
+      if (moved)
+        ClipCursor(IntPtr.Zero);
+      base.OnLostMouseCapture(e);
+    }
+
     /// <summary>
     /// Ends a drag by restoring the cursor, lifting the clip and releasing capture. A press with no
     /// drag toggles selection instead. Press state is always reset.
@@ -344,6 +351,7 @@ namespace Dalsavik.Windows.UI.Controls
         IsSelected = true;
         e.Handled = false;
         base.OnMouseUp(e);
+        return;
       }
       if (moved)
       {
