@@ -55,6 +55,7 @@ namespace Dalsavik.Windows.UI.Controls.Picker
         /// </summary>
         private Task m_FilteringTask;
         private CancellationTokenSource m_cancelToken;
+        private List<ContactPickerItem> m_filterAdded;
 
         // Constructor.
 
@@ -115,6 +116,7 @@ namespace Dalsavik.Windows.UI.Controls.Picker
                 m_FilteringTask.Wait();
             }
 
+            m_filterAdded = Items.OfType<ContactPickerItem>().ToList();
             m_cancelToken = new CancellationTokenSource();
             // The filter is lower-cased once here, and each nickname is lower-cased before the
             // compare, so matching ignores case.
@@ -124,9 +126,8 @@ namespace Dalsavik.Windows.UI.Controls.Picker
 
         private void filtering(string filter)
         {
-            // Lazy query, run again for each contact, so contacts added meanwhile are also
-            // skipped.
-            var added = Items.OfType<ContactPickerItem>();
+            // Snapshot taken on the UI thread before the task started.
+            var added = m_filterAdded;
             var contacts = Dalsavik.Presentation.ViewModelLocator.Instance.ContactManager.Contacts;
 
             // The clear is posted before the adds, and the dispatcher runs them in order, so old
@@ -427,6 +428,16 @@ namespace Dalsavik.Windows.UI.Controls.Picker
         private static void OnContactsPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ContactPicker cp = d as ContactPicker;
+            var oldContacts = e.OldValue as ObservableCollection<UIContact>;
+            if (oldContacts != null)
+            {
+                oldContacts.CollectionChanged -= cp.Contacts_CollectionChanged;
+                foreach (var item in cp.Items.OfType<ContactPickerItem>().Where(p => oldContacts.Contains(p.Contact)).ToList())
+                {
+                    cp.Items.Remove(item);
+                }
+            }
+
             if (cp.Contacts != null)
             {
                 cp.Contacts.CollectionChanged += cp.Contacts_CollectionChanged;
@@ -456,6 +467,16 @@ namespace Dalsavik.Windows.UI.Controls.Picker
         private static void OnEmailPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ContactPicker cp = d as ContactPicker;
+            var oldEmails = e.OldValue as ObservableCollection<string>;
+            if (oldEmails != null)
+            {
+                oldEmails.CollectionChanged -= cp.Emails_CollectionChanged;
+                foreach (var item in cp.Items.OfType<EmailPickerItem>().Where(p => oldEmails.Contains(p.Email)).ToList())
+                {
+                    cp.Items.Remove(item);
+                }
+            }
+
             if (cp.Emails != null)
             {
                 cp.Emails.CollectionChanged += cp.Emails_CollectionChanged;
@@ -499,11 +520,12 @@ namespace Dalsavik.Windows.UI.Controls.Picker
                     {
                         DispatcherHelper.CheckBeginInvokeOnUI(() =>
                             {
-                                var all = Items.OfType<ContactPickerItem>().ToList();
+                                var all = Items.OfType<ContactPickerItem>().Where(p => Contacts == null || !Contacts.Contains(p.Contact)).ToList();
                                 foreach (var i in all)
                                 {
                                     Items.Remove(i);
                                 }
+                                checkMax();
                             });
                     }, 100);
             }
@@ -533,11 +555,12 @@ namespace Dalsavik.Windows.UI.Controls.Picker
                 {
                     DispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        var all = Items.OfType<EmailPickerItem>().ToList();
+                        var all = Items.OfType<EmailPickerItem>().Where(p => Emails == null || !Emails.Contains(p.Email)).ToList();
                         foreach (var i in all)
                         {
                             Items.Remove(i);
                         }
+                        checkMax();
                     });
                 }, 100);
             }
