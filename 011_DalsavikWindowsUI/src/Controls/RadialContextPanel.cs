@@ -268,6 +268,10 @@ namespace Dalsavik.Windows.UI.Controls
         /// </summary>
         public void Expend()
         {
+            if (!IsMeasureValid)
+            {
+                MeasureOverride(new Size(double.PositiveInfinity, double.PositiveInfinity));
+            }
             int iCurrentChildIndex = 0;
             double angle;
             Vector offset, offsetCenter;
@@ -311,8 +315,8 @@ namespace Dalsavik.Windows.UI.Controls
         }
 
         /// <summary>
-        /// Compose keeps any running animation and stacks the new one on its output rather than
-        /// replacing it. AccelerationRatio 0.5 speeds the move up over its first half.
+        /// SnapshotAndReplace takes the current animated value and replaces any running animation
+        /// with the new one. AccelerationRatio 0.5 speeds the move up over its first half.
         /// </summary>
         void BeginAnimation(FrameworkElement element, Point translatePosition)
         {
@@ -320,12 +324,12 @@ namespace Dalsavik.Windows.UI.Controls
                                                    new DoubleAnimation(translatePosition.X, duration)
                                                        {
                                                            AccelerationRatio = 0.5
-                                                       }, HandoffBehavior.Compose);
+                                                       }, HandoffBehavior.SnapshotAndReplace);
             element.RenderTransform.BeginAnimation(TranslateTransform.YProperty,
                                                    new DoubleAnimation(translatePosition.Y, duration)
                                                        {
                                                            AccelerationRatio = 0.5
-                                                       }, HandoffBehavior.Compose);
+                                                       }, HandoffBehavior.SnapshotAndReplace);
         }
 
         /// <summary>
