@@ -162,10 +162,11 @@ namespace Dalsavik.Windows.UI.Converters
 
                 switch (state)
                 {
-                    // Both success and error map to green here, and failed to orange.
+                    // Success maps to green, error to red, and failed to orange.
                     case ResultState.success:
-                    case ResultState.error:
                         return Green;
+                    case ResultState.error:
+                        return Red;
                     case ResultState.failed:
                         return Orange;
                     default:
