@@ -17,10 +17,8 @@ namespace Dalsavik.Windows.UI.Converters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Suffix is kept between calls, so a suffix passed once stays in use for later calls
-            // that pass no parameter.
-            if (parameter != null)
-                Suffix = parameter as string;
+            // A parameter applies to this call only; calls that pass no parameter use Suffix.
+            string suffix = parameter != null ? parameter as string : Suffix;
 
             string network;
 
@@ -39,12 +37,12 @@ namespace Dalsavik.Windows.UI.Converters
                 // Any other type yields null here, giving a path like ".../Networks/.png".
                 network = value as string;
             }
-            if (Suffix == null)
+            if (suffix == null)
                 return string.Format("{0}/{1}.png", path, network);
 
             // For example network "Google" with suffix "Small" gives
             // ".../Networks/Google_Small.png".
-            return string.Format("{0}/{1}_{2}.png", path, network, Suffix);
+            return string.Format("{0}/{1}_{2}.png", path, network, suffix);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
