@@ -30,7 +30,7 @@ namespace Dalsavik.Windows.UI.MainWindowTools
             if (presentationSource != null)
             {
                 var dpiFactor = presentationSource.CompositionTarget.TransformToDevice.M11;
-                var primWorkAreaHeightInPix = SystemParameters.PrimaryScreenHeight;
+                var primWorkAreaHeightInPix = SystemParameters.PrimaryScreenHeight * dpiFactor;
                 var primWorkAreaHeightIndependent = primWorkAreaHeightInPix / dpiFactor;
 
                 // The minimum drops to 450 when 600 exceeds the computed screen height. For
