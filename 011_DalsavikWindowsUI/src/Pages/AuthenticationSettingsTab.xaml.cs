@@ -313,11 +313,13 @@ namespace Dalsavik.Windows.UI.Pages {
                 if(AutoStart) {
                     
                     if(key != null)
-                        key.SetValue("Dalsavik", Assembly.GetEntryAssembly().Location + "  /start");
+                        key.SetValue("Dalsavik", "\"" + Assembly.GetEntryAssembly().Location + "\"  /start");
                 } else {
                     if(key != null)
                         key.DeleteValue("Dalsavik", false);
                 }
+                if(key != null)
+                    originalStart = AutoStart;
             }
                 
         }
