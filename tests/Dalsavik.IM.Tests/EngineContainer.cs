@@ -20,7 +20,7 @@ using Dalsavik.IM.Services.Support;
 namespace Dalsavik.IM.Tests
 {
     /// <summary>
-    /// The framework part of IMInstaller (which cannot compile before issue 6): the same facilities
+    /// The framework part of IMInstaller: the same facilities
     /// in the same order, RequestExecutor, and the handlers of this assembly registered the same way.
     /// </summary>
     internal class EngineInstaller : IWindsorInstaller
