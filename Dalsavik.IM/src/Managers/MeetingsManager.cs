@@ -122,7 +122,7 @@ namespace Dalsavik.IM.Managers
             }
         }
 
-        private void DoReoveEvents(List<Guid> evts)
+        private void DoRemoveEvents(List<Guid> evts)
         {
             lock (m_lock)
             {

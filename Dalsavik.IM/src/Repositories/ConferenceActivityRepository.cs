@@ -78,7 +78,7 @@ namespace Dalsavik.IM.Repositories
         /// <summary>
         /// Calls MergeUser on every ended and active history, replacing src with target.
         /// </summary>
-        public void MegerUser(ShortProfile src, ShortProfile target)
+        public void MergeUser(ShortProfile src, ShortProfile target)
         {
             // Walks the ended list under its lock, so a concurrent add or delete waits for the loop.
             lock (m_endedConferenceActivities)

@@ -41,6 +41,6 @@ namespace Dalsavik.IM.Repositories
         /// Takes a source profile and a target profile, letting stored history move from one user
         /// to another.
         /// </summary>
-        void MegerUser(ShortProfile src, ShortProfile target);
+        void MergeUser(ShortProfile src, ShortProfile target);
     }
 }

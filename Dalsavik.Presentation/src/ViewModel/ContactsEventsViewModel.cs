@@ -342,7 +342,7 @@ namespace Dalsavik.Presentation.ViewModel
                                 m_Events.Add(ev);
                             }
 
-                            upadateReaded();
+                            updateUnread();
 
                             ViewModelLocator.Instance.Contacts.RefreshContentList();
                         });
@@ -423,7 +423,7 @@ namespace Dalsavik.Presentation.ViewModel
 
                         m_Events.Add(uiEvt);
 
-                        upadateReaded();
+                        updateUnread();
                         ViewModelLocator.Instance.Contacts.RefreshContentList();
                     }); 
             
@@ -456,7 +456,7 @@ namespace Dalsavik.Presentation.ViewModel
                         m_Events.Add(u);
                     }
 
-                    upadateReaded();
+                    updateUnread();
                     ViewModelLocator.Instance.Contacts.RefreshContentList();
                 });
             }
@@ -543,7 +543,7 @@ namespace Dalsavik.Presentation.ViewModel
         /// Runs SetUnread on the calling thread, which is the UI thread, so m_Events is not
         /// changed while it is enumerated.
         /// </summary>
-        private void upadateReaded()
+        private void updateUnread()
         {
             SetUnread(EventCategory.Recived);
         }

@@ -85,7 +85,7 @@ namespace Dalsavik.Windows.UI.Controls
         }
         void m_Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(RadomAnimate));
+            Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(RandomAnimate));
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace Dalsavik.Windows.UI.Controls
             return nval;
         }
 
-        private void RadomAnimate()
+        private void RandomAnimate()
         {
             // Any exception from reading items or containers ends this tick quietly, and the timer
             // keeps running.

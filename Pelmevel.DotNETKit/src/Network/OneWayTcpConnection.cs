@@ -209,9 +209,9 @@ namespace Pelmevel.DotNETKit.Network
                                       () =>
                                       {
                                           // The stream is captured once when the task starts.
-                                          var backgroundThreadPoxy = new BackgroundThreadPoxy(m_stream);
+                                          var backgroundThreadProxy = new BackgroundThreadProxy(m_stream);
 
-                                          backgroundThreadPoxy.Run(m_token,
+                                          backgroundThreadProxy.Run(m_token,
                                                                    whileFunc,
                                                                    coreAction,
                                                                    errorAction ?? HandleError);
@@ -374,17 +374,17 @@ namespace Pelmevel.DotNETKit.Network
 
         #endregion
 
-        #region Nested type: BackgroundThreadPoxy
+        #region Nested type: BackgroundThreadProxy
 
         /// <summary>
         /// Runs one loop until cancellation or until whileFunc returns false. It stops quietly on
         /// cancellation.
         /// </summary>
-        private sealed class BackgroundThreadPoxy
+        private sealed class BackgroundThreadProxy
         {
             private readonly Stream m_stream;
 
-            public BackgroundThreadPoxy(Stream stream)
+            public BackgroundThreadProxy(Stream stream)
             {
                 m_stream = stream;
             }
