@@ -256,13 +256,6 @@ namespace Dalsavik.Presentation.Data.Activities
             {
                 // Blocks the caller until the load task ends. The task only checks cancellation
                 // between contacts, so this can wait for a GetOrCreateContact call to return.
-                try
-                {
-                    m_loadingTask.Wait();
-                }
-                catch (AggregateException)
-                {
-                }
                 m_loadingTask.TryDispose(true);
             }
 

@@ -132,14 +132,7 @@ namespace Dalsavik.Presentation.Data.Activities
             {
                 // Blocks the calling thread until the task ends; the task checks the token only
                 // between participants.
-                try
-                {
-                    m_loadingTask.Wait();
-                }
-                catch (AggregateException)
-                {
-                }
-                m_loadingTask.TryDispose();
+                m_loadingTask.TryDispose(true);
             }
             DispatcherHelper.CheckBeginInvokeOnUI(
                 () =>

@@ -96,11 +96,6 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
       }
       if (null != m_loadingTask) {
         // Waits for the last background load to stop, so it cannot touch this item after disposal.
-        try {
-          m_loadingTask.Wait();
-        } catch (AggregateException ex) {
-          _log.Info("LoadContacts ended without completing", ex);
-        }
         m_loadingTask.TryDispose(true);
       }
       base.Dispose();

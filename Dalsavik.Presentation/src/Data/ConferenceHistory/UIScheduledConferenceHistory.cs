@@ -134,11 +134,6 @@ namespace Dalsavik.Presentation.Data.ConferenceHistory
       if (null != m_loadingTask) {
         // Blocks until the background load ends. The token makes the loop exit early, but a load
         // that is inside GetOrCreateContact still finishes that call first.
-        try {
-          m_loadingTask.Wait();
-        } catch (AggregateException) {
-          // A load cancelled before it started ends as a cancelled task.
-        }
         m_loadingTask.TryDispose(true);
       }
 
