@@ -137,20 +137,12 @@ namespace Dalsavik.Windows.Loader
                     ProcessCommand();
                     return;
                 }
-
-                ProcessCommandLine.AutomateLogin();
-                if (StartCore())
-                {
-                    ShowMainWindows();
-                }
             }
-            else
+
+            ProcessCommandLine.AutomateLogin();
+            if (StartCore())
             {
-                ProcessCommandLine.AutomateLogin();
-                if (StartCore())
-                {
-                    ShowMainWindows();
-                }
+                ShowMainWindows();
             }
         }
 
