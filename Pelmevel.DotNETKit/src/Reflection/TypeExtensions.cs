@@ -43,10 +43,7 @@ namespace Pelmevel.DotNETKit.Reflection
             if (baseType == null)
                 return false;
 
-            if (!baseType.IsGenericType)
-                return IsAssignableToGenericType(baseType, genericType);
-
-            return baseType.GetGenericTypeDefinition() == genericType || IsAssignableToGenericType(baseType, genericType);
+            return IsAssignableToGenericType(baseType, genericType);
         }
     }
 }
