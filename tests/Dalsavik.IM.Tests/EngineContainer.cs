@@ -20,8 +20,8 @@ using Dalsavik.IM.Services.Support;
 namespace Dalsavik.IM.Tests
 {
     /// <summary>
-    /// The framework part of IMInstaller: the same facilities
-    /// in the same order, RequestExecutor, and the handlers of this assembly registered the same way.
+    /// The framework part of IMInstaller: the same facilities in the same order, RequestExecutor,
+    /// and the handlers of this assembly registered the same way.
     /// </summary>
     internal class EngineInstaller : IWindsorInstaller
     {

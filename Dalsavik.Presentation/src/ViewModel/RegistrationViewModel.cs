@@ -767,8 +767,9 @@ namespace Dalsavik.Presentation.ViewModel
         }
 
         /// <summary>
-        /// The password confirmation is required directly, not only through HasErrors; EulaAccepted counts
-        /// only through HasErrors, since its rule is recorded like the others; Country, City, Company and JobTitle are never required.
+        /// The password confirmation is required directly, not only through HasErrors; EulaAccepted
+        /// counts only through HasErrors, since its rule is recorded like the others; Country, City,
+        /// Company and JobTitle are never required.
         /// </summary>
         void UpdateValidation()
         {
