@@ -73,6 +73,8 @@ namespace Dalsavik.Media
 
             SetRecordingDevice(m_settings.RecordingDevice);
             SetPlayoutDevice(m_settings.PlayoutDevice);
+
+            m_qualityTimer = new Timer(AnalyzeQuality, null, m_Invertal, m_Invertal);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Dalsavik.Media.Peer;
 using Dalsavik.Media.Settings;
 using Xunit;
@@ -93,6 +94,28 @@ namespace Dalsavik.Media.Tests
             var settings = new AudioSettings { RecordingDevice = Guid.NewGuid() };
 
             Assert.Throws<MediaException>(() => new MediaAPI("alice", settings));
+        }
+
+        [Fact]
+        public void ChecksTheQualityOnItsOwn()
+        {
+            using (var media = new QualityWatch())
+            {
+                Assert.True(media.Checked.Wait(TimeSpan.FromSeconds(10)));
+            }
+        }
+
+        private class QualityWatch : MediaAPI
+        {
+            public readonly ManualResetEventSlim Checked = new ManualResetEventSlim();
+
+            public QualityWatch() : base("alice", new AudioSettings()) { }
+
+            protected override void AnalyzeQuality(object data)
+            {
+                base.AnalyzeQuality(data);
+                Checked.Set();
+            }
         }
 
         private static SdpDescription Answer(MediaAPI media, string peer)
