@@ -5,6 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Dalsavik.Presentation;
 
 namespace Dalsavik.Windows.Common.Audio
@@ -146,19 +147,40 @@ namespace Dalsavik.Windows.Common.Audio
                 var w = CreateSound(interfaces, sound);               
                 lock (m_lock)
                 {
-                    // Event items are kept until the next ClearDevices or Dispose and are only
-                    // freed there, so this list grows by one for every event played.
                     m_EventSounds.Add(w);
 
                 }
 
                 w.Play();
+                // Queued behind the plays of the earlier items, so an item that is not playing by
+                // then has finished; it is removed and disposed to free its output.
+                WasapiPlayer.Dispatcher.BeginInvoke(RemoveFinishedEvents);
 
 
             }
             catch (Exception ex)
             {
                 _log.Error("Sound player failed", ex);
+            }
+        }
+
+        private void RemoveFinishedEvents()
+        {
+            // Runs on the audio thread, which a reload holding the lock waits for, so a busy lock
+            // leaves the pruning to the next event.
+            if (!Monitor.TryEnter(m_lock))
+                return;
+            try
+            {
+                foreach (var done in m_EventSounds.Where(s => !s.IsPlaying).ToList())
+                {
+                    m_EventSounds.Remove(done);
+                    done.Dispose();
+                }
+            }
+            finally
+            {
+                Monitor.Exit(m_lock);
             }
         }
 
