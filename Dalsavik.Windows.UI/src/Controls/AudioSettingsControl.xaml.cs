@@ -195,9 +195,11 @@ namespace Dalsavik.Windows.UI.Controls
           {
             DispatcherHelper.CheckBeginInvokeOnUI(() =>
             {
+              // Stopall runs first: on the UI thread its unchecking runs at once and would hide
+              // the failure text again.
+              Stopall();
               CalibratingText.Visibility = Visibility.Collapsed;
               CalibratedFailText.Visibility = Visibility.Visible;
-              Stopall();
             });
           };
           CalibratingText.Visibility = Visibility.Visible;
