@@ -23,9 +23,9 @@ namespace Dalsavik.Windows.UI.shaders
             UpdateShaderValue(GradientProperty);
 		}
 
-        public System.Drawing.Brush Input
+        public Brush Input
 		{
-            get { return (System.Drawing.Brush)GetValue(InputProperty); }
+            get { return (Brush)GetValue(InputProperty); }
 			set { SetValue(InputProperty, value); }
 		}
 
