@@ -59,8 +59,6 @@ namespace Dalsavik.Presentation.Data.Activities
                 return m_ConferenceInfos;
             }
 
-            // Before replacing the infos, Name takes the name of the previous infos, not the new
-            // ones. On the first assignment there is no previous value, so Name stays unset.
             internal set
             {
                 if (m_ConferenceInfos == value)
@@ -68,11 +66,11 @@ namespace Dalsavik.Presentation.Data.Activities
                     return;
                 }
 
+                m_ConferenceInfos = value;
                 if (m_ConferenceInfos != null)
                 {
                     Name = m_ConferenceInfos.Name;
                 }
-                m_ConferenceInfos = value;
                 RaisePropertyChanged(ConferenceInfosPropertyName);
             }
         }
